@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Net;
+using Kancelista;
 
 namespace DMS_Update
 {
