@@ -1,4 +1,5 @@
 using System;
+using System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
 
@@ -8,7 +9,7 @@ namespace Kancelista
     /// Parametry systemowe programu: klucze rejestru, połączenie z bazą, licencja, zalogowany
     /// użytkownik i jego prawa, wymiary okien ustalane w czasie pracy.
     /// </summary>
-    partial class ParSys
+    class ParSys
     {
         // ---- klucze rejestru (HKCU) ------------------------
         public static String KluczProgramu = "Software\\DMS\\Kancelista 12\\Program";
@@ -84,5 +85,61 @@ namespace Kancelista
         public static Boolean ZasobnikResize = true;
 
         public static ListView globListaZal = null; // lista załączników otwartego dokumentu
+
+        //-----------------------------------------------------
+        // odczyt danych i praw dostępu zalogowanego użytkownika;
+        // false, gdy użytkownika nie ma w bazie lub ma zablokowane logowanie
+        //-----------------------------------------------------
+        public static bool Odczyt(string par_login)
+        {
+            bool wynik = false;
+            OleDbConnection cn = new OleDbConnection(BazaConStr);
+            try
+            {
+                cn.Open();
+                OleDbCommand cmd = new OleDbCommand("SELECT u.*, g.symbol AS kom_symbol FROM db_users u LEFT JOIN db_users_grupy g ON u.grupa_id = g.grupa_id WHERE u.login = ?", cn);
+                cmd.Parameters.AddWithValue("@login", par_login ?? "");
+                OleDbDataReader dr = cmd.ExecuteReader();
+                if (dr.Read())
+                {
+                    UserID = (int)dr["user_id"];
+                    UserLogin = par_login;
+                    UserNazwa = dr["nazwa"].ToString();
+                    UserSymbol = dr["symbol"].ToString();
+                    UserAdmin = (bool)dr["admin"];
+                    UserKontaktyEdycja = (int)dr["kontakty_edycja"];
+                    UserKomSymbol = dr["kom_symbol"].ToString();
+                    wynik = !(bool)dr["blokada"];
+                }
+                dr.Close();
+
+                UserDosRejestry = UserWproRejestry = UserWlasDokRejestry = UserDosUser = UserDosNadrzedny = "";
+                UserDosKontakty = UserDosKontaktyNadrzedny = UserOdUser = UserDoUser = UserDoUserBezAkceptacji = "";
+                cmd = new OleDbCommand("SELECT tablica, dostep, uprawnienia FROM db_users_dostep WHERE user_id = ?", cn);
+                cmd.Parameters.AddWithValue("@user_id", UserID);
+                dr = cmd.ExecuteReader();
+                while (dr.Read())
+                {
+                    string dostep = dr["dostep"].ToString();
+                    string uprawnienia = dr["uprawnienia"].ToString();
+                    switch (dr["tablica"].ToString())
+                    {
+                        case "kan_rejestry": UserDosRejestry = dostep; break;
+                        case "kan_rejestry_wpr": UserWproRejestry = dostep; UserWlasDokRejestry = uprawnienia; break;
+                        case "db_users": UserDosUser = dostep; UserDosNadrzedny = uprawnienia; break;
+                        case "kan_kontakty": UserDosKontakty = dostep; UserDosKontaktyNadrzedny = uprawnienia; break;
+                        case "db_users_od": UserOdUser = dostep; break;
+                        case "db_users_do": UserDoUser = dostep; UserDoUserBezAkceptacji = uprawnienia; break;
+                    }
+                }
+                dr.Close();
+                cn.Close();
+            }
+            catch (Exception ex)
+            {
+                FunSys.ErrorHandler(ex, "Błąd odczytu parametrów użytkownika", "");
+            }
+            return wynik;
+        }
     }
 }

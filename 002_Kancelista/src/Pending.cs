@@ -123,18 +123,6 @@ namespace Kancelista
         public static string KartotekaKolumny(DataGridView par_grid) { throw new NotImplementedException("FunCache.KartotekaKolumny: issue #4"); }
     }
 
-    // issue #3 (B)
-    partial class ParSys
-    {
-        public static void Odczyt(string par_login) { throw new NotImplementedException("ParSys.Odczyt: issue #3"); }
-    }
-
-    // issue #3 (B)
-    public class dlgBazaLogin : Form
-    {
-        public dlgBazaLogin() { throw new NotImplementedException("dlgBazaLogin: issue #3"); }
-    }
-
     // issue #6 (E)
     public class frmAbout : Form
     {
