@@ -27,25 +27,24 @@ namespace System.Data.OleDb
         public override void Cancel() { }
         public override void Prepare() { }
 
+        // a fresh SqliteCommand per run (its statements would keep the database file open), disposed after use
         private T Run<T>(Func<SqliteCommand, T> f)
         {
-            string sql = TSql.Translate(CommandText, cn);
-            c.Connection = cn.Sq();
-            c.CommandText = sql;
-            c.CommandTimeout = 5;
-            try { return f(c); }
+            var q = new SqliteCommand(TSql.Translate(CommandText, cn), cn.Sq()) { CommandTimeout = 5 };
+            foreach (SqliteParameter p in c.Parameters) q.Parameters.AddWithValue(p.ParameterName, p.Value);
+            try { return f(q); }
             catch (SqliteException e) when (e.Message.Contains("UNIQUE constraint failed"))
             {
                 throw new Exception("Cannot insert duplicate key row in object with unique index. " + e.Message, e);
             }
         }
 
-        public override int ExecuteNonQuery() => Run(q => q.ExecuteNonQuery());
+        public override int ExecuteNonQuery() => Run(q => { using (q) return q.ExecuteNonQuery(); });
 
         public new OleDbDataReader ExecuteReader() => (OleDbDataReader)ExecuteDbDataReader(CommandBehavior.Default);
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) =>
-            Run(q => new OleDbDataReader(q.ExecuteReader(behavior), cn, (behavior & CommandBehavior.SchemaOnly) == 0));
+            Run(q => new OleDbDataReader(q, q.ExecuteReader(behavior), cn, (behavior & CommandBehavior.SchemaOnly) == 0));
 
         public override object ExecuteScalar()
         {

@@ -13,6 +13,7 @@ namespace System.Data.OleDb
     public class OleDbDataReader : DbDataReader
     {
         private static readonly Regex data = new Regex(@"^\d{4}-\d{2}-\d{2}([T ]\d{2}:\d{2}(:\d{2}(\.\d+)?)?)?$");
+        private readonly SqliteCommand cmd;
         private readonly SqliteDataReader r;
         private readonly OleDbConnection cn;
         private readonly SqliteConnection sq;
@@ -20,8 +21,9 @@ namespace System.Data.OleDb
         private bool first, row, closed;
 
         // reads the first row ahead, so HasRows and GetFieldType know it before Read (HasRows stays true, as in OleDb)
-        internal OleDbDataReader(SqliteDataReader reader, OleDbConnection connection, bool peek)
+        internal OleDbDataReader(SqliteCommand command, SqliteDataReader reader, OleDbConnection connection, bool peek)
         {
+            cmd = command;
             r = reader;
             cn = connection;
             sq = cn.Sq();
@@ -41,6 +43,7 @@ namespace System.Data.OleDb
             if (closed) return;
             closed = true;
             r.Close();
+            cmd.Dispose();
             cn.ReaderClosed(sq);
         }
 
