@@ -35,15 +35,14 @@ namespace System.Data.OleDb
         public override void Open()
         {
             var b = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
-            object ds, cat;
-            b.TryGetValue("Data Source", out ds);
+            b.TryGetValue("Data Source", out object ds);
             DbFile = (ds ?? "").ToString().Trim().Replace('\\', '/');
             if (b.TryGetValue("Provider", out object p) && p.ToString().Trim().Equals("SQLOLEDB", StringComparison.OrdinalIgnoreCase))
             {
                 string server = DbFile.Split(',', '/')[0].Trim().ToLowerInvariant();
                 if (Array.IndexOf(new[] { "localhost", "127.0.0.1", ".", "(local)", Environment.MachineName.ToLowerInvariant() }, server) < 0)
                     throw new Exception("[DBNETLIB][ConnectionOpen (Connect()).]SQL Server does not exist or access denied.");
-                b.TryGetValue("Initial Catalog", out cat);
+                b.TryGetValue("Initial Catalog", out object cat);
                 Catalog = (cat ?? "").ToString().Trim();
                 if (Catalog.Length == 0 || Catalog.Equals("master", StringComparison.OrdinalIgnoreCase))
                 {
