@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Kancelista.Tests
@@ -40,6 +42,34 @@ namespace Kancelista.Tests
                 Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO db_users_dostep (user_id, tablica, dostep, uprawnienia) VALUES (" + id + ", '" + t[0] + "', '" + t[1] + "', '" + (t.Length > 2 ? t[2] : "") + "')"));
             }
             return id;
+        }
+
+        // The main window behind the licence check: shown without its Shown handler (the licence
+        // check and the login), then the steps mdiMenu_Shown runs after them (mdiMenu.3.cs:143-255).
+        public static mdiMenu OknoGlowne(bool admin = false)
+        {
+            mdiMenu menu = new mdiMenu();
+            menu.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), menu, "mdiMenu_Shown");
+            menu.Show();
+            Assert.True(FunBaza.AktualizacjaStruktury(menu));
+            FunLic.RejStanowisko(menu);
+            Ui.Wywolaj(menu, "UstawAdminTryb");
+            ParBaza.Odczyt();
+            ParProg.Odczyt();
+            Ui.Wywolaj(menu, "ParStartOdczyt");
+            if (admin)
+            {
+                ParSys.TrybAdmin = true;
+                Ui.Wywolaj(menu, "mnuWidokTrybAdmin_Click", null, null);
+            }
+            else
+            {
+                ParSys.TrybAdmin = false;
+                Ui.Wywolaj(menu, "TreeMenuPopulate", new List<string>());
+                Ui.Wywolaj(menu, "TreeMenuToTopMenu", Ui.Pole<TreeView>(menu, "treeMenu"), Ui.Pole<ToolStripMenuItem>(menu, "menuKartotekaRejestry"), Ui.Pole<ToolStripMenuItem>(menu, "menuKartotekaUzytkownicy"));
+            }
+            Ui.Pompuj();
+            return menu;
         }
     }
 }
