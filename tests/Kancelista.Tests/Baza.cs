@@ -14,6 +14,7 @@ namespace Kancelista.Tests
 
         public static string Nowa(string login = "admin", string haslo = "")
         {
+            FunReg.ProgKeyCreate();
             string nazwa = "test" + (++licznik) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string folder = Path.Combine(Path.GetTempPath(), nazwa);
             Directory.CreateDirectory(folder);
