@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -346,6 +347,55 @@ namespace Kancelista
                     return new Bitmap(obraz);
                 }
             }
+        }
+
+        //-----------------------------------------------------
+        // Aktualizacja programu: w folderze aktualizacji (klucz stanowiska "Kancelista 12",
+        // "Update url") plik wersja.txt podaje numer najnowszej wersji
+        //-----------------------------------------------------
+        private const string AktualizacjaKlucz = "Kancelista 12";
+
+        public static bool AktualizacjaJest(bool par_komunikaty, out string par_wersja, out string par_folder)
+        {
+            par_wersja = "";
+            par_folder = FunReg.StanSubKeyRead(AktualizacjaKlucz, "Update url", "https://aktualizacje.example/kancelista");
+            try
+            {
+                string wersja = new WebClient().DownloadString(par_folder + "/wersja.txt").Trim();
+                if (new Version(wersja) > new Version(Application.ProductVersion))
+                {
+                    if (!par_komunikaty || MessageBox.Show("Dostępna jest nowa wersja programu: " + wersja + ". Zaktualizować program teraz?", "Aktualizacja programu", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    {
+                        par_wersja = wersja;
+                        return true;
+                    }
+                }
+                else if (par_komunikaty)
+                    MessageBox.Show("Program jest aktualny, wersja " + Application.ProductVersion + ".", "Aktualizacja programu", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                if (par_komunikaty)
+                    MessageBox.Show("Brak połączenia z folderem aktualizacji: " + par_folder + "\n\n" + ex.Message, "Aktualizacja programu", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            par_folder = "";
+            return false;
+        }
+
+        // uruchomienie programu aktualizacyjnego i zamknięcie programu
+        public static void AktualizacjaWykonaj(string par_wersja, string par_folder)
+        {
+            string program = Path.Combine(Application.StartupPath, "DMSUpdate.exe");
+            if (!File.Exists(program))
+            {
+                MessageBox.Show("Brak programu aktualizacyjnego: " + program, "Aktualizacja programu", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            FunReg.StanSubKeySave(AktualizacjaKlucz, "Update url", par_folder);
+            FunReg.StanSubKeySave(AktualizacjaKlucz, "Update plik", FunReg.StanSubKeyRead(AktualizacjaKlucz, "Update plik", "KancelistaSetup.exe"));
+            FunReg.StanKeySave("Wersja programu", Application.ProductVersion);
+            Process.Start(program, "\"DMS Kancelista\" " + par_wersja + " aktualiz");
+            Application.Exit();
         }
 
         // włączenie podwójnego buforowania tablicy (właściwość chroniona)

@@ -196,11 +196,4 @@ namespace Kancelista
         public static bool Wiersz(bool par_naglowek, string par_styl, int par_x, int par_szer, int par_h, bool par_b, List<Kolumna> par_kolumny, PrintPageEventArgs e, XGraphics gfx, bool par_dalej, int par_lp) { throw new NotImplementedException("FunRapSys.Wiersz: issue #8"); }
         public static bool DrukujPodpis(int par_x, int par_szer, List<string> par_wydrukowal, List<string> par_podpisy, PrintPageEventArgs e, XGraphics gfx, bool par_dalej, int par_lp) { throw new NotImplementedException("FunRapSys.DrukujPodpis: issue #8"); }
     }
-
-    // issue #9 (H)
-    static partial class FunSys
-    {
-        public static bool AktualizacjaJest(bool par_komunikaty, out string par_wersja, out string par_folder) { throw new NotImplementedException("FunSys.AktualizacjaJest: issue #9"); }
-        public static void AktualizacjaWykonaj(string par_wersja, string par_folder) { throw new NotImplementedException("FunSys.AktualizacjaWykonaj: issue #9"); }
-    }
 }
