@@ -153,22 +153,6 @@ namespace Kancelista
         public dlgBazaArch() { throw new NotImplementedException("dlgBazaArch: issue #6"); }
     }
 
-    // issue #7 (F)
-    public class panZnajdz : Form
-    {
-        public panZnajdz(Panel par_zasobnik, DataGridView par_grid) { throw new NotImplementedException("panZnajdz: issue #7"); }
-        public void UstawSpinacz() { throw new NotImplementedException("panZnajdz.UstawSpinacz: issue #7"); }
-        public void GridOdczyt(DataGridView par_grid) { throw new NotImplementedException("panZnajdz.GridOdczyt: issue #7"); }
-    }
-
-    // issue #7 (F)
-    public class panSkaner : Form
-    {
-        public panSkaner(Panel par_zasobnik, long par_kanid, long par_zroid, string par_zrsid, string par_nazwisko, string par_symbol) { throw new NotImplementedException("panSkaner: issue #7"); }
-        public void UstawSpinacz() { throw new NotImplementedException("panSkaner.UstawSpinacz: issue #7"); }
-        public void DokumentyOdczyt(long par_kanid, long par_zroid, string par_zrsid, string par_nazwisko, string par_symbol) { throw new NotImplementedException("panSkaner.DokumentyOdczyt: issue #7"); }
-    }
-
     // issue #8 (G)
     public class panRaport : Form
     {
