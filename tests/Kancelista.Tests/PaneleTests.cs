@@ -17,7 +17,7 @@ namespace Kancelista.Tests
 
         static void Klik(Form pan, string przycisk)
         {
-            object c = pan.GetType().GetField(przycisk, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pan);
+            object c = Ui.Pole<object>(pan, przycisk);
             if (c is Button) ((Button)c).PerformClick(); else ((ToolStripItem)c).PerformClick();
         }
 
