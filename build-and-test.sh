@@ -29,7 +29,7 @@ set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Kancelista.Tests.dll" -noshadow -noappdomain "$@" | tee "$HOME/wynik.txt"
 kod=${PIPESTATUS[0]}
 set -e
-razem=$(grep -E "^=== TEST EXECUTION SUMMARY|Total: " "$HOME/wynik.txt" | grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" | tail -1)
-total=$(echo "$razem" | sed -E 's/Total: ([0-9]+).*/\1/'); bledy=$(echo "$razem" | sed -E 's/.*Errors: ([0-9]+).*/\1/'); failed=$(echo "$razem" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
-echo "$(( ${total:-0} - ${failed:-0} - ${bledy:-0} )) passed, $(( ${failed:-0} + ${bledy:-0} )) failed"
+razem=$(grep -E "^=== TEST EXECUTION SUMMARY|Total: " "$HOME/wynik.txt" | grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" | tail -1)
+total=$(echo "$razem" | sed -E 's/Total: ([0-9]+).*/\1/'); bledy=$(echo "$razem" | sed -E 's/.*Errors: ([0-9]+).*/\1/'); failed=$(echo "$razem" | sed -E 's/.*Failed: ([0-9]+).*/\1/'); pominiete=$(echo "$razem" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+echo "$(( ${total:-0} - ${failed:-0} - ${bledy:-0} - ${pominiete:-0} )) passed, $(( ${failed:-0} + ${bledy:-0} )) failed"
 [ "$kod" = 0 ] && [ -n "$razem" ]
