@@ -123,36 +123,6 @@ namespace Kancelista
         public static string KartotekaKolumny(DataGridView par_grid) { throw new NotImplementedException("FunCache.KartotekaKolumny: issue #4"); }
     }
 
-    // issue #6 (E)
-    public class frmAbout : Form
-    {
-        public frmAbout() { throw new NotImplementedException("frmAbout: issue #6"); }
-    }
-
-    // issue #6 (E)
-    public class dlgWlasRejestr : Form
-    {
-        public dlgWlasRejestr(int par_idrej, string par_nazwa) { throw new NotImplementedException("dlgWlasRejestr: issue #6"); }
-    }
-
-    // issue #6 (E)
-    public class dlgParProg : Form
-    {
-        public dlgParProg(int par_karta) { throw new NotImplementedException("dlgParProg: issue #6"); }
-    }
-
-    // issue #6 (E)
-    public class dlgParBaza : Form
-    {
-        public dlgParBaza(Panel par_zasobnik, string par_tryb) { throw new NotImplementedException("dlgParBaza: issue #6"); }
-    }
-
-    // issue #6 (E)
-    public class dlgBazaArch : Form
-    {
-        public dlgBazaArch() { throw new NotImplementedException("dlgBazaArch: issue #6"); }
-    }
-
     // issue #7 (F)
     public class panZnajdz : Form
     {
