@@ -98,7 +98,6 @@ namespace Kancelista
             this.cbPodstawDysponenta.Name = "cbPodstawDysponenta";
             this.cbPodstawDysponenta.TabIndex = 0;
             this.cbPodstawDysponenta.Text = "Symbole dysponenta (komórka, pracownik) w numerze rejestru";
-            this.cbPodstawDysponenta.UseVisualStyleBackColor = true;
             // 
             // cbZrodlaTworzWersje
             // 
@@ -107,7 +106,6 @@ namespace Kancelista
             this.cbZrodlaTworzWersje.Name = "cbZrodlaTworzWersje";
             this.cbZrodlaTworzWersje.TabIndex = 1;
             this.cbZrodlaTworzWersje.Text = "Twórz wersje modyfikowanych plików załączników";
-            this.cbZrodlaTworzWersje.UseVisualStyleBackColor = true;
             // 
             // cbZrodlaZachowajUsuniete
             // 
@@ -116,7 +114,6 @@ namespace Kancelista
             this.cbZrodlaZachowajUsuniete.Name = "cbZrodlaZachowajUsuniete";
             this.cbZrodlaZachowajUsuniete.TabIndex = 2;
             this.cbZrodlaZachowajUsuniete.Text = "Zachowaj pliki usuniętych załączników";
-            this.cbZrodlaZachowajUsuniete.UseVisualStyleBackColor = true;
             // 
             // tabNaglowek
             // 
@@ -247,7 +244,6 @@ namespace Kancelista
             this.cbStopkaProgram.Name = "cbStopkaProgram";
             this.cbStopkaProgram.TabIndex = 7;
             this.cbStopkaProgram.Text = "Nazwa programu";
-            this.cbStopkaProgram.UseVisualStyleBackColor = true;
             // 
             // cbStopkaBaza
             // 
@@ -256,7 +252,6 @@ namespace Kancelista
             this.cbStopkaBaza.Name = "cbStopkaBaza";
             this.cbStopkaBaza.TabIndex = 8;
             this.cbStopkaBaza.Text = "Nazwa bazy";
-            this.cbStopkaBaza.UseVisualStyleBackColor = true;
             // 
             // cbStopkaUser
             // 
@@ -265,7 +260,6 @@ namespace Kancelista
             this.cbStopkaUser.Name = "cbStopkaUser";
             this.cbStopkaUser.TabIndex = 9;
             this.cbStopkaUser.Text = "Użytkownik";
-            this.cbStopkaUser.UseVisualStyleBackColor = true;
             // 
             // cbStopkaData
             // 
@@ -274,7 +268,6 @@ namespace Kancelista
             this.cbStopkaData.Name = "cbStopkaData";
             this.cbStopkaData.TabIndex = 10;
             this.cbStopkaData.Text = "Data wydruku";
-            this.cbStopkaData.UseVisualStyleBackColor = true;
             // 
             // tabCzcionki
             // 

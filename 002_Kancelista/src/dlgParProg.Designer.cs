@@ -121,7 +121,6 @@ namespace Kancelista
             this.cbZasobnikIntel.Name = "cbZasobnikIntel";
             this.cbZasobnikIntel.TabIndex = 1;
             this.cbZasobnikIntel.Text = "Inteligentny zasobnik";
-            this.cbZasobnikIntel.UseVisualStyleBackColor = true;
             // 
             // cbZasobnikMaleSlo
             // 
@@ -130,7 +129,6 @@ namespace Kancelista
             this.cbZasobnikMaleSlo.Name = "cbZasobnikMaleSlo";
             this.cbZasobnikMaleSlo.TabIndex = 2;
             this.cbZasobnikMaleSlo.Text = "Małe słowniki w zasobniku";
-            this.cbZasobnikMaleSlo.UseVisualStyleBackColor = true;
             // 
             // cbDokumentUstawSzer
             // 
@@ -139,7 +137,6 @@ namespace Kancelista
             this.cbDokumentUstawSzer.Name = "cbDokumentUstawSzer";
             this.cbDokumentUstawSzer.TabIndex = 3;
             this.cbDokumentUstawSzer.Text = "Dopasuj szerokość dokumentu do okna";
-            this.cbDokumentUstawSzer.UseVisualStyleBackColor = true;
             // 
             // labZasobnikSzer
             // 
@@ -174,7 +171,6 @@ namespace Kancelista
             this.cbWidokLeweMenu.Name = "cbWidokLeweMenu";
             this.cbWidokLeweMenu.TabIndex = 5;
             this.cbWidokLeweMenu.Text = "Menu dokumentów";
-            this.cbWidokLeweMenu.UseVisualStyleBackColor = true;
             // 
             // cbWidokZakladkiGora
             // 
@@ -183,7 +179,6 @@ namespace Kancelista
             this.cbWidokZakladkiGora.Name = "cbWidokZakladkiGora";
             this.cbWidokZakladkiGora.TabIndex = 6;
             this.cbWidokZakladkiGora.Text = "Nazwy kart u góry";
-            this.cbWidokZakladkiGora.UseVisualStyleBackColor = true;
             // 
             // cbWidokPasek
             // 
@@ -192,7 +187,6 @@ namespace Kancelista
             this.cbWidokPasek.Name = "cbWidokPasek";
             this.cbWidokPasek.TabIndex = 7;
             this.cbWidokPasek.Text = "Pasek narzędziowy";
-            this.cbWidokPasek.UseVisualStyleBackColor = true;
             // 
             // cbWidokStatus
             // 
@@ -201,7 +195,6 @@ namespace Kancelista
             this.cbWidokStatus.Name = "cbWidokStatus";
             this.cbWidokStatus.TabIndex = 8;
             this.cbWidokStatus.Text = "Pasek statusu";
-            this.cbWidokStatus.UseVisualStyleBackColor = true;
             // 
             // tabMenu
             // 
@@ -241,7 +234,6 @@ namespace Kancelista
             this.cbKontrahenci.Name = "cbKontrahenci";
             this.cbKontrahenci.TabIndex = 0;
             this.cbKontrahenci.Text = "Pokaż kontrahentów";
-            this.cbKontrahenci.UseVisualStyleBackColor = true;
             // 
             // cbPrzedstawiciele
             // 
@@ -250,7 +242,6 @@ namespace Kancelista
             this.cbPrzedstawiciele.Name = "cbPrzedstawiciele";
             this.cbPrzedstawiciele.TabIndex = 1;
             this.cbPrzedstawiciele.Text = "Pokaż przedstawicieli";
-            this.cbPrzedstawiciele.UseVisualStyleBackColor = true;
             // 
             // cbWyodrebnij
             // 
@@ -259,7 +250,6 @@ namespace Kancelista
             this.cbWyodrebnij.Name = "cbWyodrebnij";
             this.cbWyodrebnij.TabIndex = 2;
             this.cbWyodrebnij.Text = "Wyodrębnij zalogowanego użytkownika";
-            this.cbWyodrebnij.UseVisualStyleBackColor = true;
             // 
             // labMoje
             // 
@@ -289,7 +279,6 @@ namespace Kancelista
             this.cbMojeOpcje.Name = "cbMojeOpcje";
             this.cbMojeOpcje.TabIndex = 3;
             this.cbMojeOpcje.Text = "Opcje";
-            this.cbMojeOpcje.UseVisualStyleBackColor = true;
             // 
             // cbMojeLiczba
             // 
@@ -298,7 +287,6 @@ namespace Kancelista
             this.cbMojeLiczba.Name = "cbMojeLiczba";
             this.cbMojeLiczba.TabIndex = 4;
             this.cbMojeLiczba.Text = "Liczba dokumentów";
-            this.cbMojeLiczba.UseVisualStyleBackColor = true;
             // 
             // cbMojeStatusy
             // 
@@ -307,7 +295,6 @@ namespace Kancelista
             this.cbMojeStatusy.Name = "cbMojeStatusy";
             this.cbMojeStatusy.TabIndex = 5;
             this.cbMojeStatusy.Text = "Statusy";
-            this.cbMojeStatusy.UseVisualStyleBackColor = true;
             // 
             // cbMojeStatusyLiczba
             // 
@@ -316,7 +303,6 @@ namespace Kancelista
             this.cbMojeStatusyLiczba.Name = "cbMojeStatusyLiczba";
             this.cbMojeStatusyLiczba.TabIndex = 6;
             this.cbMojeStatusyLiczba.Text = "Liczba w statusach";
-            this.cbMojeStatusyLiczba.UseVisualStyleBackColor = true;
             // 
             // cbInniOpcje
             // 
@@ -325,7 +311,6 @@ namespace Kancelista
             this.cbInniOpcje.Name = "cbInniOpcje";
             this.cbInniOpcje.TabIndex = 7;
             this.cbInniOpcje.Text = "Opcje";
-            this.cbInniOpcje.UseVisualStyleBackColor = true;
             // 
             // cbInniLiczba
             // 
@@ -334,7 +319,6 @@ namespace Kancelista
             this.cbInniLiczba.Name = "cbInniLiczba";
             this.cbInniLiczba.TabIndex = 8;
             this.cbInniLiczba.Text = "Liczba dokumentów";
-            this.cbInniLiczba.UseVisualStyleBackColor = true;
             // 
             // cbInniStatusy
             // 
@@ -343,7 +327,6 @@ namespace Kancelista
             this.cbInniStatusy.Name = "cbInniStatusy";
             this.cbInniStatusy.TabIndex = 9;
             this.cbInniStatusy.Text = "Statusy";
-            this.cbInniStatusy.UseVisualStyleBackColor = true;
             // 
             // cbInniStatusyLiczba
             // 
@@ -352,7 +335,6 @@ namespace Kancelista
             this.cbInniStatusyLiczba.Name = "cbInniStatusyLiczba";
             this.cbInniStatusyLiczba.TabIndex = 10;
             this.cbInniStatusyLiczba.Text = "Liczba w statusach";
-            this.cbInniStatusyLiczba.UseVisualStyleBackColor = true;
             // 
             // cbGrupyOpcje
             // 
@@ -361,7 +343,6 @@ namespace Kancelista
             this.cbGrupyOpcje.Name = "cbGrupyOpcje";
             this.cbGrupyOpcje.TabIndex = 11;
             this.cbGrupyOpcje.Text = "Opcje";
-            this.cbGrupyOpcje.UseVisualStyleBackColor = true;
             // 
             // cbGrupyLiczba
             // 
@@ -370,7 +351,6 @@ namespace Kancelista
             this.cbGrupyLiczba.Name = "cbGrupyLiczba";
             this.cbGrupyLiczba.TabIndex = 12;
             this.cbGrupyLiczba.Text = "Liczba dokumentów";
-            this.cbGrupyLiczba.UseVisualStyleBackColor = true;
             // 
             // labSzerokosc
             // 
@@ -398,7 +378,6 @@ namespace Kancelista
             this.cbUkryj.Name = "cbUkryj";
             this.cbUkryj.TabIndex = 14;
             this.cbUkryj.Text = "Ukryj menu";
-            this.cbUkryj.UseVisualStyleBackColor = true;
             // 
             // labOdswiez
             // 

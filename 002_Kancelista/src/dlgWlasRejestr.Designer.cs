@@ -179,7 +179,6 @@ namespace Kancelista
             this.cbnumer_edycja.Name = "cbnumer_edycja";
             this.cbnumer_edycja.TabIndex = 6;
             this.cbnumer_edycja.Text = "Numer w rejestrze można zmieniać";
-            this.cbnumer_edycja.UseVisualStyleBackColor = true;
             // 
             // cbnumer_auto
             // 
@@ -188,7 +187,6 @@ namespace Kancelista
             this.cbnumer_auto.Name = "cbnumer_auto";
             this.cbnumer_auto.TabIndex = 7;
             this.cbnumer_auto.Text = "Numer dokumentu = numer w rejestrze";
-            this.cbnumer_auto.UseVisualStyleBackColor = true;
             // 
             // labModTryb
             // 
