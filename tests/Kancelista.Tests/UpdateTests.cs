@@ -50,7 +50,7 @@ namespace Kancelista.Tests
             FunReg.StanSubKeySave("Kancelista 12", "Update url", new Uri(folder).AbsoluteUri);
             FunReg.StanSubKeySave("Kancelista 12", "Update plik", "setup12.exe");
             Assert.Equal("", Uruchom(new[] { "DMS Kancelista", "12.1.0", "aktualiz" }));
-            for (int i = 0; i < 100 && !File.Exists(znacznik); i++) Thread.Sleep(100);
+            for (int i = 0; i < 100 && !(File.Exists(znacznik) && File.ReadAllText(znacznik).Length > 0); i++) Thread.Sleep(100);
             Assert.True(File.Exists(ParSys.FolderTemp + "setup12.exe"));
             Assert.Contains("/SILENT", File.ReadAllText(znacznik));
 
