@@ -123,53 +123,6 @@ namespace Kancelista
         public static string KartotekaKolumny(DataGridView par_grid) { throw new NotImplementedException("FunCache.KartotekaKolumny: issue #4"); }
     }
 
-<<<<<<< HEAD
-    // issue #6 (E)
-    public class frmAbout : Form
-    {
-        public frmAbout() { throw new NotImplementedException("frmAbout: issue #6"); }
-    }
-
-    // issue #6 (E)
-    public class dlgWlasRejestr : Form
-    {
-        public dlgWlasRejestr(int par_idrej, string par_nazwa) { throw new NotImplementedException("dlgWlasRejestr: issue #6"); }
-    }
-
-    // issue #6 (E)
-    public class dlgParProg : Form
-    {
-        public dlgParProg(int par_karta) { throw new NotImplementedException("dlgParProg: issue #6"); }
-    }
-
-    // issue #6 (E)
-    public class dlgParBaza : Form
-    {
-        public dlgParBaza(Panel par_zasobnik, string par_tryb) { throw new NotImplementedException("dlgParBaza: issue #6"); }
-    }
-
-    // issue #6 (E)
-    public class dlgBazaArch : Form
-    {
-        public dlgBazaArch() { throw new NotImplementedException("dlgBazaArch: issue #6"); }
-=======
-    // issue #7 (F)
-    public class panZnajdz : Form
-    {
-        public panZnajdz(Panel par_zasobnik, DataGridView par_grid) { throw new NotImplementedException("panZnajdz: issue #7"); }
-        public void UstawSpinacz() { throw new NotImplementedException("panZnajdz.UstawSpinacz: issue #7"); }
-        public void GridOdczyt(DataGridView par_grid) { throw new NotImplementedException("panZnajdz.GridOdczyt: issue #7"); }
-    }
-
-    // issue #7 (F)
-    public class panSkaner : Form
-    {
-        public panSkaner(Panel par_zasobnik, long par_kanid, long par_zroid, string par_zrsid, string par_nazwisko, string par_symbol) { throw new NotImplementedException("panSkaner: issue #7"); }
-        public void UstawSpinacz() { throw new NotImplementedException("panSkaner.UstawSpinacz: issue #7"); }
-        public void DokumentyOdczyt(long par_kanid, long par_zroid, string par_zrsid, string par_nazwisko, string par_symbol) { throw new NotImplementedException("panSkaner.DokumentyOdczyt: issue #7"); }
->>>>>>> dialogi
-    }
-
     // issue #8 (G)
     public class panRaport : Form
     {
