@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Kancelista.Tests
+{
+    public class KadokTests
+    {
+        // register 1 "Pisma" (symbol PIS, number "Numer/Rejestr/Rok[4]" zeroed every year) with the document type
+        // 1 "Pismo" (PIS); the admin may see and enter documents in it
+        internal static string Rejestr()
+        {
+            string baza = Baza.Nowa();
+            Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO kan_rejestry (rej_id, nazwa, grupa_id, symbol, numer_szablon, numer_zerowanie, numer_edycja, numer_auto, dokumenty, folder, modyfikacja) VALUES (1, 'Pisma', 0, 'PIS', 'Numer/Rejestr/Rok[4]', 'R', 0, 0, '1', '', 'MA')"));
+            Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty (dok_id, nazwa, symbol) VALUES (1, 'Pismo', 'PIS')"));
+            Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO db_users_dostep (user_id, tablica, dostep, uprawnienia) VALUES (1, 'kan_rejestry', 'wszystkie', ''), (1, 'kan_rejestry_wpr', 'wszystkie', ''), (1, 'db_users', 'wszystkie', '')"));
+            Baza.Zaloguj(baza, "admin");
+            return baza;
+        }
+
+        internal static IEnumerable<TreeNode> Wezly(TreeNodeCollection wezly)
+        {
+            foreach (TreeNode n in wezly)
+            {
+                yield return n;
+                foreach (TreeNode m in Wezly(n.Nodes)) yield return m;
+            }
+        }
+
+        // the document window of a tree node, opened as a user selects the node
+        internal static karKADOK Okno(mdiMenu menu, string tag)
+        {
+            TreeView drzewo = Ui.Pole<TreeView>(menu, "treeMenu");
+            drzewo.SelectedNode = Wezly(drzewo.Nodes).First(n => n.Tag.ToString() == tag);
+            Ui.Pompuj();
+            return Ui.Pole<karKADOK>(menu, "form_dok");
+        }
+
+        internal static void Zrzut(string plik)
+        {
+            Ui.Pompuj(300);
+            System.Diagnostics.Process.Start("import", "-window root /tmp/k/" + plik + ".png").WaitForExit();
+        }
+
+        // a new document entered through the card: Nowy, number, subject, Zapisz
+        internal static void Nowy(karKADOK okno, string numer, string dotyczy)
+        {
+            Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+            Ui.Pole<TextBox>(okno, "txtdok_numer").Text = numer;
+            Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = dotyczy;
+            Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+        }
+
+        internal static DataGridView Grid(karKADOK okno) { return Ui.Pole<DataGridView>(okno, "gridKANDOK"); }
+
+        internal static List<string> Kolumna(karKADOK okno, string nazwa)
+        {
+            DataGridView g = Grid(okno);
+            return g.Rows.Cast<DataGridViewRow>().Select(w => w.Cells[nazwa].FormattedValue.ToString()).ToList();
+        }
+
+        // the row of the document with the given number selected, as a click selects it
+        internal static void Zaznacz(karKADOK okno, string numer)
+        {
+            DataGridView g = Grid(okno);
+            g.ClearSelection();
+            g.Rows.Cast<DataGridViewRow>().First(w => w.Cells["dok_numer"].Value.ToString() == numer).Selected = true;
+        }
+
+        // D1-D3: the register's list and the user's trays; filter "=" (from the left) and "~" (contains), sort by a
+        // header click (again: descending), refresh with F5
+        [Fact]
+        public void ListaRejestruFiltrSortowanieOdswiezenie()
+        {
+            Ui.Run(() =>
+            {
+                Rejestr();
+                int jan = Baza.Uzytkownik("jan", "JK");
+                mdiMenu menu = Baza.OknoGlowne();
+                karKADOK okno = Okno(menu, "rdx1");
+                Nowy(okno, "CD/2", "Skarga");
+                Nowy(okno, "AB/1", "Wniosek o urlop");
+                Nowy(okno, "EF/3", "Wniosek o premię");
+                Assert.True(FunBaza.ExecuteNonQuery("UPDATE kan_dokumenty SET user_id_ma = " + jan + " WHERE dok_numer = 'EF/3'"));
+
+                okno = Okno(menu, "rdx1");
+                Assert.Equal(new[] { "3/PIS/" + DateTime.Today.Year, "2/PIS/" + DateTime.Today.Year, "1/PIS/" + DateTime.Today.Year }, Kolumna(okno, "rej_numer"));
+                Assert.Equal(new[] { "EF/3", "AB/1", "CD/2" }, Kolumna(okno, "dok_numer"));
+                Assert.Equal(new[] { "JK", "ADM", "ADM" }, Kolumna(okno, "u2__symbol"));
+                Assert.Equal(DBNull.Value, Grid(okno).Rows[0].Cells["user_id_do"].Value);
+
+                ToolStripComboBox filtr = Ui.Pole<ToolStripComboBox>(okno, "cmbfiltr");
+                filtr.SelectedIndex = filtr.FindStringExact("Dotyczy, treść dokumentu");
+                Ui.Wywolaj(okno, "zmbznakrowna_Click", null, EventArgs.Empty);
+                Ui.Pole<ToolStripTextBox>(okno, "txtfiltr").Text = "Wniosek";
+                Ui.Wywolaj(okno, "butfiltr_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "EF/3", "AB/1" }, Kolumna(okno, "dok_numer"));
+                Ui.Pole<ToolStripTextBox>(okno, "txtfiltr").Text = "premi";
+                Ui.Wywolaj(okno, "butfiltr_Click", null, EventArgs.Empty);
+                Assert.Empty(Kolumna(okno, "dok_numer"));
+                Ui.Wywolaj(okno, "cmbznakpodobna_Click", null, EventArgs.Empty);
+                Ui.Wywolaj(okno, "txtfiltr_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Assert.Equal(new[] { "EF/3" }, Kolumna(okno, "dok_numer"));
+                Ui.Pole<ToolStripTextBox>(okno, "txtfiltr").Text = "";
+
+                DataGridView g = Grid(okno);
+                int kolumna = g.Columns["dok_numer"].Index;
+                Ui.Wywolaj(okno, "gridKANDOK_ColumnHeaderMouseClick", g, new DataGridViewCellMouseEventArgs(kolumna, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Assert.Equal(new[] { "AB/1", "CD/2", "EF/3" }, Kolumna(okno, "dok_numer"));
+                Ui.Wywolaj(okno, "gridKANDOK_ColumnHeaderMouseClick", g, new DataGridViewCellMouseEventArgs(kolumna, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Assert.Equal(new[] { "EF/3", "CD/2", "AB/1" }, Kolumna(okno, "dok_numer"));
+
+                Assert.True(FunBaza.ExecuteNonQuery("UPDATE kan_dokumenty SET dok_numer = 'ZZ/9' WHERE dok_numer = 'AB/1'"));
+                Ui.Wywolaj(okno, "gridKANDOK_KeyDown", g, new KeyEventArgs(Keys.F5));
+                Assert.Equal(new[] { "ZZ/9", "EF/3", "CD/2" }, Kolumna(okno, "dok_numer"));
+
+                // trays: "Posiadam" of the admin and of Jan's node
+                okno = Okno(menu, "rum1");
+                Assert.Equal(2, Grid(okno).RowCount);
+                okno = Okno(menu, "rux" + jan);
+                Assert.Equal(new[] { "EF/3" }, Kolumna(okno, "dok_numer"));
+            });
+        }
+
+        // D5-D7, D10: a new document gets the register's number (template, zeroed each year), is edited and saved;
+        // leaving unsaved changes asks first; only the register's last document may be deleted
+        [Fact]
+        public void NowyDokumentNumerEdycjaPytanieUsuwanie()
+        {
+            Ui.Run(() =>
+            {
+                Rejestr();
+                mdiMenu menu = Baza.OknoGlowne();
+                karKADOK okno = Okno(menu, "rdx1");
+                int rok = DateTime.Today.Year;
+                using (Dialogi d = new Dialogi(null, DialogResult.No, DialogResult.Cancel, DialogResult.Yes, DialogResult.OK, DialogResult.No, DialogResult.Yes))
+                {
+                    Nowy(okno, "AB/1", "Wniosek");
+                    Nowy(okno, "GH/2", "Odpowiedź");
+
+                    // edit: unsaved changes asked about on leaving: No drops them, Cancel stays, Yes saves
+                    okno = Okno(menu, "rdx1");
+                    Zaznacz(okno, "AB/1");
+                    Ui.Wywolaj(okno, "toolKADOK_butEdycja_Click", null, EventArgs.Empty);
+                    Assert.Equal("Edycja: PIS Nr AB/1", Ui.Pole<TabPage>(okno, "tabDokument").Text);
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Wniosek o urlop";
+                    Ui.Wywolaj(okno, "menuKADOKNowy_Click", null, EventArgs.Empty);
+                    Assert.Contains("zostały zmienione", d.Teksty.Last());
+                    Assert.Equal("Wniosek", FunBaza.ExecuteSelectStr("SELECT dok_dotyczy FROM kan_dokumenty WHERE dok_numer = 'AB/1'", ""));
+                    Assert.Equal("Nowy dokument", Ui.Pole<TabPage>(okno, "tabDokument").Text);
+
+                    Zaznacz(okno, "AB/1");
+                    Ui.Wywolaj(okno, "gridKANDOK_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 0));
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Wniosek o urlop";
+                    Ui.Wywolaj(okno, "menuKADOK2Nowy_Click", null, EventArgs.Empty);
+                    Assert.Equal(2, d.Teksty.Count);
+                    Assert.Equal("Edycja: PIS Nr AB/1", Ui.Pole<TabPage>(okno, "tabDokument").Text);
+                    Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    Assert.Equal("Wniosek o urlop", FunBaza.ExecuteSelectStr("SELECT dok_dotyczy FROM kan_dokumenty WHERE dok_numer = 'AB/1'", ""));
+
+                    // delete refused for a document that is not the last of its year
+                    Ui.Wywolaj(okno, "butAnuluj_Click", null, EventArgs.Empty);
+                    Assert.Equal(0, Ui.Pole<TabControl>(okno, "tabKADOK").SelectedIndex);
+                    Zaznacz(okno, "AB/1");
+                    Ui.Wywolaj(okno, "menuKADOKUsun_Click", null, EventArgs.Empty);
+                    Assert.Contains("nie jest ostatnim dokumentem", d.Teksty.Last());
+
+                    // numbering starts again in a new year
+                    Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    Assert.Equal("3/PIS/" + rok, Ui.Pole<TextBox>(okno, "txtrej_numer").Text);
+                    Ui.Pole<DateTimePicker>(okno, "txtrej_data").Value = new DateTime(rok + 1, 1, 2);
+                    Assert.Equal("1/PIS/" + (rok + 1), Ui.Pole<TextBox>(okno, "txtrej_numer").Text);
+                    Ui.Pole<TextBox>(okno, "txtdok_numer").Text = "CD/2";
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Skarga";
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    Assert.Equal("1/PIS/" + (rok + 1) + "|" + (rok + 1) + "010000000010001", FunBaza.ExecuteSelectStr("SELECT rej_numer || '|' || rej_order FROM kan_dokumenty WHERE dok_numer = 'CD/2'", ""));
+
+                    // the last one: asked, No keeps it, Yes deletes it
+                    okno = Okno(menu, "rdx1");
+                    Zaznacz(okno, "CD/2");
+                    Ui.Wywolaj(okno, "menuKADOKUsun_Click", null, EventArgs.Empty);
+                    Ui.Wywolaj(okno, "toolKADOK_butUsun_Click", null, EventArgs.Empty);
+                    Assert.Equal(6, d.Teksty.Count);
+                    Assert.Contains("zostanie usunięty", d.Teksty.Last());
+                }
+                Assert.Equal(new[] { "GH/2", "AB/1" }, Kolumna(okno, "dok_numer"));
+                Assert.Equal(0, FunBaza.ExecuteSelectInt("SELECT count(*) FROM kan_dokumenty_obieg WHERE kan_id = 3", -1, -1));
+            });
+        }
+        [Fact]
+        public void Proba()
+        {
+            Ui.Run(() =>
+            {
+                Rejestr();
+                mdiMenu menu = Baza.OknoGlowne();
+                menu.WindowState = FormWindowState.Normal; menu.Bounds = new System.Drawing.Rectangle(0, 0, 1200, 900);
+                using (Dialogi d = new Dialogi())
+                {
+                    karKADOK okno = Okno(menu, "rdx1");
+                    Nowy(okno, "AB/1", "Wniosek o urlop");
+                    Nowy(okno, "CD/2", "Skarga");
+                    Nowy(okno, "EF/3", "Wniosek o premię");
+                    DataGridView g = Ui.Pole<DataGridView>(okno, "gridKANDOK");
+                    Console.WriteLine("rows=" + g.RowCount + " msgs=" + d.Wszystkie);
+                    Zrzut("lista");
+                    g.Rows[1].Selected = true;
+                    Ui.Wywolaj(okno, "gridKANDOK_CellDoubleClick", g, new DataGridViewCellEventArgs(2, 1));
+                    Zrzut("karta");
+                    Console.WriteLine("tab=" + Ui.Pole<TabPage>(okno, "tabDokument").Text + " msgs=" + d.Wszystkie);
+                }
+            });
+        }
+    }
+}
