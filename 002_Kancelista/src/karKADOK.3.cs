@@ -485,8 +485,12 @@ namespace Kancelista
                 par_sqlstd = "SELECT rej_id, nazwa FROM kan_rejestry WHERE rej_id = " + this.ParDok.rej_id.ToString();
                 // The register combo is filled with only this entry's register, so the register
                 // cannot be changed while editing.
+                int rej_id = this.ParDok.rej_id;
                 FunBaza.ComboBoxPopulate(this.cmbrejestr, par_sqlstd, "", "-1");
-                FunBaza.ComboBoxSetValue(this.cmbrejestr, this.ParDok.rej_id.ToString());
+                // Filling a combo that held no register runs RejestrUstaw before the values are
+                // bound, which sets rej_id to 0; selecting anew runs it with the register.
+                this.cmbrejestr.SelectedIndex = -1;
+                FunBaza.ComboBoxSetValue(this.cmbrejestr, rej_id.ToString());
                 this.butZastosuj.Enabled = false;
                 // This must run before DokumentWersjaOdczyt, because that method reads
                 // cmbWersja.SelectedValue.

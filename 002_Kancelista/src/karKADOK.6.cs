@@ -31,6 +31,8 @@ namespace Kancelista
         {
             if ((e == null || e.RowIndex >= 0) && gridKANDOK.SelectedRows.Count > 0 && DokumentMoznaZamknac())
             {
+                // karta (usuwana bez prawa wprowadzania) wraca na formularz przed wypełnieniem jej list
+                if (!tabKADOK.TabPages.Contains(tabDokument)) tabKADOK.TabPages.Add(tabDokument);
                 if (DokumentAllWczytaj(Convert.ToInt64(gridKANDOK.SelectedRows[0].Cells["kan_id"].Value)))
                 {
                     tabKADOK.SelectedIndex = 1;
@@ -73,16 +75,17 @@ namespace Kancelista
             int dokogo = wiersz ? FunSys.PodstawNullValue(gridKANDOK.SelectedRows[0].Cells["user_id_do"].Value, 0) : 0;
 
             menuKADOKNowy.Enabled = toolKADOK_butNowy.Enabled;
-            menuKADOKEdycja.Visible = toolKADOK_butEdycja.Visible;
-            menuKADOKPodglad.Visible = toolKADOK_butPodglad.Visible;
+            menuKADOKEdycja.Visible = toolKADOK_butEdycja.Available;
+            menuKADOKPodglad.Visible = toolKADOK_butPodglad.Available;
             menuKADOKEdycja.Enabled = menuKADOKPodglad.Enabled = wiersz;
             menuKADOKUsun.Enabled = wiersz && toolKADOK_butNowy.Enabled;
 
             menuKADOKOdbior.Visible = wiersz && dokogo == ParSys.UserID;
             menuKADOKWycofaj.Visible = wiersz && ma == ParSys.UserID && dokogo > 0;
             menuKADOKPrzejmij.Visible = wiersz && ma != ParSys.UserID && ("," + ParSys.UserDosNadrzedny + ",").IndexOf("," + ma.ToString() + "n,") >= 0;
-            menuKADOKDysponuj.Visible = menuKADOKSep1.Visible = wiersz && ma == ParSys.UserID && dokogo == 0;
-            menuKADOKStatus.Visible = menuKADOKDysponuj.Visible && ParSys.ProgramWersja != "Standard";
+            bool posiadacz = wiersz && ma == ParSys.UserID && dokogo == 0;
+            menuKADOKDysponuj.Visible = menuKADOKSep1.Visible = posiadacz;
+            menuKADOKStatus.Visible = posiadacz && ParSys.ProgramWersja != "Standard";
             menuKADOKDysponuj.DropDownItems.Clear();
             menuKADOKDysponuj_Click(sender, e);
         }

@@ -189,6 +189,95 @@ namespace Kancelista.Tests
                 Assert.Equal(0, FunBaza.ExecuteSelectInt("SELECT count(*) FROM kan_dokumenty_obieg WHERE kan_id = 3", -1, -1));
             });
         }
+        // the main window again, logged in as another user
+        internal static mdiMenu Jako(mdiMenu menu, string baza, string login)
+        {
+            menu.Dispose();
+            Baza.Zaloguj(baza, login);
+            return Baza.OknoGlowne();
+        }
+
+        // the row menu opened on the only (or the given) row, as a right click opens it
+        internal static karKADOK MenuWiersza(mdiMenu menu, string tag)
+        {
+            karKADOK okno = Okno(menu, tag);
+            Grid(okno).Rows[0].Selected = true;
+            Ui.Wywolaj(okno, "menuKADOK_Opening", null, new System.ComponentModel.CancelEventArgs());
+            return okno;
+        }
+
+        internal static string Dokument(string pola) { return FunBaza.ExecuteSelectStr("SELECT " + pola + " FROM kan_dokumenty WHERE kan_id = 1", ""); }
+
+        // D12-D17: dispatch to a user, his receipt, status, dispatch on from the row menu, withdrawal, take-over by
+        // the holder's superior; the circulation grid of the document
+        [Fact]
+        public void ObiegDyspozycjaOdbiorStatusWycofaniePrzejecie()
+        {
+            Ui.Run(() =>
+            {
+                string baza = Rejestr();
+                int jan = Baza.Uzytkownik("jan", "JK", "kan_rejestry=wszystkie", "db_users=wszystkie");
+                int ewa = Baza.Uzytkownik("ewa", "EW", "kan_rejestry=wszystkie", "db_users=wszystkie|" + jan + "n");
+                Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_statusy (stat_id, user_id, nazwa, kolejnosc) VALUES (7, " + jan + ", 'Pilne', 1)"));
+                mdiMenu menu = Baza.OknoGlowne();
+                karKADOK okno = Okno(menu, "rdx1");
+                using (Dialogi d = new Dialogi(null, DialogResult.Yes))
+                {
+                    Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    Ui.Pole<TextBox>(okno, "txtdok_numer").Text = "AB/1";
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Wniosek";
+                    FunBaza.ComboBoxSetValue(Ui.Pole<ComboBox>(okno, "cmbdo"), jan.ToString());
+                    Assert.False(Ui.Pole<TextBox>(okno, "txtuwagido").ReadOnly);
+                    Ui.Pole<TextBox>(okno, "txtuwagido").Text = "Proszę o opinię";
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    Assert.Equal("1|1|" + jan + "|1", Dokument("user_id_od || '|' || user_id_ma || '|' || user_id_do || '|' || dok_obieg"));
+
+                    menu = Jako(menu, baza, "jan");
+                    okno = MenuWiersza(menu, "ruo" + jan);
+                    Assert.True(Ui.Pole<ToolStripMenuItem>(okno, "menuKADOKOdbior").Available);
+                    Assert.False(Ui.Pole<ToolStripMenuItem>(okno, "menuKADOKDysponuj").Available);
+                    Ui.Wywolaj(okno, "menuKADOKOdbior_Click", null, EventArgs.Empty);
+                    Assert.Equal("1|" + jan + "||2", Dokument("user_id_od || '|' || user_id_ma || '|' || ifnull(user_id_do, '') || '|' || dok_obieg"));
+                    Assert.Equal(0, Grid(Okno(menu, "ruo" + jan)).RowCount);
+
+                    okno = MenuWiersza(menu, "rum" + jan);
+                    ToolStripMenuItem status = Ui.Pole<ToolStripMenuItem>(okno, "menuKADOKStatus");
+                    Assert.True(status.Available);
+                    Ui.Wywolaj(okno, "menuKADOKStatus_DropDownItemClicked", status, new ToolStripItemClickedEventArgs(status.DropDownItems["Pilne"]));
+                    Assert.Equal(new[] { "Pilne" }, Kolumna(okno, "st__nazwa"));
+
+                    ToolStripMenuItem dysponuj = Ui.Pole<ToolStripMenuItem>(okno, "menuKADOKDysponuj");
+                    Ui.Wywolaj(okno, "menuKADOK_Opening", null, new System.ComponentModel.CancelEventArgs());
+                    Assert.Equal(new[] { " -> Administrator", " -> Użytkownik ewa" }, dysponuj.DropDownItems.Cast<ToolStripItem>().Select(p => p.Text));
+                    Ui.Wywolaj(okno, "menuKADOKDysponuj_DropDownItemClicked", dysponuj, new ToolStripItemClickedEventArgs(dysponuj.DropDownItems[0]));
+                    Assert.Equal("1", Dokument("user_id_do"));
+
+                    okno = MenuWiersza(menu, "rud" + jan);
+                    Assert.True(Ui.Pole<ToolStripMenuItem>(okno, "menuKADOKWycofaj").Available);
+                    Ui.Wywolaj(okno, "menuKADOKWycofaj_Click", null, EventArgs.Empty);
+                    Assert.Equal("", Dokument("ifnull(user_id_do, '')"));
+
+                    menu = Jako(menu, baza, "ewa");
+                    okno = MenuWiersza(menu, "rux" + jan);
+                    Assert.True(Ui.Pole<ToolStripMenuItem>(okno, "menuKADOKPrzejmij").Available);
+                    Ui.Wywolaj(okno, "menuKADOKPrzejmij_Click", null, EventArgs.Empty);
+                    Assert.Contains("Nastąpi przejęcie dokumentu", d.Wszystkie);
+                    Assert.Equal(jan + "|" + ewa + "|3", Dokument("user_id_od || '|' || user_id_ma || '|' || dok_obieg"));
+
+                    okno = Okno(menu, "rum" + ewa);
+                    Grid(okno).Rows[0].Selected = true;
+                    Ui.Wywolaj(okno, "toolKADOK_butPodglad_Click", null, EventArgs.Empty);
+                    DataGridView obieg = Ui.Pole<DataGridView>(okno, "gridobieg");
+                    Assert.Equal(4, obieg.RowCount);
+                    Assert.Contains("Proszę o opinię", obieg.Rows[1].Cells["coldyspozycje"].Value.ToString());
+                    Assert.StartsWith("Użytkownik jan", obieg.Rows[2].Cells["coluser"].Value.ToString());
+                    Assert.StartsWith("-> Użytkownik ewa", obieg.Rows[2].Cells["coldyspozycje"].Value.ToString());
+                    Assert.StartsWith("Użytkownik ewa", obieg.Rows[3].Cells["coluser"].Value.ToString());
+                    Assert.Single(d.Teksty);
+                }
+            });
+        }
+
         [Fact]
         public void Proba()
         {
