@@ -29,7 +29,7 @@ namespace Kancelista
 			// message is shown.
 			if (max_wer >= 0)
 			{
-				sel = "SELECT dok_id, dok_data, dok_numer, dok_dotyczy, dok_wersja, kon_id, kon_nip, kon_nazwa, kon_kodpocz, kon_miejscowosc, kon_ulica, kon_kontakt, uwagi " +
+				sel = "SELECT dok_id, dok_data, dok_numer, dok_dotyczy, dok_wersja, kon_id, kon_nip, kon_nazwa, kon_kodpocz, kon_miejscowosc, kon_ulica, kon_kontakt, dok_uwagi " +
 				"FROM wer_dokumenty WHERE kan_id = " + par_kanid.ToString() + " And dok_wersja = " + max_wer.ToString();
 				OleDbDataReader dr = FunBaza.ExecuteReader(sel);
 				if (dr != null)
@@ -40,12 +40,12 @@ namespace Kancelista
 						string upd = "UPDATE kan_dokumenty SET dok_id = @dok_id, " +
 							"dok_data = '@dok_data', dok_numer = '@dok_numer', dok_dotyczy = '@dok_dotyczy', dok_wersja = @dok_wersja, " +
 							"kon_id = @kon_id, kon_nip = '@kon_nip', kon_nazwa = '@kon_nazwa', kon_kodpocz = '@kon_kodpocz', " +
-							"kon_miejscowosc = '@kon_miejscowosc', kon_ulica = '@kon_ulica', kon_kontakt = '@kon_kontakt', uwagi = '@uwagi' " +
+							"kon_miejscowosc = '@kon_miejscowosc', kon_ulica = '@kon_ulica', kon_kontakt = '@kon_kontakt', dok_uwagi = '@uwagi' " +
 							"WHERE kan_id = " + par_kanid.ToString();
 
 						// The archived row is copied into the live row. Text fields go through
 						// SqlText before substitution, while numeric ids are inserted as they
-						// stand.
+						// stand (a missing contractor as null).
 						upd = upd.Replace("@dok_id", dr["dok_id"].ToString());
 						upd = upd.Replace("@dok_numer", FunSys.SqlText(dr["dok_numer"].ToString()));
 						// The "s" sortable format (e.g. 2024-03-05T14:30:00) is placed inside
@@ -53,13 +53,14 @@ namespace Kancelista
 						upd = upd.Replace("@dok_data", Convert.ToDateTime(dr["dok_data"]).ToString("s"));
 						upd = upd.Replace("@dok_dotyczy", FunSys.SqlText(dr["dok_dotyczy"].ToString()));
 						upd = upd.Replace("@dok_wersja", dr["dok_wersja"].ToString());
-						upd = upd.Replace("@kon_id", dr["kon_id"].ToString());
+						upd = upd.Replace("@kon_id", FunSys.PodstawNullStr(dr["kon_id"], "null"));
 						upd = upd.Replace("@kon_nip", FunSys.SqlText(dr["kon_nip"].ToString()));
 						upd = upd.Replace("@kon_nazwa", FunSys.SqlText(dr["kon_nazwa"].ToString()));
 						upd = upd.Replace("@kon_kodpocz", FunSys.SqlText(dr["kon_kodpocz"].ToString()));
 						upd = upd.Replace("@kon_miejscowosc", FunSys.SqlText(dr["kon_miejscowosc"].ToString()));
 						upd = upd.Replace("@kon_ulica", FunSys.SqlText(dr["kon_ulica"].ToString()));
 						upd = upd.Replace("@kon_kontakt", FunSys.SqlText(dr["kon_kontakt"].ToString()));
+						upd = upd.Replace("@uwagi", FunSys.SqlText(dr["dok_uwagi"].ToString()));
 						// The reader is closed before the transaction starts, so that statement
 						// runs on its own connection.
 						dr.Close();

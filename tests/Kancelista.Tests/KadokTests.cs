@@ -278,6 +278,70 @@ namespace Kancelista.Tests
             });
         }
 
+        internal static List<string> Wersje(karKADOK okno)
+        {
+            return Ui.Pole<ComboBox>(okno, "cmbWersja").Items.Cast<ComboItemStrValue>().Select(w => w.Value).ToList();
+        }
+
+        // D18-D20: in a register that keeps versions ("W") the receiver of a document edits it only as a new version;
+        // an older version is shown read-only; deleting the last version restores the previous one
+        [Fact]
+        public void WersjeNowaPodgladUsuniecie()
+        {
+            Ui.Run(() =>
+            {
+                string baza = Rejestr();
+                Assert.True(FunBaza.ExecuteNonQuery("UPDATE kan_rejestry SET modyfikacja = 'WW'"));
+                int jan = Baza.Uzytkownik("jan", "JK", "kan_rejestry=wszystkie");
+                Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO db_users_dostep (user_id, tablica, dostep, uprawnienia) VALUES (1, 'db_users_do', '" + jan + "', 'bezakcept')"));
+                Baza.Zaloguj(baza, "admin");
+                mdiMenu menu = Baza.OknoGlowne();
+                karKADOK okno = Okno(menu, "rdx1");
+                using (Dialogi d = new Dialogi(null, DialogResult.Yes))
+                {
+                    // dispatched to a user who needs no acceptance: he holds it at once
+                    Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    Ui.Pole<TextBox>(okno, "txtdok_numer").Text = "AB/1";
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Umowa";
+                    FunBaza.ComboBoxSetValue(Ui.Pole<ComboBox>(okno, "cmbdo"), jan.ToString());
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    Assert.Equal("1|" + jan + "||2", Dokument("user_id_od || '|' || user_id_ma || '|' || ifnull(user_id_do, '') || '|' || dok_obieg"));
+
+                    menu = Jako(menu, baza, "jan");
+                    okno = Okno(menu, "rum" + jan);
+                    Grid(okno).Rows[0].Selected = true;
+                    Ui.Wywolaj(okno, "toolKADOK_butPodglad_Click", null, EventArgs.Empty);
+                    Assert.Equal("Podgląd: PIS Nr AB/1", Ui.Pole<TabPage>(okno, "tabDokument").Text);
+                    Assert.True(Ui.Pole<TextBox>(okno, "txtdok_dotyczy").ReadOnly);
+                    ComboBox wersja = Ui.Pole<ComboBox>(okno, "cmbWersja");
+                    Assert.True(wersja.Enabled);
+                    Assert.Equal(new[] { "0", "+" }, Wersje(okno));
+                    wersja.SelectedValue = "+";
+                    Assert.Equal("Edycja wersji: PIS Nr AB/1", Ui.Pole<TabPage>(okno, "tabDokument").Text);
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Umowa z aneksem";
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    Assert.Equal("1|Umowa z aneksem", Dokument("dok_wersja || '|' || dok_dotyczy"));
+                    Assert.Equal("0|Umowa", FunBaza.ExecuteSelectStr("SELECT dok_wersja || '|' || dok_dotyczy FROM wer_dokumenty", ""));
+
+                    Grid(okno).Rows[0].Selected = true;
+                    Ui.Wywolaj(okno, "toolKADOK_butPodglad_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "0", "1", "+", "x" }, Wersje(okno));
+                    Assert.Equal("1", wersja.SelectedValue);
+                    wersja.SelectedValue = "0";
+                    Assert.Equal("Podgląd wersji: PIS Nr AB/1", Ui.Pole<TabPage>(okno, "tabDokument").Text);
+                    Assert.Equal("Umowa", Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text);
+                    Assert.False(Ui.Pole<Button>(okno, "butZapisz").Enabled);
+
+                    wersja.SelectedValue = "x";
+                    Assert.Contains("Usunać ostatnią wersję", d.Wszystkie);
+                    Assert.Single(d.Teksty);
+                }
+                Assert.Equal("0|Umowa", Dokument("dok_wersja || '|' || dok_dotyczy"));
+                Assert.Equal(0, FunBaza.ExecuteSelectInt("SELECT count(*) FROM wer_dokumenty", -1, -1));
+                Assert.Equal(new[] { "0", "+" }, Wersje(okno));
+            });
+        }
+
         [Fact]
         public void Proba()
         {
