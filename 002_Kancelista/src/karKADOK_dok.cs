@@ -596,7 +596,7 @@ namespace Kancelista
 		}
 
 		/// <summary>
-		/// Returns false at the first required row (colParWymagany "1") whose value is empty or
+		/// Returns false at the first required row (colParWymagany "1" or "True") whose value is empty or
 		/// whitespace. It switches to the parameters tab and selects that cell so the user sees it.
 		/// </summary>
 		private bool SprawdzParametry(DataGridView grid)
@@ -604,7 +604,8 @@ namespace Kancelista
 			//Sprawdź grid/zakładkę parametry
 			foreach (DataGridViewRow dr in grid.Rows)
 			{
-				if (dr.Cells["colParWymagany"].Value != null && dr.Cells["colParWymagany"].Value.ToString() == "1")
+				// A bit column reads as "True".
+				if (dr.Cells["colParWymagany"].Value != null && (dr.Cells["colParWymagany"].Value.ToString() == "1" | dr.Cells["colParWymagany"].Value.ToString() == "True"))
 				{
 					if (dr.Cells["colParWartosc"].Value == null || dr.Cells["colParWartosc"].Value.ToString().Trim().Length == 0)
 					{

@@ -342,6 +342,47 @@ namespace Kancelista.Tests
             });
         }
 
+        // D21: the card shows the features of the chosen document type; a required one must be filled before saving;
+        // the values are stored with the document and shown again when it is opened
+        [Fact]
+        public void CechyRodzajuDokumentuWymagane()
+        {
+            Ui.Run(() =>
+            {
+                Rejestr();
+                Assert.True(FunBaza.ExecuteNonQuery("UPDATE kan_rejestry SET dokumenty = '1,2'"));
+                Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty (dok_id, nazwa, symbol) VALUES (2, 'Faktura', 'FV')"));
+                Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_cechy (dok_id, lp, nazwa, typ, lista, wymagany) VALUES (1, 1, 'Znak sprawy', 'Tekst[50]', '', 1), (1, 2, 'Pilne', 'Tak/Nie', '', 0), (2, 1, 'Kwota', 'Waluta', '', 1)"));
+                mdiMenu menu = Baza.OknoGlowne();
+                karKADOK okno = Okno(menu, "rdx1");
+                DataGridView cechy = Ui.Pole<DataGridView>(okno, "gridPar");
+                ComboBox rodzaj = Ui.Pole<ComboBox>(okno, "cmbdokument");
+                using (Dialogi d = new Dialogi())
+                {
+                    Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    FunBaza.ComboBoxSetValue(rodzaj, "2");
+                    Assert.Equal(new[] { "Kwota" }, cechy.Rows.Cast<DataGridViewRow>().Where(w => !w.IsNewRow).Select(w => w.Cells[1].Value.ToString()));
+                    FunBaza.ComboBoxSetValue(rodzaj, "1");
+                    Assert.Equal(new[] { "Znak sprawy", "Pilne" }, cechy.Rows.Cast<DataGridViewRow>().Where(w => !w.IsNewRow).Select(w => w.Cells[1].Value.ToString()));
+                    Ui.Pole<TextBox>(okno, "txtdok_numer").Text = "AB/1";
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Wniosek";
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    Assert.Contains("Wymagane jest wprowadzenie wartości parametru: Znak sprawy", d.Wszystkie);
+                    Assert.Equal(1, Ui.Pole<TabControl>(okno, "tabDotyczy").SelectedIndex);
+                    Assert.Equal(0, FunBaza.ExecuteSelectInt("SELECT count(*) FROM kan_dokumenty", -1, -1));
+
+                    cechy.Rows[0].Cells[2].Value = "ZS.12";
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    Assert.Single(d.Teksty);
+                }
+                Assert.Equal("ZS.12", FunBaza.ExecuteSelectStr("SELECT wartosc FROM kan_dokumenty_cechy WHERE kan_id = 1 AND lp = 1", ""));
+                okno = Okno(menu, "rdx1");
+                Grid(okno).Rows[0].Selected = true;
+                Ui.Wywolaj(okno, "menuKADOKEdycja_Click", null, EventArgs.Empty);
+                Assert.Equal("ZS.12", cechy.Rows[0].Cells[2].Value);
+            });
+        }
+
         [Fact]
         public void Proba()
         {
