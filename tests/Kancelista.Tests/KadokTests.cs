@@ -33,7 +33,8 @@ namespace Kancelista.Tests
         internal static karKADOK Okno(mdiMenu menu, string tag)
         {
             TreeView drzewo = Ui.Pole<TreeView>(menu, "treeMenu");
-            drzewo.SelectedNode = Wezly(drzewo.Nodes).First(n => n.Tag.ToString() == tag);
+            TreeNode wezel = Wezly(drzewo.Nodes).First(n => n.Tag.ToString() == tag);
+            if (drzewo.SelectedNode == wezel) Ui.Wywolaj(menu, "TreeNodeRefresh", wezel); else drzewo.SelectedNode = wezel;
             Ui.Pompuj();
             return Ui.Pole<karKADOK>(menu, "form_dok");
         }
@@ -380,6 +381,76 @@ namespace Kancelista.Tests
                 Grid(okno).Rows[0].Selected = true;
                 Ui.Wywolaj(okno, "menuKADOKEdycja_Click", null, EventArgs.Empty);
                 Assert.Equal("ZS.12", cechy.Rows[0].Cells[2].Value);
+            });
+        }
+
+        internal static string Pliki() { return FunBaza.ExecuteSelectStr("SELECT group_concat(nazwa || '|' || grupa || '|' || plik, ';') FROM kan_dokumenty_pliki", ""); }
+
+        // D23-D34: files added by drag and drop and by paste are stored with the document on "Zastosuj"; rename,
+        // outdated group and delete are stored the same way; open without the file says so; the four views and
+        // the remembered view; the list's look (Wygląd) is remembered for the next window
+        [Fact]
+        public void ZalacznikiDodanieZmianyWidokWyglad()
+        {
+            Ui.Run(() =>
+            {
+                Rejestr();
+                mdiMenu menu = Baza.OknoGlowne();
+                string a = System.IO.Path.Combine(ParBaza.ZrodlaFolder, "tmp_a.txt"), b = System.IO.Path.Combine(ParBaza.ZrodlaFolder, "tmp_b.pdf");
+                System.IO.File.WriteAllText(a, "a");
+                System.IO.File.WriteAllText(b, "b");
+                karKADOK okno = Okno(menu, "rdx1");
+                ListView lista = Ui.Pole<ListView>(okno, "lstZal");
+                using (Dialogi d = new Dialogi(null, DialogResult.OK, DialogResult.Yes, DialogResult.Yes, DialogResult.Yes))
+                {
+                    Nowy(okno, "AB/1", "Wniosek");
+                    okno = Okno(menu, "rdx1");
+                    Grid(okno).Rows[0].Selected = true;
+                    Ui.Wywolaj(okno, "toolKADOK_butEdycja_Click", null, EventArgs.Empty);
+                    Ui.Pole<TabControl>(okno, "tabDotyczy").SelectedIndex = 2;
+                    Ui.Wywolaj(okno, "lstZal_DragDrop", lista, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { a }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                    Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { b });
+                    Ui.Wywolaj(okno, "menuZrodloWklej_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "tmp_a", "tmp_b" }, lista.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.True(Ui.Pole<Button>(okno, "butZastosuj").Enabled);
+                    Ui.Wywolaj(okno, "butZastosuj_Click", null, EventArgs.Empty);
+                    Assert.Equal("tmp_a|aktualne|tmp_a [1,ADM,0].txt;tmp_b|aktualne|tmp_b [2,ADM,0].pdf", Pliki());
+                    Assert.True(System.IO.File.Exists(System.IO.Path.Combine(ParBaza.ZrodlaFolder, "tmp_b [2,ADM,0].pdf")));
+
+                    Ui.Wywolaj(okno, "lstZal_AfterLabelEdit", lista, new LabelEditEventArgs(0, "Pismo przewodnie"));
+                    lista.SelectedItems.Clear();
+                    lista.Items[1].Selected = true;
+                    Ui.Wywolaj(okno, "menuZrodloGrupa_Click", null, EventArgs.Empty);
+                    Ui.Wywolaj(okno, "butZastosuj_Click", null, EventArgs.Empty);
+                    Assert.Equal("Pismo przewodnie|aktualne|tmp_a [1,ADM,0].txt;tmp_b|nieaktualne|tmp_b [2,ADM,0].pdf", Pliki());
+
+                    lista.SelectedItems.Clear();
+                    lista.Items[0].Selected = true;
+                    System.IO.File.Delete(System.IO.Path.Combine(ParBaza.ZrodlaFolder, "tmp_a [1,ADM,0].txt"));
+                    Ui.Wywolaj(okno, "lstZal_DoubleClick", lista, EventArgs.Empty);
+                    Assert.Contains("Brak pliku", d.Teksty.Last());
+                    Ui.Wywolaj(okno, "menuZrodloUsun_Click", null, EventArgs.Empty);
+                    Ui.Wywolaj(okno, "butZastosuj_Click", null, EventArgs.Empty);
+                    Assert.Equal("tmp_b|nieaktualne|tmp_b [2,ADM,0].pdf", Pliki());
+                    Assert.Equal(2, d.Teksty.Count);
+
+                    foreach (string widok in new[] { "Duze", "Male", "Lista", "Szczegoly" })
+                    {
+                        Ui.Wywolaj(okno, "menuZrodloWidok" + widok + "_Click", null, EventArgs.Empty);
+                        Ui.Wywolaj(okno, "menuZrodlo_Opening", null, new System.ComponentModel.CancelEventArgs());
+                        Assert.True(Ui.Pole<ToolStripMenuItem>(okno, "menuZrodloWidok" + widok).Checked);
+                    }
+                    Ui.Wywolaj(okno, "menuZrodloWidokLista_Click", null, EventArgs.Empty);
+                    Ui.Wywolaj(okno, "menuZrodloZapamietaj_Click", null, EventArgs.Empty);
+                    Assert.Equal("List", FunReg.ProgSubKeyRead("Karta Dokumenty", "Widok zalaczniki", ""));
+
+                    Grid(okno).Columns["dok_numer"].Width = 222;
+                    Ui.Wywolaj(okno, "menuKADOK2Wyglad_Click", null, EventArgs.Empty);
+                }
+                Ui.Wywolaj(menu, "ZamknijOknaMDI", "");
+                okno = Okno(menu, "rdx1");
+                Assert.Equal(222, Grid(okno).Columns["dok_numer"].Width);
+                Assert.Equal(View.List, Ui.Pole<ListView>(okno, "lstZal").View);
             });
         }
 
