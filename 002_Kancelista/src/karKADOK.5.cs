@@ -114,7 +114,7 @@ namespace Kancelista
 
             String myquery = "SELECT k.knt_id, k.data, p.nazwa AS przedstawiciel, k.temat "
             + "FROM kan_kontakty AS k LEFT JOIN slo_przedstawiciele AS p ON k.przed_id = p.przed_id "
-            + "WHERE '," + par_dokid.ToString() + ",' LIKE ',' + k.kan_ids + ',' " + FunProg.KontaktyWarDostep()
+            + "WHERE ',' + k.kan_ids + ',' LIKE '%," + par_dokid.ToString() + ",%' " + FunProg.KontaktyWarDostep()
             + " ORDER BY k.data DESC ";
 
             FunBaza.ListViewPopulate(lstKontakt, myquery, "");

@@ -454,6 +454,36 @@ namespace Kancelista.Tests
             });
         }
 
+        // D36-D38: the contacts linked to the document, also a contact linked to several documents; a new contact
+        // for the document and a double click open the contacts window in the side panel
+        [Fact]
+        public void KontaktyDokumentu()
+        {
+            Ui.Run(() =>
+            {
+                Rejestr();
+                mdiMenu menu = Baza.OknoGlowne();
+                karKADOK okno = Okno(menu, "rdx1");
+                Nowy(okno, "AB/1", "Wniosek");
+                Nowy(okno, "CD/2", "Skarga");
+                Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO kan_kontakty (knt_id, data, temat, kan_ids, wpr_user_id) VALUES (1, '2024-05-06T10:00:00', 'Rozmowa', '1', 1), (2, '2024-05-07T10:00:00', 'Spotkanie', '2,1', 1), (3, '2024-05-08T10:00:00', 'Telefon', '2', 1)"));
+                okno = Okno(menu, "rdx1");
+                Zaznacz(okno, "AB/1");
+                Ui.Wywolaj(okno, "gridKANDOK_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 0));
+                ListView kontakty = Ui.Pole<ListView>(okno, "lstKontakt");
+                Assert.Equal(new[] { "Spotkanie", "Rozmowa" }, kontakty.Items.Cast<ListViewItem>().Select(k => k.SubItems[2].Text));
+
+                Panel zasobnik = Ui.Pole<Panel>(menu, "panZasobnik");
+                Ui.Wywolaj(okno, "menuKontaktNowy_Click", null, EventArgs.Empty);
+                karKAKNT nowy = zasobnik.Controls.OfType<karKAKNT>().Single();
+                Assert.Equal(1, Ui.Pole<TabControl>(nowy, "tabKAKNT").SelectedIndex);
+                Ui.Pole<TabControl>(okno, "tabDok").SelectedTab = Ui.Pole<TabPage>(okno, "tabDokKontakty");
+                kontakty.Items[1].Selected = true;
+                Ui.Wywolaj(okno, "lstKontakt_MouseDoubleClick", kontakty, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.Equal("Rozmowa", Ui.Pole<TextBox>(nowy, "txttemat").Text);
+            });
+        }
+
         [Fact]
         public void Proba()
         {
