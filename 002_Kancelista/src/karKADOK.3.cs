@@ -318,6 +318,9 @@ namespace Kancelista
             this.txtuwagima.ReadOnly = false;
             this.txtuwagido.ReadOnly = true;
             this.butZapisz.Enabled = true;
+            // A document shown read-only or for receipt leaves its caption and locks behind.
+            this.butZapisz.Text = "Zapisz";
+            this.DokumentUstawEdycja(true);
             // DataSource is cleared first, because Items cannot be changed on a bound combo.
             // Version "0" marks an entry that has not been saved.
             this.cmbWersja.DataSource = null;

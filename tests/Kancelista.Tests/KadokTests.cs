@@ -39,12 +39,6 @@ namespace Kancelista.Tests
             return Ui.Pole<karKADOK>(menu, "form_dok");
         }
 
-        internal static void Zrzut(string plik)
-        {
-            Ui.Pompuj(300);
-            System.Diagnostics.Process.Start("import", "-window root /tmp/k/" + plik + ".png").WaitForExit();
-        }
-
         // a new document entered through the card: Nowy, number, subject, Zapisz
         internal static void Nowy(karKADOK okno, string numer, string dotyczy)
         {
@@ -217,7 +211,7 @@ namespace Kancelista.Tests
             Ui.Run(() =>
             {
                 string baza = Rejestr();
-                int jan = Baza.Uzytkownik("jan", "JK", "kan_rejestry=wszystkie", "db_users=wszystkie");
+                int jan = Baza.Uzytkownik("jan", "JK", "kan_rejestry=wszystkie", "kan_rejestry_wpr=wszystkie", "db_users=wszystkie");
                 int ewa = Baza.Uzytkownik("ewa", "EW", "kan_rejestry=wszystkie", "db_users=wszystkie|" + jan + "n");
                 Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_statusy (stat_id, user_id, nazwa, kolejnosc) VALUES (7, " + jan + ", 'Pilne', 1)"));
                 mdiMenu menu = Baza.OknoGlowne();
@@ -240,6 +234,11 @@ namespace Kancelista.Tests
                     Ui.Wywolaj(okno, "menuKADOKOdbior_Click", null, EventArgs.Empty);
                     Assert.Equal("1|" + jan + "||2", Dokument("user_id_od || '|' || user_id_ma || '|' || ifnull(user_id_do, '') || '|' || dok_obieg"));
                     Assert.Equal(0, Grid(Okno(menu, "ruo" + jan)).RowCount);
+                    // the next new document is entered as usual after the receipt shown read-only
+                    Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    Assert.Equal("Zapisz", Ui.Pole<Button>(okno, "butZapisz").Text);
+                    Assert.False(Ui.Pole<DataGridView>(okno, "gridPar").ReadOnly);
+                    Ui.Wywolaj(okno, "butAnuluj_Click", null, EventArgs.Empty);
 
                     okno = MenuWiersza(menu, "rum" + jan);
                     ToolStripMenuItem status = Ui.Pole<ToolStripMenuItem>(okno, "menuKADOKStatus");
@@ -481,31 +480,6 @@ namespace Kancelista.Tests
                 kontakty.Items[1].Selected = true;
                 Ui.Wywolaj(okno, "lstKontakt_MouseDoubleClick", kontakty, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                 Assert.Equal("Rozmowa", Ui.Pole<TextBox>(nowy, "txttemat").Text);
-            });
-        }
-
-        [Fact]
-        public void Proba()
-        {
-            Ui.Run(() =>
-            {
-                Rejestr();
-                mdiMenu menu = Baza.OknoGlowne();
-                menu.WindowState = FormWindowState.Normal; menu.Bounds = new System.Drawing.Rectangle(0, 0, 1200, 900);
-                using (Dialogi d = new Dialogi())
-                {
-                    karKADOK okno = Okno(menu, "rdx1");
-                    Nowy(okno, "AB/1", "Wniosek o urlop");
-                    Nowy(okno, "CD/2", "Skarga");
-                    Nowy(okno, "EF/3", "Wniosek o premię");
-                    DataGridView g = Ui.Pole<DataGridView>(okno, "gridKANDOK");
-                    Console.WriteLine("rows=" + g.RowCount + " msgs=" + d.Wszystkie);
-                    Zrzut("lista");
-                    g.Rows[1].Selected = true;
-                    Ui.Wywolaj(okno, "gridKANDOK_CellDoubleClick", g, new DataGridViewCellEventArgs(2, 1));
-                    Zrzut("karta");
-                    Console.WriteLine("tab=" + Ui.Pole<TabPage>(okno, "tabDokument").Text + " msgs=" + d.Wszystkie);
-                }
             });
         }
     }
