@@ -318,6 +318,9 @@ namespace Kancelista
             this.txtuwagima.ReadOnly = false;
             this.txtuwagido.ReadOnly = true;
             this.butZapisz.Enabled = true;
+            // A document shown read-only or for receipt leaves its caption and locks behind.
+            this.butZapisz.Text = "Zapisz";
+            this.DokumentUstawEdycja(true);
             // DataSource is cleared first, because Items cannot be changed on a bound combo.
             // Version "0" marks an entry that has not been saved.
             this.cmbWersja.DataSource = null;
@@ -485,8 +488,12 @@ namespace Kancelista
                 par_sqlstd = "SELECT rej_id, nazwa FROM kan_rejestry WHERE rej_id = " + this.ParDok.rej_id.ToString();
                 // The register combo is filled with only this entry's register, so the register
                 // cannot be changed while editing.
+                int rej_id = this.ParDok.rej_id;
                 FunBaza.ComboBoxPopulate(this.cmbrejestr, par_sqlstd, "", "-1");
-                FunBaza.ComboBoxSetValue(this.cmbrejestr, this.ParDok.rej_id.ToString());
+                // Filling a combo that held no register runs RejestrUstaw before the values are
+                // bound, which sets rej_id to 0; selecting anew runs it with the register.
+                this.cmbrejestr.SelectedIndex = -1;
+                FunBaza.ComboBoxSetValue(this.cmbrejestr, rej_id.ToString());
                 this.butZastosuj.Enabled = false;
                 // This must run before DokumentWersjaOdczyt, because that method reads
                 // cmbWersja.SelectedValue.

@@ -147,7 +147,7 @@ namespace Kancelista.Tests
             Sql("INSERT INTO kan_rejestry (rej_id, nazwa, symbol, dokumenty, folder) VALUES (1, 'Pisma', 'P', '1', '\\R1')");
             Sql("INSERT INTO slo_dokumenty (dok_id, nazwa, symbol) VALUES (1, 'Pismo', 'PI')");
             for (int i = 0; i < dotyczy.Length; i++)
-                Sql("INSERT INTO kan_dokumenty (kan_id, rej_id, rej_numer, rej_order, rej_data, dok_id, dok_dotyczy, dok_obieg, dok_wersja, user_id_wpr, user_id_od, user_id_ma) VALUES (" + (i + 1) + ", 1, 'P/" + (i + 1) + "', '" + (i + 1) + "', '2024-01-01', 1, '" + dotyczy[i] + "', 0, 0, 1, 1, 1)");
+                Sql("INSERT INTO kan_dokumenty (kan_id, rej_id, rej_numer, rej_order, rej_data, dok_data, dok_numer, dok_id, dok_dotyczy, dok_obieg, dok_wersja, user_id_wpr, user_id_od, user_id_ma) VALUES (" + (i + 1) + ", 1, 'P/" + (i + 1) + "', '202401" + (i + 1).ToString("D9") + "0001', '2024-01-01', '2024-01-01', 'N/1', 1, '" + dotyczy[i] + "', 0, 0, 1, 1, 1)");
             menu = Baza.OknoGlowne();
             Directory.CreateDirectory(ParBaza.ZrodlaFolder + "/R1");
             TreeNode rejestr = Ui.Pole<TreeView>(menu, "treeMenu").Nodes["Rejestry"].Nodes.Cast<TreeNode>().Single(n => n.Tag.ToString() == "rdx1");
@@ -156,7 +156,7 @@ namespace Kancelista.Tests
         }
 
         // J1 in the documents list (karKADOK's virtual grid): found, next, not found.
-        [Fact(Skip = "needs issue C")]
+        [Fact]
         public void ZnajdzWDokumentach()
         {
             Ui.Run(() =>
@@ -181,7 +181,7 @@ namespace Kancelista.Tests
 
         // D25 + D28: "Skanuj..." on a document open for editing: the page scanned in the panel is handed to the
         // document's attachments and saved with it ("Zastosuj"); the saved scan then opens in the scanner preview.
-        [Fact(Skip = "needs issue C")]
+        [Fact]
         public void SkanDoDokumentu()
         {
             Ui.Run(() =>
@@ -204,6 +204,7 @@ namespace Kancelista.Tests
                     Assert.StartsWith("Skan ", plik);
                     Assert.True(File.Exists(ParBaza.ZrodlaFolder + "/R1/" + plik));
 
+                    Ui.Pole<TabControl>(kad, "tabDotyczy").SelectedIndex = 2;
                     lstZal.Items[0].Selected = true;
                     Ui.Wywolaj(kad, "menuZrodloSkaner_Click", null, EventArgs.Empty);
                     Assert.Equal(0, Ui.Pole<ListBox>(pan, "lstPliki").SelectedIndex);
