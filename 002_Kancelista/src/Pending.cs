@@ -25,30 +25,6 @@ namespace Kancelista
         public object RetrieveElement(int par_wiersz, int par_kolumna) { throw new NotImplementedException("Cache.RetrieveElement: issue #4"); }
     }
 
-    // issue #5 (D)
-    public class karSWKON : Form
-    {
-        public karSWKON(TreeView par_treemenu, Panel par_zasobnik, int par_id) { throw new NotImplementedException("karSWKON: issue #5"); }
-        public int SzerokoscDokumentu() { throw new NotImplementedException("karSWKON.SzerokoscDokumentu: issue #5"); }
-        public void DokumentPokaz(int par_id, int par_id2) { throw new NotImplementedException("karSWKON.DokumentPokaz: issue #5"); }
-        public void UstawSpinacz() { throw new NotImplementedException("karSWKON.UstawSpinacz: issue #5"); }
-        public void KartotekaOdswiez(long par_id) { throw new NotImplementedException("karSWKON.KartotekaOdswiez: issue #5"); }
-        public void GetRaportData(ref string komenda, ref string szablon, ref string rejid, ref string dokid, ref string doknazwa, ref string karnazwa, ref string opisfiltr) { throw new NotImplementedException("karSWKON.GetRaportData: issue #5"); }
-        public bool DokumentMoznaZamknac() { throw new NotImplementedException("karSWKON.DokumentMoznaZamknac: issue #5"); }
-    }
-
-    // issue #5 (D)
-    public class karSWPRZ : Form
-    {
-        public karSWPRZ(TreeView par_treemenu, Panel par_zasobnik, int par_id) { throw new NotImplementedException("karSWPRZ: issue #5"); }
-        public int SzerokoscDokumentu() { throw new NotImplementedException("karSWPRZ.SzerokoscDokumentu: issue #5"); }
-        public void DokumentPokaz(int par_id, int par_id2) { throw new NotImplementedException("karSWPRZ.DokumentPokaz: issue #5"); }
-        public void UstawSpinacz() { throw new NotImplementedException("karSWPRZ.UstawSpinacz: issue #5"); }
-        public void KartotekaOdswiez(long par_id) { throw new NotImplementedException("karSWPRZ.KartotekaOdswiez: issue #5"); }
-        public void GetRaportData(ref string komenda, ref string szablon, ref string rejid, ref string dokid, ref string doknazwa, ref string karnazwa, ref string opisfiltr) { throw new NotImplementedException("karSWPRZ.GetRaportData: issue #5"); }
-        public bool DokumentMoznaZamknac() { throw new NotImplementedException("karSWPRZ.DokumentMoznaZamknac: issue #5"); }
-    }
-
     // issue #4 (C): the karKADOK handlers wired in karKADOK.cs and the members the code calls
     public partial class karKADOK
     {
