@@ -21,7 +21,6 @@ namespace Kancelista
         // ustawiane przez kartotekę: lista (aliasy kolumn czytają wydruki FunRapPrg), nagłówki kolumn listy,
         // pole identyfikatora, nazwa rekordu, rekordy powiązane (@id) blokujące usunięcie i ich opis
         protected string komSELECT;
-        protected string komORDER = " ORDER BY s.nazwa";
         protected string naglowki;
         protected string pole_id;
         protected string nazwa_dok;
@@ -128,7 +127,7 @@ namespace Kancelista
                 if (this.cmbznak.Text == "~" && wartfiltr.Substring(0, 1) != "%") wartfiltr = "%" + wartfiltr;
                 wart_where = " AND " + pole.Value.ToString().Replace("__", ".") + " LIKE '" + wartfiltr + "%'";
             }
-            string kom_sql = this.komSELECT + wart_where + this.komORDER;
+            string kom_sql = this.komSELECT + wart_where + " ORDER BY s.nazwa";
             this.adapter = new OleDbDataAdapter(kom_sql, ParSys.BazaConStr);
             try
             {

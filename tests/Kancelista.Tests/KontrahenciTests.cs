@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -38,18 +37,16 @@ namespace Kancelista.Tests
             Sql("INSERT INTO slo_kontrahenci (kon_id, grupa_id, nazwa, miejscowosc) VALUES (3, 1, 'Beta', 'Krakówek')");
         }
 
-        // the side panel opened as the program does (FunProg.ZasobnikOtworz), and the form it holds
-        private static T Panel<T>(mdiMenu menu, string tablica, string id, string widok) where T : karSW
+        // the contractors in the side panel, opened as the program opens them (FunProg.ZasobnikOtworz)
+        private static karSWKON Kontrahenci(mdiMenu menu, string id, string widok)
         {
-            Panel zasobnik = Ui.Pole<Panel>(menu, "panZasobnik");
-            FunProg.ZasobnikOtworz(menu.ActiveMdiChild, Ui.Pole<TreeView>(menu, "treeMenu"), zasobnik, tablica, id, "", widok);
-            Ui.Pompuj();
-            return zasobnik.Controls.OfType<T>().Single();
+            FunProg.ZasobnikOtworz(menu.ActiveMdiChild, Ui.Pole<TreeView>(menu, "treeMenu"), Ui.Pole<Panel>(menu, "panZasobnik"), "slo_kontrahenci", id, "", widok);
+            return WZasobniku<karSWKON>(menu);
         }
 
-        private static karSWKON Panel(mdiMenu menu, string tablica, string id, string widok)
+        private static T WZasobniku<T>(mdiMenu menu)
         {
-            return Panel<karSWKON>(menu, tablica, id, widok);
+            return Ui.Pole<Panel>(menu, "panZasobnik").Controls.OfType<T>().Single();
         }
 
         // a double click on the row of the given id
@@ -113,12 +110,13 @@ namespace Kancelista.Tests
 
                 FunReg.ProgKeyCreate(); // Program.Main does it at start
                 kon.Close();
-                karSWKON pan = Panel(menu, "slo_kontrahenci", "2", "");
+                karSWKON pan = Kontrahenci(menu, "2", "");
                 Assert.Equal("Miejscowość", P<ToolStripComboBox>(pan, "cmbfiltr").Text);
                 Assert.Equal("=", P<ToolStripDropDownButton>(pan, "cmbznak").Text);
                 Assert.Equal(2, Convert.ToInt32(P<DataGridView>(pan, "gridSW").SelectedRows[0].Cells[0].Value));
             });
         }
+
         // E1: "Nowy" and "Zapisz" add a contractor (a group and a name are required); a contractor opened
         // for editing in the side panel ("E", before the panel form is loaded) is saved with UPDATE.
         [Fact]
@@ -148,7 +146,7 @@ namespace Kancelista.Tests
                 Assert.Equal("Delta 'D'|123|Opole|2|1|", FunBaza.ExecuteSelectStr("SELECT nazwa + '|' + nip + '|' + miejscowosc + '|' + STR(grupa_id, 1) + '|' + STR(wpr_user_id, 1) + '|' + ISNULL(ulica, '') FROM slo_kontrahenci WHERE kon_id = 4", ""));
                 Assert.Equal(4, Convert.ToInt32(P<DataGridView>(kon, "gridSW").CurrentRow.Cells[0].Value));
 
-                karSWKON pan = Panel(menu, "slo_kontrahenci", "4", "E");
+                karSWKON pan = Kontrahenci(menu, "4", "E");
                 Assert.Equal("4|Delta 'D'|Opole", P<TextBox>(pan, "txtid").Text + "|" + P<TextBox>(pan, "txtnazwa").Text + "|" + Ui.Pole<TextBox>(pan, "txtmiejscowosc").Text);
                 Assert.Equal("Urzędy", P<ComboBox>(pan, "cmbgrupa").Text);
                 Ui.Pole<TextBox>(pan, "txtmiejscowosc").Text = "Lublin";
@@ -182,7 +180,7 @@ namespace Kancelista.Tests
                     }
                     Assert.Equal(5, d.Teksty.Count);
                     Assert.Contains("Alfa sp. z o.o. - jest wpisany w dokumentach", d.Teksty[0]);
-                    Assert.Contains("zostanie usunięty", d.Teksty[3]);
+                    Assert.All(d.Teksty, t => Assert.Contains(d.Teksty.IndexOf(t) < 3 ? "jest wpisany" : "zostanie usunięty", t));
                 }
                 Assert.Equal("1,2,3", string.Join(",", P<DataGridView>(kon, "gridSW").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).OrderBy(v => v)));
                 Assert.Equal(3, FunBaza.ExecuteSelectInt("SELECT count(*) FROM slo_kontrahenci", 0, -1));
@@ -206,7 +204,7 @@ namespace Kancelista.Tests
                 P<TextBox>(prz, "txtnazwa").Text = "Jan Nowak";
                 Ui.Pole<TextBox>(prz, "txtstanowisko").Text = "Prezes";
                 Ui.Wywolaj(prz, "butwpiszkon_Click", null, EventArgs.Empty);
-                karSWKON pan = Ui.Pole<Panel>(menu, "panZasobnik").Controls.OfType<karSWKON>().Single();
+                karSWKON pan = WZasobniku<karSWKON>(menu);
                 Wybierz(pan, 1);
                 Assert.Equal("Alfa sp. z o.o.|30-001 Kraków Długa 1|12 111", Ui.Pole<TextBox>(prz, "txtkon_nazwa").Text + "|" + Ui.Pole<TextBox>(prz, "txtkon_adres").Text + "|" + Ui.Pole<TextBox>(prz, "txtkon_telefon").Text);
                 P<Button>(prz, "butZapisz").PerformClick();
@@ -245,7 +243,7 @@ namespace Kancelista.Tests
                 mdiMenu menu = Baza.OknoGlowne();
                 Ui.Wywolaj(menu, "menuKartotekaKontakty_Click", null, EventArgs.Empty);
                 karKAKNT knt = Ui.Pole<karKAKNT>(menu, "form_knt");
-                karSWKON pan = Panel(menu, "slo_kontrahenci", "", "");
+                karSWKON pan = Kontrahenci(menu, "", "");
                 Wybierz(pan, 1);
                 Assert.Equal("", Ui.Pole<TextBox>(knt, "txtkon_id").Text);
 
@@ -256,7 +254,7 @@ namespace Kancelista.Tests
                 Assert.Equal("Alfa sp. z o.o.\r\n30-001 Kraków Długa 1", Ui.Pole<TextBox>(knt, "txtkon_nazwa").Text);
 
                 Ui.Wywolaj(knt, "buwpiszprzed_Click", null, EventArgs.Empty);
-                karSWPRZ panprz = Ui.Pole<Panel>(menu, "panZasobnik").Controls.OfType<karSWPRZ>().Single();
+                karSWPRZ panprz = WZasobniku<karSWPRZ>(menu);
                 Wybierz(panprz, 1);
                 Assert.Equal("1|2", Ui.Pole<TextBox>(knt, "txtprzed_id").Text + "|" + Ui.Pole<TextBox>(knt, "txtkon_id").Text);
             });
@@ -271,7 +269,7 @@ namespace Kancelista.Tests
             {
                 Dane();
                 mdiMenu menu = Baza.OknoGlowne();
-                karSWKON pan = Panel(menu, "slo_kontrahenci", "1", "E");
+                karSWKON pan = Kontrahenci(menu, "1", "E");
                 Panel zasobnik = Ui.Pole<Panel>(menu, "panZasobnik");
                 P<TextBox>(pan, "txttelefon").Text = "12 999";
                 using (Dialogi d = new Dialogi(null, DialogResult.Cancel, DialogResult.Yes))
@@ -339,12 +337,14 @@ namespace Kancelista.Tests
             {
                 Dane();
                 Sql("INSERT INTO kan_rejestry (rej_id, nazwa, symbol) VALUES (1, 'Poczta', 'P')");
+                Sql("INSERT INTO db_users_dostep (user_id, tablica, dostep, uprawnienia) VALUES (1, 'kan_rejestry', 'wszystkie', '')");
+                Assert.True(ParSys.Odczyt(ParSys.UserLogin));
                 mdiMenu menu = Baza.OknoGlowne();
                 Assert.True(FunProg.TreeMenuSelectNode(Ui.Pole<TreeView>(menu, "treeMenu"), "rdx1"));
                 karKADOK dok = Ui.Pole<karKADOK>(menu, "form_dok");
                 Ui.Wywolaj(dok, "menuKADOKNowy_Click", null, EventArgs.Empty);
                 Ui.Wywolaj(dok, "butotwkon_Click", null, EventArgs.Empty);
-                Wybierz(Ui.Pole<Panel>(menu, "panZasobnik").Controls.OfType<karSWKON>().Single(), 1);
+                Wybierz(WZasobniku<karSWKON>(menu), 1);
                 Assert.Equal("1|Alfa sp. z o.o.|30-001|Kraków|Długa 1|12 111", string.Join("|", new[] { "txtkon_id", "txtkon_nazwa", "txtkon_kod", "txtkon_miasto", "txtkon_ulica", "txtkon_kontakt" }.Select(n => Ui.Pole<TextBox>(dok, n).Text)));
                 Assert.True(Ui.Pole<TextBox>(dok, "txtkon_nazwa").ReadOnly);
                 Assert.True(Ui.Pole<Button>(dok, "butZastosuj").Enabled);
