@@ -811,8 +811,6 @@ namespace Kancelista
             // 
             // karSW
             // 
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(569, 520);
             this.ControlBox = false;
             this.Controls.Add(this.tabSW);

@@ -136,6 +136,8 @@ namespace Kancelista
             // 
             // karSWKON
             // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "karSWKON";
             this.Text = "Kontrahenci";
             this.groupDane.ResumeLayout(false);

@@ -177,6 +177,8 @@ namespace Kancelista
             // 
             // karSWPRZ
             // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "karSWPRZ";
             this.Text = "Przedstawiciele";
             this.Load += new EventHandler(this.karSWPRZ_Load);
