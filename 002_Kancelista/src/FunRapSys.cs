@@ -414,6 +414,9 @@ namespace Kancelista
                 {
                     if (wiersz.Length > 0 && Szer(wiersz + " " + slowo, styl) > w) { wynik.Add(wiersz); wiersz = slowo; }
                     else wiersz = wiersz.Length > 0 ? wiersz + " " + slowo : slowo;
+                    // słowo dłuższe niż pole dzielone w dowolnym miejscu
+                    for (int n = wiersz.Length - 1; n > 0 && Szer(wiersz, styl) > w; n--)
+                        if (Szer(wiersz.Substring(0, n), styl) <= w) { wynik.Add(wiersz.Substring(0, n)); wiersz = wiersz.Substring(n); n = wiersz.Length; }
                 }
                 wynik.Add(wiersz);
             }

@@ -69,7 +69,7 @@ namespace Kancelista
             // 
             this.cmbSzablon.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbSzablon.Name = "cmbSzablon";
-            this.cmbSzablon.Size = new System.Drawing.Size(180, 23);
+            this.cmbSzablon.Size = new System.Drawing.Size(150, 23);
             this.cmbSzablon.ToolTipText = "Szablon raportu";
             this.cmbSzablon.SelectedIndexChanged += new System.EventHandler(this.cmbSzablon_SelectedIndexChanged);
             // 

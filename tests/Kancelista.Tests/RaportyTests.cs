@@ -137,7 +137,7 @@ namespace Kancelista.Tests
                 raport("mnuRapGrupyRej_Click", new[] { "Grupy rejestrów", "Kancelaria" });
                 raport("mnuRapGrupyUzyt_Click", new[] { "Grupy użytkowników", "Sekretariat" });
                 raport("mnuRapGrupyDok_Click", new[] { "Grupy dokumentów", "Pisma" });
-                raport("mnuRapRejestry_Click", new[] { "Rejestry", "Szablon numeru", "Korespondencja", "PP,", "[nr]/[rrrr]", "przychodzace", "* Zer - Zerowanie" });
+                raport("mnuRapRejestry_Click", new[] { "Rejestry", "Szablon numeru", "Korespond", "PP,", "[nr]/[rrrr]", "przychodzace", "* Zer - Zerowanie" });
                 raport("mnuRapUzytkownicy_Click", new[] { "Użytkownicy", "Login", "Tak", "Sekretariat", "admin", "Administrator", "301" });
                 raport("mnuRapDokumenty_Click_1", new[] { "Dokumenty", "Nazwa dokumentu", "Pisma", "PP", "Pismo przychodzące" });
                 raport("mnuRapStatDok_Click", new[] { "Statystyka wg dokumentów", "Liczba dokumentów wprowadzonych", "Ten tydzień", "Pismo przychodzące" });
