@@ -152,9 +152,17 @@ namespace Kancelista.Tests
         {
             Ui.Run(() =>
             {
-                Baza.Nowa();
+                string baza = Baza.Nowa();
                 Dane();
+                Sql("INSERT INTO db_users_dostep (user_id, tablica, dostep, uprawnienia) VALUES (1, 'kan_rejestry', 'wszystkie', '')");
+                Baza.Zaloguj(baza, "admin");
                 mdiMenu menu = Baza.OknoGlowne();
+                // the register's document window, opened from the tree, fills komSELECT's columns
+                TreeView drzewo = Ui.Pole<TreeView>(menu, "treeMenu");
+                Func<TreeNodeCollection, TreeNode> znajdz = null;
+                znajdz = w => w.Cast<TreeNode>().Select(n => (n.Tag ?? "").ToString() == "rdx1" ? n : znajdz(n.Nodes)).FirstOrDefault(n => n != null);
+                drzewo.SelectedNode = znajdz(drzewo.Nodes);
+                Ui.Pompuj();
                 Ui.Wywolaj(menu, "mnuRapDokumenty_Click", null, EventArgs.Empty);
                 string tekst = Pdf(Panel(menu));
                 Assert.Contains("Kartoteka dokumentów", tekst);
@@ -234,8 +242,8 @@ namespace Kancelista.Tests
             });
         }
 
-        // Contacts: karKAKNT "Wydruk notatki..." (the note with participants and documents) and
-        // "Wydruk kartoteki..." (the list, also as the Notatka template) in the same panel
+        // Contacts: karKAKNT "Wydruk notatki..." (the note with participants and documents),
+        // "Wydruk kartoteki..." (the list, also as the Notatka template) and Kartoteka > Drukuj, in one panel
         [Fact]
         public void KontaktyNotatkaIKartoteka()
         {
@@ -263,8 +271,14 @@ namespace Kancelista.Tests
                 foreach (string t in new[] { "Kontakty", "Filtr: aktualne", "Wprowadził", "ADM", "Anna Nowak", "Notatka o warunkach umowy" })
                     Assert.True(tekst.Contains(t), "no " + t + " in\n" + tekst);
                 Assert.DoesNotContain("Uczestnicy", tekst);
-                Ui.Pole<ToolStripComboBox>(pan, "cmbSzablon").SelectedItem = "Kontakty\\Kartoteka\\Notatka";
+                ToolStripComboBox szablony = Ui.Pole<ToolStripComboBox>(pan, "cmbSzablon");
+                szablony.SelectedItem = "Kontakty\\Kartoteka\\Notatka";
                 Assert.Contains("Uczestnicy", Pdf(pan));
+
+                // Kartoteka > Drukuj on the active contacts window
+                Ui.Wywolaj(menu, "menuKartotekaDrukuj_Click", null, EventArgs.Empty);
+                Assert.Equal("Kontakty\\Kartoteka\\Domyslny", szablony.SelectedItem);
+                Assert.DoesNotContain("Uczestnicy", Pdf(pan));
             });
         }
 
