@@ -161,10 +161,14 @@ namespace Kancelista.Tests
                 TreeView drzewo = Ui.Pole<TreeView>(menu, "treeMenu");
                 Func<TreeNodeCollection, TreeNode> znajdz = null;
                 znajdz = w => w.Cast<TreeNode>().Select(n => (n.Tag ?? "").ToString() == "rdx1" ? n : znajdz(n.Nodes)).FirstOrDefault(n => n != null);
-                drzewo.SelectedNode = znajdz(drzewo.Nodes);
-                Ui.Pompuj();
-                Ui.Wywolaj(menu, "mnuRapDokumenty_Click", null, EventArgs.Empty);
-                string tekst = Pdf(Panel(menu));
+                string tekst;
+                using (new Dialogi())
+                {
+                    drzewo.SelectedNode = znajdz(drzewo.Nodes);
+                    Ui.Pompuj();
+                    Ui.Wywolaj(menu, "mnuRapDokumenty_Click", null, EventArgs.Empty);
+                    tekst = Pdf(Panel(menu));
+                }
                 Assert.Contains("Kartoteka dokumentów", tekst);
                 Assert.Contains("Filtr: (wg praw dostępu)", tekst);
                 Assert.Contains("DOK/77", tekst);
