@@ -57,6 +57,7 @@ namespace Kancelista
 
         private void cmbSzablon_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cmbSzablon.SelectedIndex < 0) return;
             szablon = (string)cmbSzablon.SelectedItem;
             // parametry czytane przez FunRapPrg (FunRapSys.ParametrOdczyt) dla szablonu
             string[] nazwy = szablon.StartsWith("Dokument") ? new string[] { "rejestr", "cechy", "obieg", "kontakty", "zalaczniki", "podpis" }
@@ -113,6 +114,7 @@ namespace Kancelista
         // Jedna strona raportu na świeżym czytniku danych; true - są dalsze strony (najwyżej 500)
         private bool Strona(PrintPageEventArgs e, XGraphics gfx)
         {
+            gridPar.EndEdit();
             OleDbDataReader rd = FunBaza.ExecuteReader(komenda);
             if (rd == null) return false;
             try

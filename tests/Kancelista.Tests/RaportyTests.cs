@@ -80,16 +80,20 @@ namespace Kancelista.Tests
         }
 
         // Raporty > Grupy kontrahentów on a long list: preview pages drawn without a printer, page 2
-        // of the PDF continues the list without the title; printing without a printer says so; Zamknij
+        // of the PDF continues the list without the title, under the page header and footer of the
+        // database's report settings; printing without a printer says so; Zamknij
         [Fact]
         public void GrupyKontrahentowLongListPreviewPdfAndNoPrinter()
         {
             Ui.Run(() =>
             {
                 Baza.Nowa();
-                for (int i = 1; i <= 80; i++)
+                for (int i = 1; i <= 75; i++)
                     Sql("INSERT INTO slo_kontrahenci_grupy (grupa_id, nazwa) VALUES (" + i + ", 'Grupa żółta " + i + "')");
                 mdiMenu menu = Baza.OknoGlowne();
+                ParBaza.RaportNaglowek2 = "Urząd Gminy Testowo";
+                ParBaza.RaportLogo = new System.Drawing.Bitmap(40, 40);
+                ParBaza.RaportStopkaBaza = false;
                 Ui.Wywolaj(menu, "mnuRapGrupyKon_Click", null, EventArgs.Empty);
                 panRaport pan = Panel(menu);
                 Assert.Equal(2, Strony(pan));
@@ -100,9 +104,12 @@ namespace Kancelista.Tests
                 Assert.DoesNotContain("Grupy kontrahentów", s2);
                 Assert.DoesNotContain("Grupa żółta 1\n", s2);
                 Assert.Contains("Nazwa grupy", s2);
-                Assert.Contains("Grupa żółta 80", s2);
+                Assert.Contains("Grupa żółta 75", s2);
                 Assert.Contains("Strona 2", s2);
-                int ostatnia = Enumerable.Range(1, 80).Last(i => s1.Contains("Grupa żółta " + i + "\n"));
+                Assert.Contains("Urząd Gminy Testowo", s2);
+                Assert.Contains("Wydrukował: Administrator", s2);
+                Assert.DoesNotContain("Baza:", s2);
+                int ostatnia = Enumerable.Range(1, 75).Last(i => s1.Contains("Grupa żółta " + i + "\n"));
                 Assert.Contains("Grupa żółta " + (ostatnia + 1) + "\n", s2);
 
                 using (Dialogi d = new Dialogi())
