@@ -14,6 +14,8 @@ namespace Kancelista.Tests
 
         public static string Nowa(string login = "admin", string haslo = "")
         {
+            // each test starts with the program settings of a new installation
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(ParSys.KluczProgramu, false);
             FunReg.ProgKeyCreate();
             string nazwa = "test" + (++licznik) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string folder = Path.Combine(Path.GetTempPath(), nazwa);
