@@ -637,6 +637,7 @@ namespace Kancelista
       panTreeMenu.Update();
       OdswiezTree();
       FunSys.WygladTreeMenuOdczyt("Menu dokumentow", treeMenu);
+      TreeMenuToTopMenu(treeMenu, menuKartotekaRejestry, menuKartotekaUzytkownicy);
       UstawAdminTryb();
       FunProg.ZasobnikUsun(panZasobnik, "pan_help");
     }
