@@ -908,7 +908,7 @@ namespace Kancelista
                 cmb.DataSource = ListSource;
                 cmb.DisplayMember = "Display";
                 cmb.ValueMember = "Value";
-                cmb.SelectedIndex = idx;
+                if (idx < cmb.Items.Count) cmb.SelectedIndex = idx;
             }
             catch (Exception ex)
             {

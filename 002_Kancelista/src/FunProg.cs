@@ -1920,7 +1920,7 @@ namespace Kancelista
             else
             {
                 // czy jestem nadrzędnym, to mogę modyfikować wszystko wpisane przez użytkownika
-                if (("," + ParSys.UserDosKontaktyNadrzedny + ",").IndexOf("," + ParSys.UserID.ToString() + "n,") >= 0)
+                if (ParSys.UserDosKontaktyNadrzedny == "nadrzędny" || ("," + ParSys.UserDosKontaktyNadrzedny + ",").IndexOf("," + par_kntuserid.ToString() + "n,") >= 0)
                 {
                     return true;
                 }

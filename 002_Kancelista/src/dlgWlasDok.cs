@@ -269,6 +269,9 @@ namespace Kancelista
 
             for (int i = 0; i < gridZal.Rows.Count-1; i++)
             {
+                // A row without a file stores nothing; this also skips the empty row that Mono's
+                // grid adds when its entry row gets the focus.
+                if (gridZal.Rows[i].Cells[2].Value == null) continue;
                 tekst = "INSERT INTO slo_dokumenty_pliki (dok_id, lp, nazwa, plik) VALUES (@dok_id, @lp, '@nazwa', '@plik') ";
                 tekst = tekst.Replace("@dok_id", par_iddok.ToString());
                 // lp counts grid rows, so a row that is not inserted still uses up its number.
@@ -360,6 +363,8 @@ namespace Kancelista
 
               for (int i = 0; i < gridPar.Rows.Count-1; i++)
               {
+                 // An empty row (Mono's grid adds one when its entry row gets the focus) is skipped.
+                 if (gridPar.Rows[i].Cells[1].Value == null) continue;
                  tekst = "INSERT INTO slo_dokumenty_cechy (dok_id, lp, nazwa, typ, lista, wymagany) VALUES (@dok_id, @lp, '@nazwa', '@typ', '@lista', @wymagany) ";
                  tekst = tekst.Replace("@dok_id", par_iddok.ToString());
                  tekst = tekst.Replace("@lp", (i+1).ToString());

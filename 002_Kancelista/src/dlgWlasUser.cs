@@ -1392,6 +1392,8 @@ namespace Kancelista
             bool zaznacz = cbWprowWszystkie.Checked;
                 for (int i = 0; i < lstWprowadzanie.Items.Count; i++)
                   lstWprowadzanie.Items[i].Checked = zaznacz;
+            // ItemChecked unticks the box while the items are being ticked one by one
+            cbWprowWszystkie.Checked = zaznacz;
         }
 
         private void lstWprowadzanie_ItemChecked(object sender, System.Windows.Forms.ItemCheckedEventArgs e)
@@ -1470,6 +1472,7 @@ namespace Kancelista
             bool zaznacz = cbUzytWszyscy.Checked;
             for (int i = 0; i < lstUzytkownicy.Items.Count; i++)
                 lstUzytkownicy.Items[i].Checked = zaznacz;
+            cbUzytWszyscy.Checked = zaznacz;
         }
 
         private void lstUzytkownicy_ItemChecked(object sender, System.Windows.Forms.ItemCheckedEventArgs e)
@@ -1528,6 +1531,7 @@ namespace Kancelista
             bool zaznacz = cbKntWszyscy.Checked;
             for (int i = 0; i < lstKontakty.Items.Count; i++)
                 lstKontakty.Items[i].Checked = zaznacz;
+            cbKntWszyscy.Checked = zaznacz;
         }
 
         private void lstKontakty_ItemChecked(object sender, System.Windows.Forms.ItemCheckedEventArgs e)
@@ -1875,6 +1879,7 @@ namespace Kancelista
             bool zaznacz = cbOdWszyscy.Checked;
             for (int i = 0; i < lstOd.Items.Count; i++)
                 lstOd.Items[i].Checked = zaznacz;
+            cbOdWszyscy.Checked = zaznacz;
         }
 
         private void lstOd_ItemChecked(object sender, System.Windows.Forms.ItemCheckedEventArgs e)
@@ -1888,6 +1893,7 @@ namespace Kancelista
             bool zaznacz = cbDoWszyscy.Checked;
             for (int i = 0; i < lstDo.Items.Count; i++)
                 lstDo.Items[i].Checked = zaznacz;
+            cbDoWszyscy.Checked = zaznacz;
         }
 
         private void lstDo_ItemChecked(object sender, ItemCheckedEventArgs e)
@@ -1913,6 +1919,7 @@ namespace Kancelista
             bool zaznacz = cbRejWszystkie.Checked;
             for (int i = 0; i < lstRejestry.Items.Count; i++)
                 lstRejestry.Items[i].Checked = zaznacz;
+            cbRejWszystkie.Checked = zaznacz;
         }
 
         private void lstRejestry_ItemChecked(object sender, ItemCheckedEventArgs e)

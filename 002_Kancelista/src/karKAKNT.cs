@@ -316,7 +316,7 @@ namespace Kancelista
                 {
                     if (MessageBox.Show(this, "Kontakt nie został przypisany do rodzaju kontaktów. Zdefiniuj rodzaje kontaktów i spróbuj ponownie. Chcesz zdefiniować rodzaje kontaktów teraz?", "Błąd zapisu danych kontaktu", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
-                        FunProg.ZasobnikOtworz(this, this.akt_treemenu, this.akt_zasobnik, "kan_kontakty_grupy", "", "", "");
+                        FunProg.ZasobnikOtworz(this, this.akt_treemenu, this.akt_zasobnik, "slo_kontakty_grupy", "", "", "");
                     }
                     this.cmbslokntgru.Focus();
                     return false;
@@ -339,18 +339,19 @@ namespace Kancelista
 
             if (this.txtidknt.Text == "" | this.txtidknt.Text == "(nowy)")
             {
-                kom_sql = "INSERT INTO kan_kontakty (knt_id, data, grupa_id, temat, notatka, kon_id, kon_nazwa, przed_id, kan_ids, users_ids, przeds_ids, uczest_inni, nas_grupa, nas_data, nas_uwagi, wpr_user_id, wpr_data ) " +
-                    "VALUES (@nowe_id, '@data', @grupa_id, '@temat', '@notatka', @kon_id, '@kon_nazwa', @przed_id, '@kan_ids', '@users_ids', '@przeds_ids', '@uczest_inni', @nas_grupa, @nas_data, '@nas_uwagi', @user_id, GETDATE())";
+                kom_sql = "INSERT INTO kan_kontakty (knt_id, data, grupa_id, temat, miejsce, notatka, kon_id, kon_nazwa, przed_id, kan_ids, users_ids, przeds_ids, uczest_inni, nas_grupa, nas_data, nas_uwagi, wpr_user_id, wpr_data ) " +
+                    "VALUES (@nowe_id, '@data', @grupa_id, '@temat', '@miejsce', '@notatka', @kon_id, '@kon_nazwa', @przed_id, '@kan_ids', '@users_ids', '@przeds_ids', '@uczest_inni', @nas_grupa, @nas_data, '@nas_uwagi', @user_id, GETDATE())";
             }
             else
             {
-                kom_sql = "UPDATE kan_kontakty SET data = '@data', grupa_id = @grupa_id, temat = '@temat', notatka = '@notatka', kon_id = @kon_id, kon_nazwa = '@kon_nazwa', przed_id = @przed_id, kan_ids = '@kan_ids', users_ids = '@users_ids', przeds_ids = '@przeds_ids', uczest_inni = '@uczest_inni', nas_grupa = @nas_grupa, nas_data = @nas_data, nas_uwagi = '@nas_uwagi', mod_user_id = @user_id, mod_data = GETDATE() " +
+                kom_sql = "UPDATE kan_kontakty SET data = '@data', grupa_id = @grupa_id, temat = '@temat', miejsce = '@miejsce', notatka = '@notatka', kon_id = @kon_id, kon_nazwa = '@kon_nazwa', przed_id = @przed_id, kan_ids = '@kan_ids', users_ids = '@users_ids', przeds_ids = '@przeds_ids', uczest_inni = '@uczest_inni', nas_grupa = @nas_grupa, nas_data = @nas_data, nas_uwagi = '@nas_uwagi', mod_user_id = @user_id, mod_data = GETDATE() " +
                 "WHERE knt_id = " + this.txtidknt.Text;
             }
 
-            kom_sql = kom_sql.Replace("@data", this.txtdata.Value.ToString("s"));
+            kom_sql = kom_sql.Replace("@data", (this.txtdata.Value.Date + this.txtgodz.Value.TimeOfDay).ToString("s"));
             kom_sql = kom_sql.Replace("@grupa_id", this.cmbslokntgru.SelectedValue.ToString());
             kom_sql = kom_sql.Replace("@temat", FunSys.SqlText(this.txttemat.Text));
+            kom_sql = kom_sql.Replace("@miejsce", FunSys.SqlText(this.txtmiejsce.Text));
             kom_sql = kom_sql.Replace("@notatka", FunSys.SqlText(this.txtnotatka.Text));
 
             kom_sql = kom_sql.Replace("@kon_nazwa", FunSys.SqlText(this.txtkon_nazwa.Text));
@@ -371,7 +372,7 @@ namespace Kancelista
                 if (Convert.ToInt32(this.cmbnasgrupa.SelectedValue.ToString()) > 0)
                 {
                     kom_sql = kom_sql.Replace("@nas_grupa", this.cmbnasgrupa.SelectedValue.ToString());
-                    kom_sql = kom_sql.Replace("@nas_data", "'" + this.txtnasdata.Value.ToString("s") + "'");
+                    kom_sql = kom_sql.Replace("@nas_data", "'" + (this.txtnasdata.Value.Date + this.txtnasgodz.Value.TimeOfDay).ToString("s") + "'");
                     kom_sql = kom_sql.Replace("@nas_uwagi", FunSys.SqlText(this.txtnasuwagi.Text));
                 }
                 else
@@ -507,6 +508,7 @@ namespace Kancelista
                 this.txtinni.Text = odtwor["uczest_inni"].ToString();
 
                 FunBaza.ComboBoxSetValue(this.cmbnasgrupa, odtwor["nas_grupa"].ToString());
+                this.txtnasuwagi.Text = odtwor["nas_uwagi"].ToString();
                 if (odtwor["nas_data"] != DBNull.Value)
                 {
                     this.txtnasdata.Value = (DateTime)odtwor["nas_data"];

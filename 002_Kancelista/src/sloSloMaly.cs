@@ -422,7 +422,9 @@ namespace Kancelista
         {
             Boolean pr = true, zr = false;
 
-            gridSlo.EndEdit();
+            // Only a changed cell is committed (Mono's grid would otherwise report every cell left
+            // in edit mode as changed, and the refresh after the save loses the current row).
+            if (gridSlo.EditingControl == null || ((IDataGridViewEditingControl)gridSlo.EditingControl).EditingControlValueChanged) gridSlo.EndEdit();
             string kom = "";
             try
             {
