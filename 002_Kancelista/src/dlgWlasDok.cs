@@ -270,7 +270,7 @@ namespace Kancelista
             for (int i = 0; i < gridZal.Rows.Count-1; i++)
             {
                 // A row without a file stores nothing; this also skips the empty row that Mono's
-                // grid adds when its entry row gets the focus.
+                // grid adds when its entry row gets the focus or is clicked and left.
                 if (gridZal.Rows[i].Cells[2].Value == null) continue;
                 tekst = "INSERT INTO slo_dokumenty_pliki (dok_id, lp, nazwa, plik) VALUES (@dok_id, @lp, '@nazwa', '@plik') ";
                 tekst = tekst.Replace("@dok_id", par_iddok.ToString());
@@ -363,8 +363,9 @@ namespace Kancelista
 
               for (int i = 0; i < gridPar.Rows.Count-1; i++)
               {
-                 // An empty row (Mono's grid adds one when its entry row gets the focus) is skipped.
-                 if (gridPar.Rows[i].Cells[1].Value == null) continue;
+                 // A row without a data type is skipped: the empty row that Mono's grid adds when its
+                 // entry row is clicked and left.
+                 if (gridPar.Rows[i].Cells[2].Value == null) continue;
                  tekst = "INSERT INTO slo_dokumenty_cechy (dok_id, lp, nazwa, typ, lista, wymagany) VALUES (@dok_id, @lp, '@nazwa', '@typ', '@lista', @wymagany) ";
                  tekst = tekst.Replace("@dok_id", par_iddok.ToString());
                  tekst = tekst.Replace("@lp", (i+1).ToString());

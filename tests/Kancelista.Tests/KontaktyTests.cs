@@ -200,6 +200,9 @@ namespace Kancelista.Tests
                     Assert.Equal(222, Ui.Pole<DataGridView>(k, "gridKAKNT").Columns["temat"].Width);
                     Assert.Equal("Temat, dotyczy", Ui.Pole<ToolStripComboBox>(k, "cmbfiltr").Text);
                     Assert.Equal("=", Ui.Pole<ToolStripDropDownButton>(k, "cmbznak").Text);
+                    for (int i = 0; i < 2; i++) // the sort order is kept by the class: newest first again
+                        Ui.Wywolaj(k, "gridKAKNT_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(3, -1, 0, 0, mysz));
+                    Assert.Equal(3L, Ui.Pole<DataGridView>(k, "gridKAKNT").Rows[0].Cells[0].Value);
                 }
             });
         }
