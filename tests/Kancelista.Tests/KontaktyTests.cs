@@ -106,8 +106,8 @@ namespace Kancelista.Tests
         }
 
         // Without any kind of contact saving offers the kinds dictionary ("Yes" opens it in the side
-        // panel; the kind added there reaches the window's combo); then a contact without a
-        // contractor/representative or without a subject is refused.
+        // panel; kinds added or deleted there reach the window's combos, FunSys.ComboBoxRefresh);
+        // a contact without a contractor/representative or without a subject is refused.
         [Fact]
         public void KontaktRodzajeZeSlownikaIOdmowy()
         {
@@ -140,6 +140,21 @@ namespace Kancelista.Tests
                     Ui.Wywolaj(k, "butZapisz_Click", null, EventArgs.Empty);
                     Assert.Equal(3, d.Teksty.Count);
                     Assert.Equal("Oferta|1", Sql.Wiersz("SELECT temat, grupa_id FROM kan_kontakty"));
+
+                    // a kind deleted while the window has the last item selected
+                    DataGridView g = Ui.Pole<DataGridView>(s, "gridSlo");
+                    ComboBox nastepny = Ui.Pole<ComboBox>(k, "cmbnasgrupa");
+                    Ui.Wywolaj(s, "toolSloNowy_Click", null, EventArgs.Empty);
+                    SlownikiTests.Wpisz(g, 0, 1, "Telefon");
+                    Ui.Wywolaj(s, "toolSloZapisz_Click", null, EventArgs.Empty);
+                    Assert.Equal("(brak)|Telefon|Wizyta", ((ComboItemNumValue)nastepny.Items[0]).Display + "|" + ((ComboItemNumValue)nastepny.Items[1]).Display + "|" + ((ComboItemNumValue)nastepny.Items[2]).Display);
+                    rodzaj.SelectedIndex = 1;
+                    nastepny.SelectedIndex = 2;
+                    g.Rows[0].Selected = true;
+                    Ui.Wywolaj(s, "sloMalyMenuUsun_Click", null, EventArgs.Empty);
+                    Assert.Equal(3, d.Teksty.Count);
+                    Assert.Equal("Wizyta", ((ComboItemNumValue)rodzaj.Items[0]).Display);
+                    Assert.Equal(2, nastepny.Items.Count);
                 }
             });
         }

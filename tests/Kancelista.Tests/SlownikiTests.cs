@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -142,42 +141,6 @@ namespace Kancelista.Tests
                         Assert.StartsWith((wiersze + 1) + "|Zestaw D", Sql.Wiersz(ostatni));
                     }
                     Assert.Equal("", d.Wszystkie);
-                }
-            });
-        }
-
-        // F1: a change in a dictionary reaches the combos of open windows (FunSys.ComboBoxRefresh),
-        // also when the item selected there is deleted.
-        [Fact]
-        public void ZmianaSlownikaOdswiezaListyOkien()
-        {
-            Ui.Run(() =>
-            {
-                using (Dialogi d = new Dialogi())
-                {
-                    Baza.Nowa();
-                    mdiMenu menu = Baza.OknoGlowne();
-                    Ui.Wywolaj(menu, "menuKartotekaKontakty_Click", null, EventArgs.Empty);
-                    karKAKNT k = Ui.Pole<karKAKNT>(menu, "form_knt");
-                    ComboBox rodzaj = Ui.Pole<ComboBox>(k, "cmbslokntgru"), nastepny = Ui.Pole<ComboBox>(k, "cmbnasgrupa");
-                    Ui.Wywolaj(menu, "menuSlownikiGrupyKontaktów_Click", null, EventArgs.Empty);
-                    sloSloMaly s = (sloSloMaly)Panelu(menu, "slo_kontakty_grupy");
-                    DataGridView g = Ui.Pole<DataGridView>(s, "gridSlo");
-                    foreach (string nazwa in new[] { "Telefon", "Spotkanie" })
-                    {
-                        Ui.Wywolaj(s, "toolSloNowy_Click", null, EventArgs.Empty);
-                        Wpisz(g, 0, 1, nazwa);
-                    }
-                    Ui.Wywolaj(s, "toolSloZapisz_Click", null, EventArgs.Empty);
-                    Assert.Equal(2, rodzaj.Items.Count);
-                    Assert.Equal("(brak)|Spotkanie|Telefon", string.Join("|", new[] { 0, 1, 2 }.Select(n => ((ComboItemNumValue)nastepny.Items[n]).Display)));
-                    rodzaj.SelectedIndex = 1;
-                    nastepny.SelectedIndex = 2;
-                    g.Rows[1].Selected = true;
-                    Ui.Wywolaj(s, "sloMalyMenuUsun_Click", null, EventArgs.Empty);
-                    Assert.Equal("", d.Wszystkie);
-                    Assert.Equal("Spotkanie", ((ComboItemNumValue)rodzaj.Items[0]).Display);
-                    Assert.Equal(2, nastepny.Items.Count);
                 }
             });
         }
@@ -324,7 +287,6 @@ namespace Kancelista.Tests
                 }
                 Assert.Equal("Ewa Nowak-Kot", nazwaRefresh);
                 Assert.Equal("ewa", Sql.Wiersz("SELECT login FROM db_users WHERE symbol = 'EN'"));
-                ParProg.ZasobnikMaleSlo = true;
             });
         }
 
