@@ -106,8 +106,9 @@ namespace Kancelista.Tests
         }
 
         // Without any kind of contact saving offers the kinds dictionary ("Yes" opens it in the side
-        // panel; kinds added or deleted there reach the window's combos, FunSys.ComboBoxRefresh);
-        // a contact without a contractor/representative or without a subject is refused.
+        // panel; kinds added or deleted there reach the window's combos, FunSys.ComboBoxRefresh; the
+        // panel collapsed by saving opens again); a contact without a contractor/representative or
+        // without a subject is refused.
         [Fact]
         public void KontaktRodzajeZeSlownikaIOdmowy()
         {
@@ -155,6 +156,9 @@ namespace Kancelista.Tests
                     Assert.Equal(3, d.Teksty.Count);
                     Assert.Equal("Wizyta", ((ComboItemNumValue)rodzaj.Items[0]).Display);
                     Assert.Equal(2, nastepny.Items.Count);
+                    Assert.Equal(0, Ui.Pole<Panel>(menu, "panZasobnik").Width); // collapsed when the contact was saved
+                    Ui.Wywolaj(menu, "menuSlownikiGrupyKontaktów_Click", null, EventArgs.Empty);
+                    Assert.True(s.Visible && s.Width > 0);
                 }
             });
         }
