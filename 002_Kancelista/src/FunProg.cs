@@ -1796,6 +1796,9 @@ namespace Kancelista
 
             form.AutoScroll = true;
             form.Width = zasobnik.Width;
+            // Filling the panel as a maximized child also keeps Mono from looping (stack overflow)
+            // when the panel is widened again after being collapsed to zero width.
+            form.WindowState = FormWindowState.Maximized;
 
             form.Dock = DockStyle.Fill;
 
@@ -1920,7 +1923,7 @@ namespace Kancelista
             else
             {
                 // czy jestem nadrzędnym, to mogę modyfikować wszystko wpisane przez użytkownika
-                if (("," + ParSys.UserDosKontaktyNadrzedny + ",").IndexOf("," + ParSys.UserID.ToString() + "n,") >= 0)
+                if (ParSys.UserDosKontaktyNadrzedny == "nadrzędny" || ("," + ParSys.UserDosKontaktyNadrzedny + ",").IndexOf("," + par_kntuserid.ToString() + "n,") >= 0)
                 {
                     return true;
                 }
