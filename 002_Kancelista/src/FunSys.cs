@@ -358,11 +358,12 @@ namespace Kancelista
         public static bool AktualizacjaJest(bool par_komunikaty, out string par_wersja, out string par_folder)
         {
             par_wersja = "";
+            Version biezaca = typeof(FunSys).Assembly.GetName().Version;
             par_folder = FunReg.StanSubKeyRead(AktualizacjaKlucz, "Update url", "https://aktualizacje.example/kancelista");
             try
             {
                 string wersja = new WebClient().DownloadString(par_folder + "/wersja.txt").Trim();
-                if (new Version(wersja) > new Version(Application.ProductVersion))
+                if (new Version(wersja) > biezaca)
                 {
                     if (!par_komunikaty || MessageBox.Show("Dostępna jest nowa wersja programu: " + wersja + ". Zaktualizować program teraz?", "Aktualizacja programu", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
@@ -371,7 +372,7 @@ namespace Kancelista
                     }
                 }
                 else if (par_komunikaty)
-                    MessageBox.Show("Program jest aktualny, wersja " + Application.ProductVersion + ".", "Aktualizacja programu", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("Program jest aktualny, wersja " + biezaca + ".", "Aktualizacja programu", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {

@@ -17,6 +17,10 @@ namespace Kancelista.Tests
     {
         private static readonly BlockingCollection<Action> kolejka = new BlockingCollection<Action>();
         private static Thread watek;
+        private static bool koniecWatku;
+
+        // After Application.Exit the thread's message loops end at once: the next Run gets a new thread.
+        public static void NowyWatek() { koniecWatku = true; }
 
         public static void Run(Action akcja)
         {
@@ -24,7 +28,14 @@ namespace Kancelista.Tests
             {
                 if (watek == null)
                 {
-                    watek = new Thread(() => { foreach (Action a in kolejka.GetConsumingEnumerable()) a(); });
+                    watek = new Thread(() =>
+                    {
+                        foreach (Action a in kolejka.GetConsumingEnumerable())
+                        {
+                            a();
+                            if (watek != Thread.CurrentThread) break;
+                        }
+                    });
                     watek.SetApartmentState(ApartmentState.STA);
                     watek.IsBackground = true;
                     watek.Start();
@@ -39,6 +50,7 @@ namespace Kancelista.Tests
                 finally
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                    if (koniecWatku) lock (kolejka) { watek = null; koniecWatku = false; }
                     koniec.Set();
                 }
             });
