@@ -5,15 +5,13 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Kancelista.Tests
 {
+    // The main window's tree menu behind the licence check: start-up tree and menus, modes, the tree's look,
+    // the admin's editing of registers, users and document types, the user's own statuses.
     public class DrzewoTests
     {
-        private readonly ITestOutputHelper wyj;
-        public DrzewoTests(ITestOutputHelper o) { wyj = o; }
-
         private static TreeNode Wezel(TreeView drzewo, string tag)
         {
             return KadokTests.Wezly(drzewo.Nodes).Single(n => n.Tag.ToString() == tag);
@@ -294,6 +292,104 @@ namespace Kancelista.Tests
                 Polecenie(menu, Wezel(drzewo, "rsx2"), "MenuTreeItemUsun_Click", DialogResult.Yes);
                 Assert.Equal("1|Pismo|1;", Wiersze("SELECT dok_id, nazwa, grupa_id FROM slo_dokumenty ORDER BY dok_id"));
             });
+        }
+
+        // the status menu as a right click on the selected node opens it in user mode: its items ("" when not shown)
+        private static string PrawyStatus(mdiMenu menu, TreeNode wezel)
+        {
+            wezel.EnsureVisible();
+            wezel.TreeView.SelectedNode = wezel;
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Right, 1, wezel.Bounds.X + 2, wezel.Bounds.Y + 2, 0);
+            Ui.Wywolaj(menu, "treeMenu_MouseDown", wezel.TreeView, e);
+            Ui.Wywolaj(menu, "treeMenu_MouseUp", wezel.TreeView, e);
+            ContextMenuStrip m = Ui.Pole<ContextMenuStrip>(menu, "menuStatus");
+            string pozycje = m.Visible ? string.Join(",", m.Items.Cast<ToolStripItem>().Where(i => i.Available && i.Text != "").Select(i => i.Text + (i.Enabled ? "" : "-"))) : "";
+            m.Close();
+            return pozycje;
+        }
+
+        // F6-F10, C3: on his own "Posiadam" the user shows the statuses, defines new ones (names cut to 20
+        // characters), renames one (not while an open document keeps unsaved changes), cannot delete one his
+        // documents carry, deletes another after "Tak", moves them up and down; another user's node has no menu;
+        // the Standard version shows no statuses
+        [Fact]
+        public void StatusyWlasne()
+        {
+            string wersja = ParSys.ProgramWersja;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    int jan = Dane();
+                    FunReg.ProgSubKeySave("Menu dokumentow", "Pokaz liczbe moich statusow", "1");
+                    FunReg.ProgSubKeySave("Menu dokumentow", "Pokaz opcje innych", "1");
+                    mdiMenu menu = Baza.OknoGlowne();
+                    TreeView drzewo = Ui.Pole<TreeView>(menu, "treeMenu");
+                    Assert.Equal("", PrawyStatus(menu, Wezel(drzewo, "rum" + jan)));
+                    Assert.Equal("Pokaż statusy dokumentów,Zdefiniuj nowy status-", PrawyStatus(menu, Wezel(drzewo, "rum1")));
+                    Ui.Wywolaj(menu, "menuStatusyPokaz_Click", null, EventArgs.Empty);
+                    Assert.Equal("1", FunReg.ProgSubKeyRead("Menu dokumentow", "Pokaz statusy moje", ""));
+                    Assert.Equal("Zdefiniuj nowy status", PrawyStatus(menu, Wezel(drzewo, "rum1")));
+                    foreach (string nazwa in new[] { "Do opinii", "Pilne sprawy na dziś i na jutro" })
+                    {
+                        Ui.Wywolaj(menu, "menuStatusNowy_Click", null, EventArgs.Empty);
+                        TreeNode nowy = Wezel(drzewo, "rum1_0");
+                        Assert.Equal("(nazwa statusu)", nowy.Text);
+                        Nazwa(menu, nowy, nazwa);
+                    }
+                    Assert.Equal("1|Do opinii|1|1;2|Pilne sprawy na dziś|2|1;", Wiersze("SELECT stat_id, nazwa, kolejnosc, user_id FROM slo_dokumenty_statusy ORDER BY stat_id"));
+                    Assert.True(FunBaza.ExecuteNonQuery("UPDATE kan_dokumenty SET stat_id = 1 WHERE kan_id = 1"));
+                    Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO kan_dokumenty (kan_id, rej_id, rej_order, rej_data, dok_id, dok_obieg, dok_wersja, user_id_wpr, user_id_od, user_id_ma) VALUES (3, 1, '2024010000000030001', '2024-01-03', 1, 0, 1, 1, 1, 1)"));
+                    Ui.Wywolaj(menu, "treeMenu_KeyDown", drzewo, new KeyEventArgs(Keys.F5));
+                    Assert.Equal("Posiadam (2)|Do opinii (1)|Pilne sprawy na dziś", Wezel(drzewo, "rum1").Text + "|" + string.Join("|", Wezel(drzewo, "rum1").Nodes.Cast<TreeNode>().Select(n => n.Text)));
+
+                    Assert.Equal("Zmień nazwę statusu,Usuń status,Przesuń wyżej,Przesuń niżej", PrawyStatus(menu, Wezel(drzewo, "rum1_1")));
+                    karKADOK okno = Ui.Pole<karKADOK>(menu, "form_dok");
+                    Assert.Equal(new[] { "1" }, KadokTests.Kolumna(okno, "kan_id"));
+                    Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Wniosek";
+                    using (Dialogi d = new Dialogi(null, DialogResult.Cancel))
+                    {
+                        Ui.Wywolaj(menu, "menuStatusEdycja_Click", null, EventArgs.Empty);
+                        Assert.StartsWith("Zapis danych dokumentu: Dane dokumentu:", d.Wszystkie);
+                    }
+                    Assert.False(Wezel(drzewo, "rum1_1").IsEditing);
+                    Ui.Wywolaj(okno, "butAnuluj_Click", null, EventArgs.Empty);
+                    PrawyStatus(menu, Wezel(drzewo, "rum1_1"));
+                    Ui.Wywolaj(menu, "menuStatusEdycja_Click", null, EventArgs.Empty);
+                    Assert.Equal("Do opinii", Wezel(drzewo, "rum1_1").Text);
+                    Nazwa(menu, Wezel(drzewo, "rum1_1"), "Opinia");
+                    Assert.Equal("Opinia (1)", Wezel(drzewo, "rum1_1").Text);
+
+                    PrawyStatus(menu, Wezel(drzewo, "rum1_2"));
+                    Ui.Wywolaj(menu, "menuStatusWyzej_Click", null, EventArgs.Empty);
+                    Assert.Equal("Pilne sprawy na dziś|Opinia (1)", string.Join("|", Wezel(drzewo, "rum1").Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                    Assert.Equal("1|2;2|1;", Wiersze("SELECT stat_id, kolejnosc FROM slo_dokumenty_statusy ORDER BY stat_id"));
+                    PrawyStatus(menu, Wezel(drzewo, "rum1_1"));
+                    Ui.Wywolaj(menu, "menuStatusNizej_Click", null, EventArgs.Empty);
+                    PrawyStatus(menu, Wezel(drzewo, "rum1_2"));
+                    Ui.Wywolaj(menu, "menuStatusNizej_Click", null, EventArgs.Empty);
+                    Assert.Equal("1|1;2|2;", Wiersze("SELECT stat_id, kolejnosc FROM slo_dokumenty_statusy ORDER BY stat_id"));
+
+                    using (Dialogi d = new Dialogi(null, DialogResult.OK, DialogResult.No, DialogResult.Yes))
+                    {
+                        PrawyStatus(menu, Wezel(drzewo, "rum1_1"));
+                        Ui.Wywolaj(menu, "menuStatusUsun_Click", null, EventArgs.Empty);
+                        PrawyStatus(menu, Wezel(drzewo, "rum1_2"));
+                        Ui.Wywolaj(menu, "menuStatusUsun_Click", null, EventArgs.Empty);
+                        Ui.Wywolaj(menu, "menuStatusUsun_Click", null, EventArgs.Empty);
+                        Assert.Equal("Usuwanie statusu dokumentów: W bazie danych istnieją dokumenty oznaczone statusem: Opinia (1). Zmień status tych dokumentów lub usuń je i spróbuj ponownie.\n---\n"
+                            + "Status dokumentów: Status: Pilne sprawy na dziś zostanie usunięty. Usunąć status?\n---\nStatus dokumentów: Status: Pilne sprawy na dziś zostanie usunięty. Usunąć status?", d.Wszystkie);
+                    }
+                    Assert.Equal("1|Opinia;", Wiersze("SELECT stat_id, nazwa FROM slo_dokumenty_statusy"));
+                    Assert.Equal("Opinia (1)", string.Join("|", Wezel(drzewo, "rum1").Nodes.Cast<TreeNode>().Select(n => n.Text)));
+
+                    ParSys.ProgramWersja = "Standard";
+                    Ui.Wywolaj(menu, "treeMenu_KeyDown", drzewo, new KeyEventArgs(Keys.F5));
+                    Assert.Equal(0, Wezel(drzewo, "rum1").Nodes.Count);
+                });
+            }
+            finally { ParSys.ProgramWersja = wersja; }
         }
     }
 }
