@@ -78,7 +78,7 @@ namespace Kancelista.Tests
             });
         }
 
-        // C4/C5: F5 rebuilds the tree with a register added meanwhile, keeping the collapsed branch and the
+        // C4/C5: "Odśwież" (menu of the tree's empty area) rebuilds the tree with a register added meanwhile, keeping the collapsed branch and the
         // selection; "Zapamiętaj wygląd menu...": Tak stores the width, the expansion and the start node, which the
         // next mode switch restores, Nie restores the defaults, Anuluj stores nothing
         [Fact]
@@ -92,7 +92,11 @@ namespace Kancelista.Tests
                 drzewo.Nodes["Użytkownicy"].Collapse();
                 drzewo.SelectedNode = Wezel(drzewo, "rdx1");
                 Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO kan_rejestry (rej_id, nazwa, grupa_id, modyfikacja) VALUES (3, 'Umowy', 0, 'MA')"));
-                Ui.Wywolaj(menu, "treeMenu_KeyDown", drzewo, new KeyEventArgs(Keys.F5));
+                Ui.Wywolaj(menu, "treeMenu_MouseDown", drzewo, new MouseEventArgs(MouseButtons.Right, 1, 5, drzewo.Height - 5, 0));
+                ContextMenuStrip tlo = Ui.Pole<ContextMenuStrip>(menu, "menuTree2");
+                Assert.True(tlo.Visible);
+                tlo.Close();
+                Ui.Wywolaj(menu, "menuTree2Odswiez_Click", null, EventArgs.Empty);
                 Assert.Equal("Umowy", Wezel(drzewo, "rdx3").Text);
                 Assert.Equal("rdx1", drzewo.SelectedNode.Tag);
                 Assert.False(drzewo.Nodes["Użytkownicy"].IsExpanded);
@@ -311,7 +315,7 @@ namespace Kancelista.Tests
         // F6-F10, C3: on his own "Posiadam" the user shows the statuses, defines new ones (names cut to 20
         // characters), renames one (not while an open document keeps unsaved changes), cannot delete one his
         // documents carry, deletes another after "Tak", moves them up and down; another user's node has no menu;
-        // the Standard version shows no statuses
+        // the Standard version shows no statuses (nor contacts)
         [Fact]
         public void StatusyWlasne()
         {
@@ -387,6 +391,7 @@ namespace Kancelista.Tests
                     ParSys.ProgramWersja = "Standard";
                     Ui.Wywolaj(menu, "treeMenu_KeyDown", drzewo, new KeyEventArgs(Keys.F5));
                     Assert.Equal(0, Wezel(drzewo, "rum1").Nodes.Count);
+                    Assert.Null(drzewo.Nodes["Kontakty"]);
                 });
             }
             finally { ParSys.ProgramWersja = wersja; }
