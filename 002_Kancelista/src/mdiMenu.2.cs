@@ -311,6 +311,7 @@ namespace Kancelista
             // 
             // redoToolStripMenuItem
             // 
+            this.redoToolStripMenuItem.Enabled = false;
             this.redoToolStripMenuItem.Image = ((System.Drawing.Image)(res.GetObject("redoToolStripMenuItem.Image")));
             this.redoToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Black;
             this.redoToolStripMenuItem.Name = "redoToolStripMenuItem";
@@ -331,6 +332,7 @@ namespace Kancelista
             this.cutToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
             this.cutToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.cutToolStripMenuItem.Text = "Wytnij";
+            this.cutToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
             // 
             // copyToolStripMenuItem
             // 
@@ -340,6 +342,7 @@ namespace Kancelista
             this.copyToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.copyToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.copyToolStripMenuItem.Text = "&Kopiuj";
+            this.copyToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
             // 
             // pasteToolStripMenuItem
             // 
@@ -349,6 +352,7 @@ namespace Kancelista
             this.pasteToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.pasteToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.pasteToolStripMenuItem.Text = "&Wklej";
+            this.pasteToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
             // 
             // toolStripSeparator7
             // 
@@ -361,6 +365,7 @@ namespace Kancelista
             this.selectAllToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
             this.selectAllToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.selectAllToolStripMenuItem.Text = "Zaznacz wszystko";
+            this.selectAllToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
             // 
             // mnuWidok
             // 

@@ -59,14 +59,14 @@ namespace Kancelista
 
                     panTreeMenu.Width = nsszer;
                 }
-                else
+            }
+            else
+            {
+                // Reached when the tree is switched off.
+                if (FunReg.ProgSubKeyRead("Widok", "Menu dokumentow", "1") == "0")
                 {
-                    // Reached only when the width is not restored from the last session.
-                    if (FunReg.ProgSubKeyRead("Widok", "Menu dokumentow", "1") == "0")
-                    {
-                        panTreeMenu.Width = 0;
-                        panTreeMenu.Visible = false;
-                    }
+                    panTreeMenu.Width = 0;
+                    panTreeMenu.Visible = false;
                 }
             }
 
@@ -385,8 +385,6 @@ namespace Kancelista
             // szerokosc zasobnika
             if (ParProg.ZasobnikIntel)
             {
-                // In this branch i is overwritten with the minimum side-panel width, so the
-                // available-space check below compares that value, not the tree width.
                 panZasobnik.Width = i = ParProg.ZasobnikMinSzer;
             }
             else if (ParProg.ZasobnikSzerokosc > 0)
@@ -395,7 +393,7 @@ namespace Kancelista
             }
 
             // zasobnik nie moze byc szerszy niz dostepne miejsce
-            if (i > this.Width - panTreeMenu.Width)
+            if (panZasobnik.Width > this.Width - panTreeMenu.Width)
             {
                 // Right minus Left equals the form width, so this fills what remains beside the
                 // tree and the splitter. Example: form 1200, tree 190, splitter 5 gives 1005.

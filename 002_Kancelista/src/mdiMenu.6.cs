@@ -693,9 +693,19 @@ namespace Kancelista
 
         }
 
+        // Edycja: Cofnij, Wytnij, Kopiuj, Wklej, Zaznacz wszystko - w polu tekstowym aktywnego okna
+        // lub zasobnika (ich skróty nie docierają do pól)
         private void undoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            Control c = this;
+            while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;
+            TextBoxBase pole = c as TextBoxBase;
+            if (pole == null) return;
+            if (sender == cutToolStripMenuItem) pole.Cut();
+            else if (sender == copyToolStripMenuItem) pole.Copy();
+            else if (sender == pasteToolStripMenuItem) pole.Paste();
+            else if (sender == selectAllToolStripMenuItem) pole.SelectAll();
+            else pole.Undo();
         }
     }
 }
