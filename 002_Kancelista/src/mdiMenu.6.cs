@@ -650,6 +650,8 @@ namespace Kancelista
         private void panZasobnik_SizeChanged(object sender, EventArgs e)
         {
             ParSys.RunTimeSzerZasobnik = panZasobnik.Width;
+            // zwinięty zasobnik ukryty: pod Mono rozszerzenie okien zwiniętych do zera przepełnia stos
+            panZasobnik.Visible = panZasobnik.Width > 0;
             // A zero-width panel counts as collapsed, so only the arrow that opens it again is
             // shown.
             if (panZasobnik.Width <= 0)

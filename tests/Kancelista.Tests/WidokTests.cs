@@ -54,5 +54,65 @@ namespace Kancelista.Tests
                 Assert.InRange(Ui.Pole<Panel>(menu, "panZasobnik").Width, 1, menu.Width - tree.Width);
             });
         }
+
+        // I5-I10, M1: the help panel and a dictionary open in the side panel; menu "Zasobnik" lists them and
+        // brings the chosen one to the front; "Lewo" widens, "Prawo" collapses and "Lewo" opens it again, so
+        // does the splitter; the tree's splitter widens the tree; closing a panel brings back the previous
+        // one; "Przypnij" keeps the width when a window opens; closing the last panel disables the buttons.
+        [Fact]
+        public void Zasobnik()
+        {
+            Ui.Run(() =>
+            {
+                Baza.Nowa();
+                ParSys.RunTimeSzerDok = 0;
+                mdiMenu menu = Baza.OknoGlowne();
+                Panel zas = Ui.Pole<Panel>(menu, "panZasobnik"), tree = Ui.Pole<Panel>(menu, "panTreeMenu");
+                ToolStripMenuItem mz = Ui.Pole<ToolStripMenuItem>(menu, "menuZasobnik");
+                Klik(menu, "menuPomocSpis_Click");
+                Klik(menu, "menuSlownikiGrupyKontrahentow_Click");
+                panPomoc pomoc = zas.Controls.OfType<panPomoc>().Single();
+                sloSloMaly slo = zas.Controls.OfType<sloSloMaly>().Single();
+                Assert.Same(slo, zas.Controls[0]);
+                Ui.Wywolaj(menu, "menuZasobnik_DropDownOpening", mz, EventArgs.Empty);
+                Assert.Equal("Grupy kontrahentów|Pomoc", string.Join("|", mz.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+                mz.DropDownItems[1].PerformClick();
+                Assert.Same(pomoc, zas.Controls[0]);
+
+                Action<string, int> krok = (nazwa, szer) => { Klik(menu, nazwa); Ui.Pompuj(); Assert.Equal(szer, zas.Width); Assert.Equal(szer > 0, zas.Visible && pomoc.Visible); };
+                Assert.InRange(zas.Width, 100, ParSys.RunTimeSzerPanel - 1);
+                krok("toolPionLewo_Click", ParSys.RunTimeSzerPanel);
+                krok("toolPionPrawo_Click", 0);
+                krok("toolPionLewo2_Click", ParSys.RunTimeSzerPanel);
+                Control spl = Ui.Pole<Panel>(menu, "panZasobnikResize");
+                int w = zas.Width;
+                Ui.Wywolaj(menu, "panZasobnikResize_MouseDown", spl, new MouseEventArgs(MouseButtons.Left, 1, 1, 10, 0));
+                Ui.Wywolaj(menu, "panZasobnikResize_MouseMove", spl, new MouseEventArgs(MouseButtons.None, 0, -50, 10, 0));
+                Ui.Wywolaj(menu, "panZasobnikResize_MouseUp", spl, new MouseEventArgs(MouseButtons.Left, 1, -50, 10, 0));
+                Assert.Equal(w + 50, zas.Width);
+                Ui.Wywolaj(menu, "panZasobnikResize_MouseMove", spl, new MouseEventArgs(MouseButtons.Left, 0, 2000, 10, 0));
+                Assert.False(zas.Visible);
+                krok("toolPionLewo_Click", ParSys.RunTimeSzerPanel);
+                w = tree.Width;
+                Ui.Wywolaj(menu, "panMenuResize_MouseMove", spl, new MouseEventArgs(MouseButtons.Left, 0, 30, 10, 0));
+                Assert.Equal(w + 30, tree.Width);
+
+                Klik(pomoc, "toolScanerZamknij_Click");
+                Ui.Pompuj();
+                Assert.Equal(new Control[] { slo, spl }, zas.Controls.Cast<Control>());
+                Assert.True(zas.Visible && slo.Visible && zas.Width > 100);
+                Klik(slo, "toolSloPin_Click");
+                w = zas.Width;
+                Klik(menu, "menuSlownikiKontrahenci_Click");
+                Assert.Equal(w, zas.Width);
+                Klik(slo, "toolSloPin_Click");
+                Klik(menu, "menuKartotekaKontakty_Click");
+                Assert.False(zas.Visible);
+                Klik(slo, "toolSloZamknij_Click");
+                Assert.Equal(new object[] { 1, false, false }, new object[] { zas.Controls.Count, Ui.Pole<ToolStripButton>(menu, "toolPionLewo").Enabled, mz.Enabled });
+                Ui.Wywolaj(menu, "menuZasobnik_DropDownOpening", mz, EventArgs.Empty);
+                Assert.Equal("(pusty)", mz.DropDownItems[0].Text);
+            });
+        }
     }
 }
