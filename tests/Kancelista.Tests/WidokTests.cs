@@ -65,7 +65,7 @@ namespace Kancelista.Tests
             Ui.Run(() =>
             {
                 Baza.Nowa();
-                ParSys.RunTimeSzerDok = 0;
+                ParSys.RunTimeSzerDok = 0; // no document window open (windows of earlier tests leave their width)
                 mdiMenu menu = Baza.OknoGlowne();
                 Panel zas = Ui.Pole<Panel>(menu, "panZasobnik"), tree = Ui.Pole<Panel>(menu, "panTreeMenu");
                 ToolStripMenuItem mz = Ui.Pole<ToolStripMenuItem>(menu, "menuZasobnik");
@@ -112,6 +112,108 @@ namespace Kancelista.Tests
                 Assert.Equal(new object[] { 1, false, false }, new object[] { zas.Controls.Count, Ui.Pole<ToolStripButton>(menu, "toolPionLewo").Enabled, mz.Enabled });
                 Ui.Wywolaj(menu, "menuZasobnik_DropDownOpening", mz, EventArgs.Empty);
                 Assert.Equal("(pusty)", mz.DropDownItems[0].Text);
+            });
+        }
+
+        // M1-M5, K21 (admin): the help panel opens in admin mode; without the help file and the manual the
+        // program says so; an existing manual goes to the system's opener and the e-mail question to the mail
+        // client (neither on PATH here: their messages); a wrong activation code is refused and the licence
+        // state kept; the printer dialog opens and is cancelled without a printer.
+        [Fact]
+        public void PomocIDrukarka()
+        {
+            Ui.Run(() =>
+            {
+                Baza.Nowa();
+                mdiMenu menu = Baza.OknoGlowne(true);
+                Assert.Single(Ui.Pole<Panel>(menu, "panZasobnik").Controls.OfType<panPomoc>());
+                string folder = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Pomoc"), path = Environment.GetEnvironmentVariable("PATH");
+                string[] licencja = { ParSys.ProgramWersja, ParSys.LicencjaKod, FunReg.StanKeyRead(dlgDemo.LicencjaRejestr, "") };
+                string podrecznik = Path.Combine(folder, ParSys.PlikPodrecznikAdm), okna = "";
+                Dialogi d = new Dialogi(f =>
+                {
+                    okna += f.Text + "|";
+                    if (f is dlgDemo)
+                    {
+                        okna += Ui.Pole<Button>(f, "butKontynuuj").Visible + "|";
+                        Ui.Pole<TextBox>(f, "txtKod").Text = "ABCDEF0123456789";
+                        Ui.Pole<Button>(f, "butAktywuj").PerformClick();
+                        Ui.Pole<Button>(f, "butZamknij").PerformClick();
+                    }
+                    else f.DialogResult = DialogResult.Cancel;
+                });
+                using (d)
+                {
+                    Klik(menu, "menuPomocIndeks_Click");
+                    Klik(menu, "menuPomocPodrecznik_Click");
+                    Directory.CreateDirectory(folder);
+                    File.WriteAllText(podrecznik, "%PDF-1.4");
+                    Environment.SetEnvironmentVariable("PATH", folder);
+                    try
+                    {
+                        Klik(menu, "menuPomocPodrecznik_Click");
+                        Klik(menu, "menuPomocPytanie_Click");
+                    }
+                    finally
+                    {
+                        Environment.SetEnvironmentVariable("PATH", path);
+                        File.Delete(podrecznik);
+                    }
+                    Klik(menu, "menuPomocAktywacja_Click");
+                    Klik(menu, "menuKartotekaUstawDruk_Click");
+                }
+                string pomoc = folder.Replace("/Pomoc", "\\Pomoc\\");
+                Assert.Equal(new[] { "Błąd dostępu do pliku pomocy: Brak pliku lub dostępu do pliku pomocy: " + pomoc + "Kancelista.chm",
+                    "Błąd dostępu do pliku podręcznika: Brak pliku lub dostępu do pliku podręcznika: " + pomoc + "KancelistaAdmin.pdf",
+                    "Otwieranie pliku: Nie można otworzyć pliku: " + pomoc + "KancelistaAdmin.pdf", "Poczta: Nie można otworzyć programu pocztowego.",
+                    "Aktywacja licencji: Kod aktywacyjny nie został przyjęty" }, d.Teksty.Select(t => t.Split('\n')[0].Split(new[] { ". S" }, StringSplitOptions.None)[0]));
+                Assert.Equal("Aktywacja licencji|False|Print|", okna);
+                Assert.Equal(licencja, new[] { ParSys.ProgramWersja, ParSys.LicencjaKod, FunReg.StanKeyRead(dlgDemo.LicencjaRejestr, "") });
+            });
+        }
+
+        // P2: Ctrl+A, C, X, V, Z reach the text box of the active window through the Edycja menu (Ctrl+Y, with
+        // no redo in a text box, is left to the box); with no text box active they do nothing.
+        // A7: Kartoteka "Zamknij program" asks about the changed contractor: Anuluj keeps the program open,
+        // Nie closes it; the last mode of an admin is remembered.
+        [Fact]
+        public void EdycjaIZamkniecie()
+        {
+            Ui.Run(() =>
+            {
+                Baza.Nowa();
+                mdiMenu menu = Baza.OknoGlowne();
+                Assert.True(Klawisz(Ui.Pole<TreeView>(menu, "treeMenu"), Keys.Control | Keys.V));
+                Klik(menu, "menuSlownikiKontrahenci_Click");
+                Form kon = menu.ActiveMdiChild;
+                ((ToolStripButton)typeof(karSW).GetField("butdodaj", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(kon)).PerformClick();
+                TextBox tb = (TextBox)typeof(karSW).GetField("txtnazwa", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(kon);
+                tb.Text = "Alfa Beta";
+                Assert.True(Klawisz(tb, Keys.Control | Keys.A));
+                Assert.Equal(9, tb.SelectionLength);
+                Klawisz(tb, Keys.Control | Keys.C);
+                Assert.Equal("Alfa Beta", Clipboard.GetText());
+                tb.Select(0, 5);
+                Klawisz(tb, Keys.Control | Keys.X);
+                Assert.Equal("Beta|Alfa ", tb.Text + "|" + Clipboard.GetText());
+                tb.Select(4, 0);
+                Klawisz(tb, Keys.Control | Keys.V);
+                Assert.Equal("BetaAlfa ", tb.Text);
+                Klawisz(tb, Keys.Control | Keys.Z);
+                Assert.Equal("Beta", tb.Text);
+                Assert.False(Klawisz(tb, Keys.Control | Keys.Y));
+
+                using (Dialogi d = new Dialogi(null, DialogResult.Cancel, DialogResult.No))
+                {
+                    Klik(menu, "ExitToolsStripMenuItem_Click");
+                    Assert.False(menu.IsDisposed);
+                    Klik(menu, "ExitToolsStripMenuItem_Click");
+                    Assert.True(menu.IsDisposed);
+                    Assert.Equal(2, d.Teksty.Count(t => t == "Zapis danych: Kontrahent: Beta - dane zostały zmienione. Zapisać zmiany?"));
+                }
+                Assert.Equal("0", FunReg.ProgKeyRead("Ostatni tryb admin", ""));
+                Klik(Baza.OknoGlowne(true), "ExitToolsStripMenuItem_Click");
+                Assert.Equal("1", FunReg.ProgKeyRead("Ostatni tryb admin", ""));
             });
         }
     }
