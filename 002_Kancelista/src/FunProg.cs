@@ -1796,9 +1796,6 @@ namespace Kancelista
 
             form.AutoScroll = true;
             form.Width = zasobnik.Width;
-            // Filling the panel as a maximized child also keeps Mono from looping (stack overflow)
-            // when the panel is widened again after being collapsed to zero width.
-            form.WindowState = FormWindowState.Maximized;
 
             form.Dock = DockStyle.Fill;
 

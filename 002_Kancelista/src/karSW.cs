@@ -69,17 +69,6 @@ namespace Kancelista
             return this.MdiParent == null;
         }
 
-        // Mono: okno osadzone w zasobniku zwiniętym do szerokości 0 przy ponownym rozwinięciu wywołuje
-        // OnVisibleChanged rekurencyjnie (przepełnienie stosu); wywołania zagnieżdżone są pomijane
-        private bool zmiana_widocznosci;
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            if (this.zmiana_widocznosci) return;
-            this.zmiana_widocznosci = true;
-            try { base.OnVisibleChanged(e); }
-            finally { this.zmiana_widocznosci = false; }
-        }
-
         private void karSW_Load(object sender, EventArgs e)
         {
             if (this.toolSW.Renderer is ToolStripProfessionalRenderer)
