@@ -181,20 +181,35 @@ namespace Kancelista
             string kolumny = "", wartosci = "", zmiany = "";
             foreach (TextBox pole in this.pola)
             {
-                string wart = (pole.Text.Length == 0) ? "null" : "'" + FunSys.SqlText(pole.Text) + "'";
                 kolumny += ", " + pole.Name.Substring(3);
-                wartosci += ", " + wart;
-                zmiany += ", " + pole.Name.Substring(3) + " = " + wart;
+                wartosci += ", ?";
+                zmiany += ", " + pole.Name.Substring(3) + " = ?";
             }
             int id;
-            if (!int.TryParse(this.txtid.Text, out id))
+            bool nowy = !int.TryParse(this.txtid.Text, out id);
+            if (nowy) id = FunBaza.ExecuteSelectInt("SELECT max(" + this.pole_id + ") FROM " + this.Tag, 0, -1) + 1;
+            string kom_sql = nowy
+                ? "INSERT INTO " + this.Tag + " (" + this.pole_id + ", grupa_id, wpr_user_id, wpr_data" + kolumny + ") VALUES (?, ?, ?, GETDATE()" + wartosci + ")"
+                : "UPDATE " + this.Tag + " SET " + this.pole_id + " = ?, grupa_id = ?, mod_user_id = ?, mod_data = GETDATE()" + zmiany + " WHERE " + this.pole_id + " = " + id;
+            OleDbConnection cn = new OleDbConnection(ParSys.BazaConStr);
+            try
             {
-                id = FunBaza.ExecuteInsertAutoId("INSERT INTO " + this.Tag + " (" + this.pole_id + ", grupa_id, wpr_user_id, wpr_data" + kolumny + ") " +
-                    "VALUES (@nowe_id, " + this.cmbgrupa.SelectedValue + ", " + ParSys.UserID + ", GETDATE()" + wartosci + ")", "SELECT max(" + this.pole_id + ") FROM " + this.Tag);
-                if (id == 0) return false;
+                cn.Open();
+                OleDbCommand cmd = new OleDbCommand(kom_sql, cn);
+                cmd.Parameters.AddWithValue("@id", id);
+                cmd.Parameters.AddWithValue("@grupa_id", this.cmbgrupa.SelectedValue);
+                cmd.Parameters.AddWithValue("@user_id", ParSys.UserID);
+                foreach (TextBox pole in this.pola)
+                    cmd.Parameters.AddWithValue("@" + pole.Name, (pole.Text.Length == 0) ? (object)DBNull.Value : pole.Text);
+                cmd.ExecuteNonQuery();
+                cn.Close();
             }
-            else if (!FunBaza.ExecuteNonQuery("UPDATE " + this.Tag + " SET grupa_id = " + this.cmbgrupa.SelectedValue + ", mod_user_id = " + ParSys.UserID + ", mod_data = GETDATE()" + zmiany +
-                " WHERE " + this.pole_id + " = " + id)) return false;
+            catch (Exception ex)
+            {
+                cn.Close();
+                FunSys.ErrorHandler(ex, "Błąd zapisu danych", kom_sql);
+                return false;
+            }
             this.zmieniono_dane = false;
             this.KartotekaOdswiez(id);
             return true;
