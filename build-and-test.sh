@@ -11,6 +11,7 @@ command -v xvfb-run >/dev/null 2>&1 || paczki="$paczki xvfb"
 command -v xauth >/dev/null 2>&1 || paczki="$paczki xauth"
 [ -d /usr/share/fonts/truetype/dejavu ] || paczki="$paczki fonts-dejavu-core"
 command -v pdftotext >/dev/null 2>&1 || paczki="$paczki poppler-utils"
+command -v xdg-open >/dev/null 2>&1 || paczki="$paczki xdg-utils"
 if [ -n "$paczki" ]; then
     sudo=""; [ "$(id -u)" = 0 ] || sudo="sudo"
     $sudo apt-get update -qq

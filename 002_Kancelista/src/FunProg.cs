@@ -1242,8 +1242,8 @@ namespace Kancelista
 
             string qryStr;
 
-            // max() over no rows gives NULL. The fallback 0 then makes the first version 1.
-            qryStr = "SELECT max(dok_wersja) FROM wer_dokumenty WHERE kan_id = " + par_kanid.ToString();
+            // The new version follows the document's current version (0 before the first new version).
+            qryStr = "SELECT max(dok_wersja) FROM kan_dokumenty WHERE kan_id = " + par_kanid.ToString();
             wersja = FunBaza.ExecuteSelectInt(qryStr, 0, -2);
 
             wersja++;

@@ -276,7 +276,9 @@ namespace Kancelista
         {
             try
             {
-                Process.Start(new ProcessStartInfo(par_sciezka) { UseShellExecute = true });
+                // Windows opens the file with its own program; elsewhere the desktop's opener gets it
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT) Process.Start(new ProcessStartInfo(par_sciezka) { UseShellExecute = true });
+                else Process.Start("xdg-open", "\"" + par_sciezka.Replace('\\', '/') + "\"");
             }
             catch (Exception ex)
             {

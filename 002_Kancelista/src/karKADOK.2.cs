@@ -174,6 +174,61 @@ namespace Kancelista
             butZastosuj.Enabled = false;
         }
 
+        // The register list's columns; the first call also fills [kolumny] in komSELECT, which the
+        // documents report (mdiMenu) uses before any documents window was opened.
+        internal static void KolumnyKartoteki(DataGridView par_grid)
+        {
+            // Each column registers a SQL expression, a grid key, a header, a type and
+            // visibility. The keys must stay unique, because filtering and the kan_id lookups
+            // use them. Hidden id columns are still selected, so the code can read them from a
+            // row.
+            FunCache.KartotekaKolumna(par_grid, "d.kan_id", "kan_id", "Id", "long", false);
+            FunCache.KartotekaKolumna(par_grid, "d.rej_order", "rej_order", "rej_order", "text", false); 
+            FunCache.KartotekaKolumna(par_grid, "d.rej_id", "rej_id", "Rej.Id", "int", false);
+            FunCache.KartotekaKolumna(par_grid, "d.dok_id", "dok_id", "Dok.Id", "int", false);
+            FunCache.KartotekaKolumna(par_grid, "d.stat_id", "stat_id", "Stat.Id", "int", false);
+
+            FunCache.KartotekaKolumna(par_grid, "st.nazwa", "st__nazwa", "Status", "text", true); 
+            FunCache.KartotekaKolumna(par_grid, "r.symbol", "r__symbol", "Rejestr", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "d.rej_numer", "rej_numer", "Lp. rejestru", "text", true); 
+            FunCache.KartotekaKolumna(par_grid, "d.rej_data", "rej_data", "Data rejestracji", "data", true); 
+
+            FunCache.KartotekaKolumna(par_grid, "u0.symbol", "u0__symbol", "Wprowadził", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "u1.symbol", "u1__symbol", "Od", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "u2.symbol", "u2__symbol", "Ma", "text", true); 
+            FunCache.KartotekaKolumna(par_grid, "u3.symbol", "u3__symbol", "Do", "text", true);
+
+            FunCache.KartotekaKolumna(par_grid, "d.dok_wersja", "dok_wersja", "Wersja", "int", true);
+            FunCache.KartotekaKolumna(par_grid, "d.dok_obieg", "dok_obieg", "Obieg", "int", true);
+
+            FunCache.KartotekaKolumna(par_grid, "sd.symbol", "sd__symbol", "Dokument (symbol)", "text", true); 
+            FunCache.KartotekaKolumna(par_grid, "sd.nazwa", "sd__nazwa", "Nazwa dokumentu", "text", true);
+
+            FunCache.KartotekaKolumna(par_grid, "d.dok_numer", "dok_numer", "Nr, znak, sygnatura", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "d.dok_data", "dok_data", "Data dokumentu", "data", true);
+            // Line breaks in free text are shown as ", " so each grid row stays on one line.
+            FunCache.KartotekaKolumna(par_grid, "REPLACE(d.dok_dotyczy,NCHAR(13)+NCHAR(10),', ')", "dok_dotyczy", "Dotyczy, treść dokumentu", "text", true);
+
+            FunCache.KartotekaKolumna(par_grid, "REPLACE(d.dok_uwagi,NCHAR(13)+NCHAR(10),', ')", "dok_uwagi", "Uwagi", "text", true);
+
+            FunCache.KartotekaKolumna(par_grid, "d.kon_id", "kon_id", "Kon.Id", "int", false);
+            FunCache.KartotekaKolumna(par_grid, "d.kon_nip", "kon_nip", "NIP kontrahenta", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "d.kon_nazwa", "kon_nazwa", "Nazwa kontrahenta", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "d.kon_kodpocz", "kon_kodpocz", "Kod pocztowy", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "d.kon_miejscowosc", "kon_miejscowosc", "Miejscowość", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "d.kon_ulica", "kon_ulica", "Ulica, osiedle, wieś", "text", true);
+            FunCache.KartotekaKolumna(par_grid, "d.kon_kontakt", "kon_kontakt", "Telefon", "text", true);
+
+            FunCache.KartotekaKolumna(par_grid, "d.user_id_wpr", "user_id_wpr", "Wpr.Id", "int", false);
+            FunCache.KartotekaKolumna(par_grid, "d.user_id_od", "user_id_od", "Od.Id", "int", false);
+            FunCache.KartotekaKolumna(par_grid, "d.user_id_ma", "user_id_ma", "Ma.Id", "int", false);
+            FunCache.KartotekaKolumna(par_grid, "d.user_id_do", "user_id_do", "Do.Id", "int", false);
+
+            // The [kolumny] placeholder can be filled only after every column is registered,
+            // and only once, because later calls leave the placeholder already replaced.
+            komSELECT = komSELECT.Replace("[kolumny]", FunCache.KartotekaKolumny(par_grid));
+        }
+
         private void karKADOK_Load(object sender, System.EventArgs e)
         {
             gridKANDOK.DoubleBuffered(true);
@@ -224,57 +279,8 @@ namespace Kancelista
                 gridKANDOK.ReadOnly = true;
                 gridKANDOK.RowHeadersWidth = 25;
 
-                // Each column registers a SQL expression, a grid key, a header, a type and
-                // visibility. The keys must stay unique, because filtering and the kan_id lookups
-                // use them. Hidden id columns are still selected, so the code can read them from a
-                // row.
-                FunCache.KartotekaKolumna(gridKANDOK, "d.kan_id", "kan_id", "Id", "long", false);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.rej_order", "rej_order", "rej_order", "text", false); 
-                FunCache.KartotekaKolumna(gridKANDOK, "d.rej_id", "rej_id", "Rej.Id", "int", false);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.dok_id", "dok_id", "Dok.Id", "int", false);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.stat_id", "stat_id", "Stat.Id", "int", false);
-
-                FunCache.KartotekaKolumna(gridKANDOK, "st.nazwa", "st__nazwa", "Status", "text", true); 
-                FunCache.KartotekaKolumna(gridKANDOK, "r.symbol", "r__symbol", "Rejestr", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.rej_numer", "rej_numer", "Lp. rejestru", "text", true); 
-                FunCache.KartotekaKolumna(gridKANDOK, "d.rej_data", "rej_data", "Data rejestracji", "data", true); 
-
-                FunCache.KartotekaKolumna(gridKANDOK, "u0.symbol", "u0__symbol", "Wprowadził", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "u1.symbol", "u1__symbol", "Od", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "u2.symbol", "u2__symbol", "Ma", "text", true); 
-                FunCache.KartotekaKolumna(gridKANDOK, "u3.symbol", "u3__symbol", "Do", "text", true);
-
-                FunCache.KartotekaKolumna(gridKANDOK, "d.dok_wersja", "dok_wersja", "Wersja", "int", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.dok_obieg", "dok_obieg", "Obieg", "int", true);
-
-                FunCache.KartotekaKolumna(gridKANDOK, "sd.symbol", "sd__symbol", "Dokument (symbol)", "text", true); 
-                FunCache.KartotekaKolumna(gridKANDOK, "sd.nazwa", "sd__nazwa", "Nazwa dokumentu", "text", true);
-
-                FunCache.KartotekaKolumna(gridKANDOK, "d.dok_numer", "dok_numer", "Nr, znak, sygnatura", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.dok_data", "dok_data", "Data dokumentu", "data", true);
-                // Line breaks in free text are shown as ", " so each grid row stays on one line.
-                FunCache.KartotekaKolumna(gridKANDOK, "REPLACE(d.dok_dotyczy,NCHAR(13)+NCHAR(10),', ')", "dok_dotyczy", "Dotyczy, treść dokumentu", "text", true);
-
-                FunCache.KartotekaKolumna(gridKANDOK, "REPLACE(d.dok_uwagi,NCHAR(13)+NCHAR(10),', ')", "dok_uwagi", "Uwagi", "text", true);
-
-                FunCache.KartotekaKolumna(gridKANDOK, "d.kon_id", "kon_id", "Kon.Id", "int", false);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.kon_nip", "kon_nip", "NIP kontrahenta", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.kon_nazwa", "kon_nazwa", "Nazwa kontrahenta", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.kon_kodpocz", "kon_kodpocz", "Kod pocztowy", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.kon_miejscowosc", "kon_miejscowosc", "Miejscowość", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.kon_ulica", "kon_ulica", "Ulica, osiedle, wieś", "text", true);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.kon_kontakt", "kon_kontakt", "Telefon", "text", true);
-
-                FunCache.KartotekaKolumna(gridKANDOK, "d.user_id_wpr", "user_id_wpr", "Wpr.Id", "int", false);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.user_id_od", "user_id_od", "Od.Id", "int", false);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.user_id_ma", "user_id_ma", "Ma.Id", "int", false);
-                FunCache.KartotekaKolumna(gridKANDOK, "d.user_id_do", "user_id_do", "Do.Id", "int", false);
-
+                KolumnyKartoteki(gridKANDOK);
                 gridKANDOK.Columns[0].Width = 40;
-
-                // The [kolumny] placeholder can be filled only after every column is registered,
-                // and only once, because later calls leave the placeholder already replaced.
-                komSELECT = komSELECT.Replace("[kolumny]", FunCache.KartotekaKolumny(gridKANDOK));
 
                 // Columns are auto-sized only when no saved layout exists.
                 if (!FunSys.WygladGridOdczyt("Dokumenty", gridKANDOK) && gridKANDOK.RowCount > 20)

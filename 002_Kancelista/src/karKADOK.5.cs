@@ -83,13 +83,25 @@ namespace Kancelista
                     return;
                 }
 
-                // Contact links are stored as a comma-delimited id list in kan_ids; removing
-                // ",id," assumes each id is wrapped in commas, so an id at the very start or end
-                // without its own commas is left in place.
-                myquery = "UPDATE kan_kontakty SET kan_ids = REPLACE(kan_ids, '," + ParDok.kan_id.ToString() + ",','') WHERE knt_id = " + par_id.ToString();
-                if (FunBaza.ExecuteNonQuery(myquery))
+                // Contact links are stored as a comma-delimited id list in kan_ids, without outer
+                // commas; the list is wrapped in commas to remove ",id," wherever it stands.
+                tmp_kandids = ("," + tmp_kandids + ",").Replace("," + ParDok.kan_id.ToString() + ",", ",").Trim(',');
+                myquery = "UPDATE kan_kontakty SET kan_ids = ? WHERE knt_id = ?";
+                OleDbConnection cn = new OleDbConnection(ParSys.BazaConStr);
+                try
                 {
+                    cn.Open();
+                    OleDbCommand cmd = new OleDbCommand(myquery, cn);
+                    cmd.Parameters.AddWithValue("@kan_ids", tmp_kandids);
+                    cmd.Parameters.AddWithValue("@knt_id", par_id);
+                    cmd.ExecuteNonQuery();
+                    cn.Close();
                     DokumentKontaktyWczytaj(ParDok.kan_id);
+                }
+                catch (Exception ex)
+                {
+                    cn.Close();
+                    FunSys.ErrorHandler(ex, "Błąd połączenia lub wykonania komendy SQL", myquery);
                 }
             }
         }
@@ -298,8 +310,9 @@ namespace Kancelista
             txtdok_numer.ReadOnly = !par_ustaw;
             txtdok_data.Enabled = par_ustaw;
             butotwkon.Enabled = par_ustaw;
-            // Contractor fields stay locked when a contractor id is set, whatever the edit mode.
-            DokumentLockKontrahenta(txtkon_id.Text.Length > 0);
+            // Contractor fields are locked in view mode, and whenever a contractor id is set.
+            DokumentLockKontrahenta(txtkon_id.Text.Length > 0 | !par_ustaw);
+            txtkon_kontakt.ReadOnly = !par_ustaw;
 
             txtdok_dotyczy.ReadOnly = !par_ustaw;
 

@@ -256,6 +256,8 @@ namespace Kancelista
             }
             ListViewItem item = lstZal.Items[e.Item];
             item.Text = e.Label.Trim();
+            // the list would set the untrimmed label (with the Return key's newline) after this handler
+            e.CancelEdit = true;
             if (item.Tag.ToString() == "") item.Tag = "E";
             ZrodloZmiana();
         }

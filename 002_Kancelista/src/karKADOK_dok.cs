@@ -502,16 +502,16 @@ namespace Kancelista
 						// committed document.
 						par_trans.Commit();
 
-						if (ParDok.mod_zrodla)
-						{
-							//Zapisz załączniki jeżeli ustawiono parametr modyfikacji
-							par_ok = DokumentZrodlaZapisz(ParDok.kan_id, ParDok.rej_id);
-						}
-
 						if (this.Tag.ToString() == "" | this.Tag.ToString() == "nowy")
 						{
 							//Zapisz źródła startowe
 							par_ok = DokumentZrodlaStartowe(ParDok.dok_id, ParDok.kan_id, ParDok.rej_id);
+						}
+
+						if (ParDok.mod_zrodla)
+						{
+							//Zapisz załączniki jeżeli ustawiono parametr modyfikacji
+							par_ok = DokumentZrodlaZapisz(ParDok.kan_id, ParDok.rej_id);
 						}
 					}
 					else

@@ -192,6 +192,8 @@ namespace Kancelista
             nazRap = "Kartoteka dokumentów";
             sciezka = @"Kartoteka\Domyslny";
 
+            // the columns of the documents list, also when no documents window was opened yet
+            if (karKADOK.komSELECT.Contains("[kolumny]")) karKADOK.KolumnyKartoteki(new DataGridView());
             komSQL = karKADOK.komSELECT;
 
             //Filtr według upr. użytkownika

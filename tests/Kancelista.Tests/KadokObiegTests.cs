@@ -139,6 +139,8 @@ namespace Kancelista.Tests
                     Ui.Wywolaj(okno, "toolKADOK_butPodglad_Click", null, EventArgs.Empty);
                     Assert.Equal("Podgląd: PIS Nr AB/1", Ui.Pole<TabPage>(okno, "tabDokument").Text);
                     Assert.True(Ui.Pole<TextBox>(okno, "txtdok_dotyczy").ReadOnly);
+                    Assert.True(Ui.Pole<TextBox>(okno, "txtkon_kontakt").ReadOnly);
+                    Assert.True(Ui.Pole<TextBox>(okno, "txtkon_nazwa").ReadOnly);
                     ComboBox wersja = Ui.Pole<ComboBox>(okno, "cmbWersja");
                     Assert.True(wersja.Enabled);
                     Assert.Equal(new[] { "0", "+" }, Wersje(okno));
@@ -149,10 +151,19 @@ namespace Kancelista.Tests
                     Assert.Equal("1|Umowa z aneksem", Dokument("dok_wersja || '|' || dok_dotyczy"));
                     Assert.Equal("0|Umowa", FunBaza.ExecuteSelectStr("SELECT dok_wersja || '|' || dok_dotyczy FROM wer_dokumenty", ""));
 
+                    // a second new version archives the first
                     Grid(okno).Rows[0].Selected = true;
                     Ui.Wywolaj(okno, "toolKADOK_butPodglad_Click", null, EventArgs.Empty);
-                    Assert.Equal(new[] { "0", "1", "+", "x" }, Wersje(okno));
-                    Assert.Equal("1", wersja.SelectedValue);
+                    wersja.SelectedValue = "+";
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Umowa z aneksem 2";
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    Assert.Equal("2|Umowa z aneksem 2", Dokument("dok_wersja || '|' || dok_dotyczy"));
+                    Assert.Equal("0|Umowa;1|Umowa z aneksem", FunBaza.ExecuteSelectStr("SELECT group_concat(dok_wersja || '|' || dok_dotyczy, ';') FROM wer_dokumenty", ""));
+
+                    Grid(okno).Rows[0].Selected = true;
+                    Ui.Wywolaj(okno, "toolKADOK_butPodglad_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "0", "1", "2", "+", "x" }, Wersje(okno));
+                    Assert.Equal("2", wersja.SelectedValue);
                     wersja.SelectedValue = "0";
                     Assert.Equal("Podgląd wersji: PIS Nr AB/1", Ui.Pole<TabPage>(okno, "tabDokument").Text);
                     Assert.Equal("Umowa", Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text);
@@ -162,9 +173,9 @@ namespace Kancelista.Tests
                     Assert.Contains("Usunać ostatnią wersję", d.Wszystkie);
                     Assert.Single(d.Teksty);
                 }
-                Assert.Equal("0|Umowa", Dokument("dok_wersja || '|' || dok_dotyczy"));
-                Assert.Equal(0, FunBaza.ExecuteSelectInt("SELECT count(*) FROM wer_dokumenty", -1, -1));
-                Assert.Equal(new[] { "0", "+" }, Wersje(okno));
+                Assert.Equal("1|Umowa z aneksem", Dokument("dok_wersja || '|' || dok_dotyczy"));
+                Assert.Equal(1, FunBaza.ExecuteSelectInt("SELECT count(*) FROM wer_dokumenty", -1, -1));
+                Assert.Equal(new[] { "0", "1", "+", "x" }, Wersje(okno));
             });
         }
     }

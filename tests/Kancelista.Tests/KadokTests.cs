@@ -195,7 +195,10 @@ namespace Kancelista.Tests
                 Assert.True(FunBaza.ExecuteNonQuery("UPDATE kan_rejestry SET dokumenty = '1,2'"));
                 Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty (dok_id, nazwa, symbol) VALUES (2, 'Faktura', 'FV')"));
                 Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_cechy (dok_id, lp, nazwa, typ, lista, wymagany) VALUES (1, 1, 'Znak sprawy', 'Tekst[50]', '', 1), (1, 2, 'Pilne', 'Tak/Nie', '', 0), (2, 1, 'Kwota', 'Waluta', '', 1)"));
+                Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_pliki (dok_id, lp, nazwa, plik) VALUES (1, 1, 'Wzór odpowiedzi', 'wzor.txt')"));
                 mdiMenu menu = Baza.OknoGlowne();
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ParBaza.ZrodlaFolder, "_szablony"));
+                System.IO.File.WriteAllText(System.IO.Path.Combine(ParBaza.ZrodlaFolder, "_szablony", "wzor.txt"), "wzór");
                 karKADOK okno = Okno(menu, "rdx1");
                 DataGridView cechy = Ui.Pole<DataGridView>(okno, "gridPar");
                 ComboBox rodzaj = Ui.Pole<ComboBox>(okno, "cmbdokument");
@@ -218,6 +221,8 @@ namespace Kancelista.Tests
                     Assert.Single(d.Teksty);
                 }
                 Assert.Equal("ZS.12", FunBaza.ExecuteSelectStr("SELECT wartosc FROM kan_dokumenty_cechy WHERE kan_id = 1 AND lp = 1", ""));
+                // the document type's template is attached to the new document (D35)
+                Assert.Equal("Wzór odpowiedzi|aktualne|Wzór odpowiedzi [1,ADM,0].txt", Pliki());
                 okno = Okno(menu, "rdx1");
                 Grid(okno).Rows[0].Selected = true;
                 Ui.Wywolaj(okno, "menuKADOKEdycja_Click", null, EventArgs.Empty);
@@ -258,7 +263,12 @@ namespace Kancelista.Tests
                     Assert.Equal("tmp_a|aktualne|tmp_a [1,ADM,0].txt;tmp_b|aktualne|tmp_b [2,ADM,0].pdf", Pliki());
                     Assert.True(System.IO.File.Exists(System.IO.Path.Combine(ParBaza.ZrodlaFolder, "tmp_b [2,ADM,0].pdf")));
 
-                    Ui.Wywolaj(okno, "lstZal_AfterLabelEdit", lista, new LabelEditEventArgs(0, "Pismo przewodnie"));
+                    // renamed in the list's own edit box (Mono's), ended with the Return key's newline
+                    lista.Items[0].BeginEdit();
+                    object edycja = Ui.Pole<object>(lista, "item_control");
+                    TextBox pole = (TextBox)edycja.GetType().GetField("edit_text_box", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(edycja);
+                    pole.Text = "Pismo przewodnie\n";
+                    Ui.Wywolaj(pole, "OnEditingFinished", EventArgs.Empty);
                     lista.SelectedItems.Clear();
                     lista.Items[1].Selected = true;
                     Ui.Wywolaj(okno, "menuZrodloGrupa_Click", null, EventArgs.Empty);
@@ -322,6 +332,13 @@ namespace Kancelista.Tests
                 kontakty.Items[1].Selected = true;
                 Ui.Wywolaj(okno, "lstKontakt_MouseDoubleClick", kontakty, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                 Assert.Equal("Rozmowa", Ui.Pole<TextBox>(nowy, "txttemat").Text);
+
+                // D39: "Usuń przypisanie" unlinks a contact that belongs to a contractor too
+                Assert.True(FunBaza.ExecuteNonQuery("UPDATE kan_kontakty SET kon_id = 1"));
+                kontakty.Items[0].Selected = true;
+                using (new Dialogi(null, DialogResult.Yes)) Ui.Wywolaj(okno, "menuKontaktUsun_Click", null, EventArgs.Empty);
+                Assert.Equal("2", FunBaza.ExecuteSelectStr("SELECT kan_ids FROM kan_kontakty WHERE knt_id = 2", ""));
+                Assert.Equal(new[] { "Rozmowa" }, kontakty.Items.Cast<ListViewItem>().Select(k => k.SubItems[2].Text));
             });
         }
     }

@@ -164,15 +164,11 @@ namespace Kancelista.Tests
                 Sql("INSERT INTO db_users_dostep (user_id, tablica, dostep, uprawnienia) VALUES (1, 'kan_rejestry', 'wszystkie', '')");
                 Baza.Zaloguj(baza, "admin");
                 mdiMenu menu = Baza.OknoGlowne();
-                // the register's document window, opened from the tree, fills komSELECT's columns
-                TreeView drzewo = Ui.Pole<TreeView>(menu, "treeMenu");
-                Func<TreeNodeCollection, TreeNode> znajdz = null;
-                znajdz = w => w.Cast<TreeNode>().Select(n => (n.Tag ?? "").ToString() == "rdx1" ? n : znajdz(n.Nodes)).FirstOrDefault(n => n != null);
+                // right after start: no documents window has filled komSELECT's columns yet
+                typeof(karKADOK).TypeInitializer.Invoke(null, null);
                 string tekst;
                 using (new Dialogi())
                 {
-                    drzewo.SelectedNode = znajdz(drzewo.Nodes);
-                    Ui.Pompuj();
                     Ui.Wywolaj(menu, "mnuRapDokumenty_Click", null, EventArgs.Empty);
                     tekst = Pdf(Panel(menu));
                 }

@@ -116,8 +116,8 @@ namespace Kancelista.Tests
         }
 
         // M1-M5, K21 (admin): the help panel opens in admin mode; without the help file and the manual the
-        // program says so; an existing manual goes to the system's opener and the e-mail question to the mail
-        // client (neither on PATH here: their messages); a wrong activation code is refused and the licence
+        // program says so; an existing manual goes to the desktop's opener (xdg-open, a recording one here) and
+        // the e-mail question to the mail client (not on PATH here: its message); a wrong activation code is refused and the licence
         // state kept; the printer dialog opens and is cancelled without a printer.
         [Fact]
         public void PomocIDrukarka()
@@ -148,16 +148,24 @@ namespace Kancelista.Tests
                     Klik(menu, "menuPomocPodrecznik_Click");
                     Directory.CreateDirectory(folder);
                     File.WriteAllText(podrecznik, "%PDF-1.4");
+                    // the desktop's opener on PATH writes down the file it was given
+                    string otwarty = Path.Combine(folder, "otwarty.txt"), opener = Path.Combine(folder, "xdg-open");
+                    File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" > " + otwarty + "\n");
+                    System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
                     Environment.SetEnvironmentVariable("PATH", folder);
                     try
                     {
                         Klik(menu, "menuPomocPodrecznik_Click");
+                        for (int i = 0; i < 100 && !File.Exists(otwarty); i++) Ui.Pompuj();
+                        Assert.Equal(podrecznik, File.ReadAllText(otwarty).Trim());
                         Klik(menu, "menuPomocPytanie_Click");
                     }
                     finally
                     {
                         Environment.SetEnvironmentVariable("PATH", path);
                         File.Delete(podrecznik);
+                        File.Delete(opener);
+                        File.Delete(otwarty);
                     }
                     Klik(menu, "menuPomocAktywacja_Click");
                     Klik(menu, "menuKartotekaUstawDruk_Click");
@@ -165,7 +173,7 @@ namespace Kancelista.Tests
                 string pomoc = folder.Replace("/Pomoc", "\\Pomoc\\");
                 Assert.Equal(new[] { "Błąd dostępu do pliku pomocy: Brak pliku lub dostępu do pliku pomocy: " + pomoc + "Kancelista.chm",
                     "Błąd dostępu do pliku podręcznika: Brak pliku lub dostępu do pliku podręcznika: " + pomoc + "KancelistaAdmin.pdf",
-                    "Otwieranie pliku: Nie można otworzyć pliku: " + pomoc + "KancelistaAdmin.pdf", "Poczta: Nie można otworzyć programu pocztowego.",
+                    "Poczta: Nie można otworzyć programu pocztowego.",
                     "Aktywacja licencji: Kod aktywacyjny nie został przyjęty" }, d.Teksty.Select(t => t.Split('\n')[0].Split(new[] { ". S" }, StringSplitOptions.None)[0]));
                 Assert.Equal("Aktywacja licencji|False|Print|", okna);
                 Assert.Equal(licencja, new[] { ParSys.ProgramWersja, ParSys.LicencjaKod, FunReg.StanKeyRead(dlgDemo.LicencjaRejestr, "") });
