@@ -135,9 +135,12 @@ namespace Kancelista
                             File.Delete(par_lokalizacja + "\\" + par_nazwa);
                         }
                     }
-                    System.Data.SqlServerCe.SqlCeEngine engine = new System.Data.SqlServerCe.SqlCeEngine(ConStr);
-                    engine.CreateDatabase();
-                    engine.Dispose();
+                    if (!File.Exists(par_lokalizacja + "\\" + par_nazwa))
+                    {
+                        System.Data.SqlServerCe.SqlCeEngine engine = new System.Data.SqlServerCe.SqlCeEngine(ConStr);
+                        engine.CreateDatabase();
+                        engine.Dispose();
+                    }
                     if (!BazaStruktura(par_format, par_lokalizacja, par_nazwa, par_user, par_haslo))
                     {
                         return false;
@@ -1584,8 +1587,8 @@ namespace Kancelista
             // blędy uniemożliwiające modyfikację bazy (program wyrzuca natychmiast wyjątek)
             if (par_wart == "0")
             {
-                // druga wersja struktury bazy
-                FunBaza.ParametrZapisz("BazaWersja", "2");
+                // aktualna wersja struktury bazy
+                FunBaza.ParametrZapisz("BazaWersja", baza_wersja.ToString());
             }
             return res;
         }

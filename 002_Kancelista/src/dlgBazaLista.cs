@@ -405,10 +405,8 @@ namespace Kancelista
 
         private void dlgBazaLista_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Runs on every close, including Cancel, and writes the attachment folder under
-            // ParSys.BazaPolaczenie, which need not be the connection selected in the list.
-            FunReg.BaseKeySave(ParSys.BazaPolaczenie, "Folder plikow", txtZrodlaFolder.Text);
-            ParBaza.ZrodlaFolder = txtZrodlaFolder.Text;
+            // The running connection's attachment folder as stored (Zastosuj, OK); Anuluj leaves it.
+            ParBaza.ZrodlaFolder = FunReg.BaseKeyRead(ParSys.BazaPolaczenie, "Folder dokumentow", ParBaza.ZrodlaFolder);
         }
 
 

@@ -482,6 +482,7 @@ namespace Kancelista
                         {
                             gridObieg.Rows[row + 1].Cells[ss1.ColumnIndex].Value = ss1.Value;
                         }
+                        gridObieg.Rows[row + 1].Tag = gridObieg.Rows[row - 1].Tag;
 
                         gridObieg.Rows.RemoveAt(row - 1);
 
@@ -582,6 +583,7 @@ namespace Kancelista
                         {
                             gridObieg.Rows[row].Cells[ss1.ColumnIndex].Value = ss1.Value;
                         }
+                        gridObieg.Rows[row].Tag = gridObieg.Rows[row + 2].Tag;
                         gridObieg.Rows.RemoveAt(row + 2);
 
                         foreach (DataGridViewRow ss in gridObieg.Rows)

@@ -1749,6 +1749,7 @@ namespace Kancelista
             if (cbUzytWszyscy.Checked)
             {
                 dosrej = "wszystkie";
+                uprrej = "";
             }
             else
             {
@@ -1782,6 +1783,7 @@ namespace Kancelista
             if (cbKntWszyscy.Checked)
             {
                 dosrej = "wszystkie";
+                uprrej = "";
             }
             else
             {
@@ -1814,6 +1816,7 @@ namespace Kancelista
             if (cbOdWszyscy.Checked)
             {
                 dosrej = "wszystkie";
+                uprrej = "";
             }
             else
             {
@@ -1842,6 +1845,7 @@ namespace Kancelista
             if (cbDoWszyscy.Checked)
             {
                 dosrej = "wszystkie";
+                uprrej = "";
             }
             else
             {

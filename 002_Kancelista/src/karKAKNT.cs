@@ -638,10 +638,23 @@ namespace Kancelista
             else return false;
         }
 
+        // pusta karta: dzisiejsza data i godzina, nic nie wybrane, brak dokumentow
+        private void DokumentAllClear()
+        {
+            FunSys.ClearControls(this.tabDokument);
+            this.txtdata.Value = this.txtgodz.Value = this.txtnasdata.Value = this.txtnasgodz.Value = DateTime.Now;
+            this.cmbslokntgru.SelectedIndex = -1;
+            this.cmbprzed.DataSource = null;
+            this.cblistoni.DataSource = null;
+            FunBaza.CheckListBoxSetCheckedValue(this.cblistmy, ParSys.UserID.ToString());
+            FunBaza.ComboBoxSetValue(this.cmbnasgrupa, "0");
+            this.lstdokumenty.Items.Clear();
+        }
+
         private void toolKAKNT_butdodaj_Click(object sender, EventArgs e)
         {
             this.txtidknt.Text = "(nowy)";
-            FunSys.ClearControls(this.tabDokument);
+            this.DokumentAllClear();
             this.tabDokument.Text = "Nowy kontakt";
             NawigatorEnable(false);
             this.UstawPolaEnabled(true);
@@ -696,7 +709,7 @@ namespace Kancelista
 
         private void butAnuluj_Click(object sender, EventArgs e)
         {
-            FunSys.ClearControls(this.tabDokument);
+            this.DokumentAllClear();
             this.tabDokument.Text = "Nowy kontakt";
             NawigatorEnable(false);
             this.tabKAKNT.SelectedIndex = 0;
@@ -763,7 +776,7 @@ namespace Kancelista
         {
             if (DokumentZapisz())
             {
-                FunSys.ClearControls(this.tabDokument);
+                this.DokumentAllClear();
                 this.tabDokument.Text = "Nowy kontakt";
                 NawigatorEnable(false);
                 this.txtidknt.Text = "(nowy)";

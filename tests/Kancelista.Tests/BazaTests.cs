@@ -24,8 +24,10 @@ namespace Kancelista.Tests
             Ui.Run(() =>
             {
                 string folder = Folder("polaczenie");
-                using (Dialogi d = new Dialogi(null, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.Yes))
+                using (Dialogi d = new Dialogi(null, DialogResult.No, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.Yes))
                 {
+                    ParSys.BazaPolaczenie = "Biezace";
+                    ParBaza.ZrodlaFolder = "biezacy";
                     dlgBazaLista dlg = new dlgBazaLista("", 0, false);
                     dlg.Show();
                     Ui.Pole<Button>(dlg, "butNowe").PerformClick();
@@ -34,6 +36,7 @@ namespace Kancelista.Tests
                     Ui.Pole<CheckBox>(dlg, "cbNowa").Checked = true;
                     Ui.Pole<TextBox>(dlg, "txtBazaLokalizacja").Text = folder;
                     Ui.Pole<TextBox>(dlg, "txtBazaNazwa").Text = "biuro";
+                    File.WriteAllBytes(Path.Combine(folder, "biuro.sdf"), new byte[0]); // an existing file: [Nie] adds the tables
                     Ui.Pole<Button>(dlg, "butBazaUtworz").PerformClick();
                     Assert.True(File.Exists(Path.Combine(folder, "biuro.sdf")));
                     Ui.Pole<TextBox>(dlg, "txtZrodlaFolder").Text = folder;
@@ -50,10 +53,12 @@ namespace Kancelista.Tests
                     Ui.Pole<Button>(dlg, "butBazaTest").PerformClick();
                     Ui.Pole<Button>(dlg, "butUsun").PerformClick();
                     Assert.False(FunReg.BaseKeyReadLogin("Biuro", ref rodzaj, ref lok, ref baza, ref login, ref haslo));
-                    Assert.Equal(4, d.Teksty.Count);
-                    Assert.Contains("została poprawnie utworzona", d.Teksty[0]);
-                    Assert.Contains("poprawnie skonfigurowane", d.Teksty[1]);
-                    Assert.Contains("plik bazy danych nie został znaleziony", d.Teksty[2]);
+                    Assert.Equal(5, d.Teksty.Count);
+                    Assert.Contains("została poprawnie utworzona", d.Teksty[1]);
+                    Assert.Contains("poprawnie skonfigurowane", d.Teksty[2]);
+                    Assert.Contains("plik bazy danych nie został znaleziony", d.Teksty[3]);
+                    Ui.Pole<Button>(dlg, "butAnuluj").PerformClick(); // the running session's folder stays
+                    Assert.Equal("biezacy", ParBaza.ZrodlaFolder);
                 }
             });
         }
@@ -131,28 +136,28 @@ namespace Kancelista.Tests
             });
         }
 
-        // A new database needs no structure update; an older one (version 2, archive table with the
-        // old [uwagi] column) is rebuilt once after a Tak, keeps its rows and stores version 3.
+        // A new database needs no structure update; an older one (version 0, archive table with the
+        // old [uwagi] column) is updated once after each Tak, keeps its rows and stores version 3.
         [Fact]
         public void StructureUpdateRunsOnceOnAnOlderDatabase()
         {
             Ui.Run(() =>
             {
                 Baza.Nowa();
-                using (Dialogi d = new Dialogi(null, DialogResult.Yes))
+                using (Dialogi d = new Dialogi(null, DialogResult.Yes, DialogResult.Yes))
                 {
                     Assert.True(FunBaza.AktualizacjaStruktury(null));
                     Assert.Empty(d.Teksty);
                     FunBaza.ExecuteNonQuery("DROP TABLE wer_dokumenty");
                     FunBaza.ExecuteNonQuery("CREATE TABLE wer_dokumenty (kan_id bigint NOT NULL, rej_id int NOT NULL, rej_numer nvarchar(50), rej_order nvarchar(50) NOT NULL, rej_data datetime NOT NULL, dok_id int NOT NULL, dok_data datetime, dok_numer nvarchar(50), dok_dotyczy nvarchar(1024), uwagi nvarchar(1024), dok_obieg int NOT NULL, dok_wersja int NOT NULL, kon_id int, kon_nip nvarchar(20), kon_nazwa nvarchar(100), kon_kodpocz nvarchar(10), kon_miejscowosc nvarchar(30), kon_ulica nvarchar(50), kon_kontakt nvarchar(100), user_id_wpr int NOT NULL, user_id_od int NOT NULL, user_id_ma int NOT NULL, user_id_do int, wpr_data datetime, mod_user_id int, mod_data datetime, wer_data datetime, stat_id int)");
                     FunBaza.ExecuteNonQuery("INSERT INTO wer_dokumenty (kan_id, rej_id, rej_order, rej_data, dok_id, uwagi, dok_obieg, dok_wersja, user_id_wpr, user_id_od, user_id_ma) VALUES (7, 1, '2026120000000010001', '2026-12-01T10:00:00', 1, 'stare uwagi', 1, 0, 1, 1, 1)");
-                    FunBaza.ParametrZapisz("BazaWersja", "2");
+                    FunBaza.ParametrZapisz("BazaWersja", "0");
                     Assert.True(FunBaza.AktualizacjaStruktury(null));
-                    Assert.Single(d.Teksty);
+                    Assert.Equal(2, d.Teksty.Count); // nr 2 and nr 3
                     Assert.Equal("stare uwagi", FunBaza.ExecuteSelectStr("SELECT dok_uwagi FROM wer_dokumenty WHERE kan_id = 7", ""));
                     Assert.Equal("3", FunBaza.ParametrOdczyt("BazaWersja", ""));
                     Assert.True(FunBaza.AktualizacjaStruktury(null));
-                    Assert.Single(d.Teksty);
+                    Assert.Equal(2, d.Teksty.Count);
                 }
             });
         }

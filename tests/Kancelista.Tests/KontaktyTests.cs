@@ -89,6 +89,8 @@ namespace Kancelista.Tests
                     Ui.Wywolaj(k, "toolKAKNT_butdodaj_Click", null, EventArgs.Empty);
                     k.DokumentWpiszPrzedstawiciela(2);
                     Assert.Equal("Anna Wolna", przed.Text);
+                    Assert.Equal(DateTime.Today, Ui.Pole<DateTimePicker>(k, "txtdata").Value.Date); // a new card starts new
+                    Assert.Equal("-1|(brak)|0|1", Ui.Pole<ComboBox>(k, "cmbslokntgru").SelectedIndex + "|" + Ui.Pole<ComboBox>(k, "cmbnasgrupa").Text + "|" + dok.Items.Count + "|" + my.CheckedItems.Count);
                     Ui.Wywolaj(k, "butAnuluj_Click", null, EventArgs.Empty);
                     Assert.Equal(0, Ui.Pole<TabControl>(k, "tabKAKNT").SelectedIndex);
                     Assert.Equal("1", Sql.Wiersz("SELECT count(*) FROM kan_kontakty"));

@@ -230,7 +230,7 @@ namespace Kancelista.Tests
                     Wlasciwosci(menu, "rux" + ala);
                 }
                 Assert.False(ParSys.Odczyt("alicja"));
-                Assert.Equal("wszystkie|wszystkie|wszystkie", ParSys.UserWproRejestry + "|" + ParSys.UserDosUser + "|" + ParSys.UserDoUser);
+                Assert.Equal("wszystkie|wszystkie|wszystkie|", ParSys.UserWproRejestry + "|" + ParSys.UserDosUser + "|" + ParSys.UserDoUser + "|" + ParSys.UserDoUserBezAkceptacji);
             });
         }
 
@@ -344,7 +344,7 @@ namespace Kancelista.Tests
                 Assert.Equal("0|sugerowana|1|0|", Sql.Wiersz("SELECT lp, dyspozycja, user_id, user_grupa_id, polecenie FROM slo_dokumenty_obieg WHERE lp = 0"));
                 Assert.Equal("1|bezwzględna|0|1|Zarejestruj", Sql.Wiersz("SELECT lp, dyspozycja, user_id, user_grupa_id, polecenie FROM slo_dokumenty_obieg WHERE lp = 1"));
 
-                // read back; "Termin" moved up, the registration step deleted
+                // read back; "Termin" moved up, the registration step moved up and deleted
                 using (Dialogi d = Modalne(f =>
                 {
                     DataGridView par = Ui.Pole<DataGridView>(f, "gridPar"), obieg = Ui.Pole<DataGridView>(f, "gridObieg");
@@ -362,6 +362,9 @@ namespace Kancelista.Tests
                     tab.SelectedIndex = 2;
                     obieg.ClearSelection();
                     obieg.Rows[1].Selected = true;
+                    Ui.Pole<Button>(f, "butGora").PerformClick();
+                    obieg.ClearSelection();
+                    obieg.Rows[0].Selected = true;
                     Ui.Pole<Button>(f, "butUsun").PerformClick();
                     Ui.Pole<Button>(f, "butZapisz").PerformClick();
                 }))
@@ -370,7 +373,7 @@ namespace Kancelista.Tests
                     Assert.Equal("", d.Wszystkie);
                 }
                 Assert.Equal("1|Termin|2", Sql.Wiersz("SELECT lp, nazwa, (SELECT count(*) FROM slo_dokumenty_cechy) FROM slo_dokumenty_cechy WHERE lp = 1"));
-                Assert.Equal("1", Sql.Wiersz("SELECT count(*) FROM slo_dokumenty_obieg"));
+                Assert.Equal("0|sugerowana|1|1", Sql.Wiersz("SELECT lp, dyspozycja, user_id, (SELECT count(*) FROM slo_dokumenty_obieg) FROM slo_dokumenty_obieg"));
             });
         }
     }
