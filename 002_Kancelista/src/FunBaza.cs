@@ -205,6 +205,12 @@ namespace Kancelista
                                 sqlComm = "DROP DATABASE [" + par_nazwa.Replace("]", "]]") + "]";
                                 cmd = new OleDbCommand(sqlComm, cn);
                                 cmd.ExecuteNonQuery();
+                                chk = 0;
+                            }
+                            else
+                            {
+                                cn.Close();
+                                return false;
                             }
                         }
                     }
@@ -213,7 +219,10 @@ namespace Kancelista
                     sqlComm = "CREATE DATABASE [" + par_nazwa.Replace("]", "]]") + "]"
                         + " COLLATE Polish_CI_AS";
                     cmd = new OleDbCommand(sqlComm, cn);
-                    cmd.ExecuteNonQuery();
+                    if (chk == 0)
+                    {
+                        cmd.ExecuteNonQuery();
+                    }
 
                     cn.Close();
 

@@ -64,14 +64,15 @@ namespace Kancelista.Tests
         }
 
         // The server kind through the local server stand-in: created, refused for another machine,
-        // and dropped and created anew when it exists and the user answers Tak twice.
+        // dropped and created anew when it exists and the user answers Tak twice; an existing empty
+        // database gets the tables after Nie, and Tak then Nie leaves it as it is.
         [Fact]
         public void ServerDatabaseIsCreatedAndRecreatedOnThisMachineOnly()
         {
             Ui.Run(() =>
             {
                 string nazwa = "kanc" + Guid.NewGuid().ToString("N").Substring(0, 6);
-                using (Dialogi d = new Dialogi(null, DialogResult.OK, DialogResult.Yes, DialogResult.Yes))
+                using (Dialogi d = new Dialogi(null, DialogResult.OK, DialogResult.Yes, DialogResult.Yes, DialogResult.No, DialogResult.Yes, DialogResult.No))
                 {
                     Assert.True(FunBaza.BazaUtworz("express2008", "localhost", nazwa, "sa", "x"));
                     Assert.True(FunBaza.TestujPolaczenie("express2008", "127.0.0.1,1433", nazwa, "sa", "x"));
@@ -86,6 +87,16 @@ namespace Kancelista.Tests
                     Assert.Contains("zostanie usunięta z serwera", d.Teksty[2]);
                     Assert.False(FunBaza.Exists("SELECT * FROM kan_rejestry_grupy"));
                     Assert.Equal("3", FunBaza.ParametrOdczyt("BazaWersja", ""));
+
+                    string pusta = nazwa + "p";
+                    ParSys.BazaConStr = FunBaza.UtworzParConStr("express2008", "localhost", "master", "sa", "x");
+                    Assert.True(FunBaza.ExecuteNonQuery("CREATE DATABASE [" + pusta + "]"));
+                    Assert.True(FunBaza.BazaUtworz("express2008", "localhost", pusta, "sa", "x"));
+                    ParSys.BazaConStr = FunBaza.UtworzParConStr("express2008", "localhost", pusta, "sa", "x");
+                    Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO kan_rejestry_grupy (grupa_id, nazwa) VALUES (1, 'nowa')"));
+                    Assert.False(FunBaza.BazaUtworz("express2008", "localhost", pusta, "sa", "x"));
+                    Assert.True(FunBaza.Exists("SELECT * FROM kan_rejestry_grupy"));
+                    Assert.Equal(6, d.Teksty.Count);
                 }
             });
         }
