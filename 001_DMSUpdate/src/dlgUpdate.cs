@@ -27,7 +27,7 @@ namespace DMS_Update
 
         private void dlgUpdate_Load(object sender, EventArgs e)
         {
-            if (parametry.Length > 0)
+            if (parametry.Length > 2)
             {
                 akt_program = parametry[0] + " 12";
                 labProgram2.Text = akt_program;
@@ -111,7 +111,7 @@ namespace DMS_Update
                 this.Update();
                 if(File.Exists(akt_plik_tmp))
                 {
-                    System.Diagnostics.Process.Start(akt_plik_tmp,"\" /SILENT \"");
+                    System.Diagnostics.Process.Start(akt_plik_tmp, "/SILENT");
                     this.Close();
                 }
                 else

@@ -177,7 +177,7 @@ namespace Kancelista
                     // Oczyt szczegóów kontaktów
                     string parKomenda = "SELECT k.knt_id, k.data, g.nazwa As grupa, p.nazwa AS przedstawiciel, kon.nazwa As kontrahent, k.temat, k.notatka " +
                         "FROM kan_kontakty AS k LEFT JOIN slo_przedstawiciele AS p ON k.przed_id = p.przed_id LEFT JOIN slo_kontrahenci AS kon ON k.kon_id = kon.kon_id LEFT JOIN slo_kontakty_grupy AS g ON k.grupa_id = g.grupa_id " +
-                        "WHERE '," + par_dokid + ",' LIKE ',' + k.kan_ids + ',' " + FunProg.KontaktyWarDostep() + " ORDER BY k.data ";
+                        "WHERE ',' + k.kan_ids + ',' LIKE '%," + par_dokid + ",%' " + FunProg.KontaktyWarDostep() + " ORDER BY k.data ";
                     System.Data.OleDb.OleDbDataReader rdKontakt = FunBaza.ExecuteReader(parKomenda);
                     if (rdKontakt != null)
                     {
@@ -225,6 +225,7 @@ namespace Kancelista
                 // RAPORT: Podpis
                 raport = DrukujElement("podpis", grid, e, gfx, raport, lp++);
             }
+            rd.Close();
             // raport stays true while every drawing call reports that it may continue. The
             // negation is returned, so true means some call along the way returned false.
             return !raport;
@@ -462,6 +463,7 @@ namespace Kancelista
                     // Raport: Podpis
                     raport = DrukujElement("podpis", grid, e, gfx, raport, lp++);
                 }
+                rd.Close();
             }
             else if (par_szablon == "Kontrahenci\\Kartoteka\\Domyslny")
             {
@@ -611,6 +613,7 @@ namespace Kancelista
                     // Raport: Podpis
                     raport = DrukujElement("podpis", grid, e, gfx, raport, lp++);
                 }
+                rd.Close();
             }
             else if (par_szablon == "Przedstawiciele\\Kartoteka\\Domyslny")
             {
@@ -764,6 +767,7 @@ namespace Kancelista
                     // Raport: Podpis
                     raport = DrukujElement("podpis", grid, e, gfx, raport, lp++);
                 }
+                rd.Close();
             }
             else if (par_szablon == "Kontakty\\Kartoteka\\Domyslny")
             {

@@ -727,6 +727,7 @@ namespace Kancelista
 
         private void toolKAKNT_butedycja_Click(object sender, EventArgs e)
         {
+            if (this.gridKAKNT.SelectedRows.Count == 0) return;
             long id = (long)this.gridKAKNT.SelectedRows[0].Cells[0].Value;
             if (this.DokumentWczytaj(id))
             {
@@ -741,6 +742,7 @@ namespace Kancelista
 
         private void toolKAKNT_butusun_Click(object sender, EventArgs e)
         {
+            if (this.gridKAKNT.SelectedRows.Count == 0) return;
             long id = (long)this.gridKAKNT.SelectedRows[0].Cells[0].Value;
             string nazwa = this.gridKAKNT.SelectedRows[0].Cells[4].Value.ToString();
             if (this.DokumentUsun(id, nazwa))

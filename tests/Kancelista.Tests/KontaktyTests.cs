@@ -191,6 +191,8 @@ namespace Kancelista.Tests
                     Ui.Wywolaj(k, "zmbznakrowna_Click", null, EventArgs.Empty);
                     Ui.Wywolaj(k, "txtfiltr_KeyDown", null, new KeyEventArgs(Keys.Return));
                     Assert.Equal(0, g.Rows.Count);
+                    Ui.Wywolaj(k, "toolKAKNT_butedycja_Click", null, EventArgs.Empty); // no row: nothing to edit or delete
+                    Ui.Wywolaj(k, "toolKAKNT_butusun_Click", null, EventArgs.Empty);
                     Ui.Pole<ToolStripTextBox>(k, "txtfiltr").Text = "Ofe";
                     Ui.Wywolaj(k, "gridKAKNT_KeyDown", null, new KeyEventArgs(Keys.F5));
                     Assert.Equal(2, g.Rows.Count);

@@ -187,13 +187,14 @@ namespace Kancelista.Tests
             {
                 Baza.Nowa();
                 Dane();
+                Sql("INSERT INTO kan_kontakty (knt_id, data, grupa_id, temat, kon_id, kan_ids, users_ids, wpr_user_id) VALUES (2, '2024-02-04 10:00:00', 1, 'Telefon o dostawie', 1, '3,1', '1', 1)"); // about two documents
                 mdiMenu menu = Baza.OknoGlowne();
                 Otworz(menu, "karKADOK|Dokument\\Domyślny|1|1|Pismo przychodzące Nr DOK/77|Rejestr dokumentów|Rejestry\\Kancelaria|aktualne", Lista() + " AND d.kan_id = 1");
                 panRaport pan = Panel(menu);
                 string tekst = Pdf(pan);
                 foreach (string t in new[] { "Rejestr: Korespondencja przychodząca, Lp. rejestru: 1/2024", "Pismo przychodzące Nr DOK/77", "Data wystawienia: " + new DateTime(2024, 3, 1).ToShortDateString(),
                     "Firma Żbik", "00-001 Warszawa, Prosta 1", "Dostawa papieru", "Pilne", "Parametry", "Numer umowy", "U-77", "Obieg dokumentu", "Przyjęto do kancelarii", "Do akceptacji",
-                    "Kontakty", "Omówienie umowy", "Załączniki", "skan_pisma.pdf" })
+                    "Kontakty", "Omówienie umowy", "Telefon o dostawie", "Załączniki", "skan_pisma.pdf" })
                     Assert.True(tekst.Contains(t), "no " + t + " in\n" + tekst);
                 Assert.DoesNotContain("Zatwierdził", tekst);
 
