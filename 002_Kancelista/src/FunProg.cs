@@ -1035,7 +1035,8 @@ namespace Kancelista
             FileStream fs2;
 
             fs1 = new FileStream(file1, FileMode.Open);
-            fs2 = new FileStream(file2, FileMode.Open);
+            try { fs2 = new FileStream(file2, FileMode.Open); }
+            catch { fs1.Close(); throw; }
 
             // długosci pliku muszą być takie same
             if (fs1.Length != fs2.Length)
@@ -1306,7 +1307,7 @@ namespace Kancelista
                             if (par_id.Length > 0) trefid = Convert.ToInt32(par_id);
 
                             int trefver = 0;
-                            if (par_id2.Length > 0) trefver = Convert.ToInt32(par_id2);
+                            if (par_id2.Length > 0 & par_id2 != "(nowy)") trefver = Convert.ToInt32(par_id2);
 
 
                             // The modes "E", "P" and "N" open one entry. Any other mode just
@@ -1348,7 +1349,7 @@ namespace Kancelista
                             if (par_id.Length > 0) trefid = Convert.ToInt32(par_id);
 
                             int trefver = 0;
-                            if (par_id2.Length > 0) trefver = Convert.ToInt32(par_id2);
+                            if (par_id2.Length > 0 & par_id2 != "(nowy)") trefver = Convert.ToInt32(par_id2);
 
 
                             if (par_widok == "E" | par_widok == "P" | par_widok == "N")
@@ -1387,7 +1388,7 @@ namespace Kancelista
                             if (par_id.Length > 0) trefid = Convert.ToInt32(par_id);
 
                             int trefver = 0;
-                            if (par_id2.Length > 0) trefver = Convert.ToInt32(par_id2);
+                            if (par_id2.Length > 0 & par_id2 != "(nowy)") trefver = Convert.ToInt32(par_id2);
 
                             if (par_widok.Length > 0)
                             {
@@ -1541,7 +1542,7 @@ namespace Kancelista
                             if (ParSys.ZasobnikResize | zasobnik.Width < 20)
                             {
                                 int szer = 220;
-                                if (zasobnik.Width != szer) szerokosc = szer;
+                                szerokosc = szer;
                                 zasobnik.Width = szerokosc;
                                 zasobnik.Parent.Update();
                             }
@@ -1688,9 +1689,9 @@ namespace Kancelista
 
                 if (par_id.Length > 0)
                 {
-                    // Unlike the reuse branch, empty fields are removed here, so an empty name
-                    // shifts the following fields.
-                    string[] par_par = par_id.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
+                    // As in the reuse branch, empty fields are kept, so each field keeps its
+                    // position.
+                    string[] par_par = par_id.Split(new string[] { "|" }, StringSplitOptions.None);
                     par_kanid = Convert.ToInt64(par_par[0]);
                     par_zroid = Convert.ToInt64(par_par[1]);
                     par_zrsid = par_par[2];

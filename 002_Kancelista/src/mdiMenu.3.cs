@@ -441,6 +441,9 @@ namespace Kancelista
         // kartoteka kontaktów
         private void menuKartotekaKontakty_Click(object sender, EventArgs e)
         {
+            // zmienione dane otwartego okna: zapisać, porzucić lub zostać przy nich (Anuluj)
+            if (!DokumentyMoznaZamknac()) { return; }
+
             Cursor.Current = Cursors.WaitCursor;
 
             ZamknijOknaMDI("");
@@ -499,16 +502,14 @@ namespace Kancelista
             catch
             {
                 // zamknij i zniszcz wszystkie okadokumentow
+                this.ResumeLayout();
                 if (form_dok != null)
                 {
-                    // The list form is destroyed only when a document form exists; with none, an
-                    // existing list form is kept and not recreated.
                     form_dok.Visible = true; form_dok.Close(); form_dok.Dispose(); form_dok = null;
-                    
-                    if (form_knt != null)
-                    {
-                        form_knt.Visible = true; form_knt.Close(); form_knt.Dispose(); form_knt = null;
-                    }
+                }
+                if (form_knt != null)
+                {
+                    form_knt.Visible = true; form_knt.Close(); form_knt.Dispose(); form_knt = null;
                 }
 
                 // After any exception the list form is rebuilt from scratch, and the beep marks
@@ -543,6 +544,9 @@ namespace Kancelista
         // slownik kontrahentów (kartoteka kontrahentow)
         private void menuSlownikiKontrahenci_Click(object sender, EventArgs e)
         {
+            // zmienione dane otwartego okna: zapisać, porzucić lub zostać przy nich (Anuluj)
+            if (!DokumentyMoznaZamknac()) { return; }
+
             Cursor.Current = Cursors.WaitCursor;
 
             ZamknijOknaMDI("");
@@ -599,14 +603,14 @@ namespace Kancelista
             catch
             {
                 // zamknij i zniszcz wszystkie okadokumentow
+                this.ResumeLayout();
                 if (form_dok != null)
                 {
                     form_dok.Visible = true; form_dok.Close(); form_dok.Dispose(); form_dok = null;
-
-                    if (form_kon != null)
-                    {
-                        form_kon.Visible = true; form_kon.Close(); form_kon.Dispose(); form_kon = null;
-                    }
+                }
+                if (form_kon != null)
+                {
+                    form_kon.Visible = true; form_kon.Close(); form_kon.Dispose(); form_kon = null;
                 }
 
                 if (form_kon == null)
@@ -647,6 +651,9 @@ namespace Kancelista
             // Refused here too, not only hidden in the menu, so the handler does nothing for
             // Standard however it is raised.
             if (ParSys.ProgramWersja == "Standard") { return; }
+
+            // zmienione dane otwartego okna: zapisać, porzucić lub zostać przy nich (Anuluj)
+            if (!DokumentyMoznaZamknac()) { return; }
 
             Cursor.Current = Cursors.WaitCursor;
 
@@ -700,14 +707,14 @@ namespace Kancelista
             catch
             {
                 // zamknij i zniszcz wszystkie okadokumentow
+                this.ResumeLayout();
                 if (form_dok != null)
                 {
                     form_dok.Visible = true; form_dok.Close(); form_dok.Dispose(); form_dok = null;
-
-                    if (form_prz != null)
-                    {
-                        form_prz.Visible = true; form_prz.Close(); form_prz.Dispose(); form_prz = null;
-                    }
+                }
+                if (form_prz != null)
+                {
+                    form_prz.Visible = true; form_prz.Close(); form_prz.Dispose(); form_prz = null;
                 }
 
                 if (form_prz == null)
@@ -1025,13 +1032,14 @@ namespace Kancelista
 
                 // Below the threshold the panel is clamped to one less than ZasobnikMinSzer
                 // instead of following the mouse.
-                if ((rozmiar.Width - this.PointToClient(e.Location).X) < ParProg.ZasobnikMinSzer - 1)
+                // e.X is relative to the splitter, which sits at the panel's left edge.
+                if ((rozmiar.Width - e.X) < ParProg.ZasobnikMinSzer - 1)
                 {
                     panZasobnik.Width = ParProg.ZasobnikMinSzer - 1;
                 }
                 else
                 {
-                    panZasobnik.Width = panZasobnik.Size.Width - this.PointToClient(e.Location).X - this.Left;
+                    panZasobnik.Width = panZasobnik.Size.Width - e.X;
 
                     // When the side panel's left edge moves into the tree panel, the tree is
                     // narrowed to keep both in view; a hidden tree (width 0) is left alone.

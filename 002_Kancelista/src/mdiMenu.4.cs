@@ -639,8 +639,8 @@ namespace Kancelista
                             }
                             sql = "INSERT INTO kan_rejestry (rej_id, nazwa, grupa_id, modyfikacja) VALUES (@nowe_id, '" + nowa_nazwa + "'," + aktid + ",'MA')";
                             // The new tag carries the id returned by the insert, for example
-                            // "rdx15"; an empty modif afterwards means the statement did not
-                            // succeed.
+                            // "rdx15"; a failed insert returns 0, so "rdx0" (like an empty modif)
+                            // means the statement did not succeed.
                             modif = "rdx" + FunBaza.ExecuteInsertAutoId(sql, "SELECT max(rej_id) FROM kan_rejestry");
                         }
                         else if (e.Node.Tag.ToString().Substring(0, 2) == "rd")
@@ -671,7 +671,7 @@ namespace Kancelista
                         // On success the control is told to discard its own label change, because
                         // the section is then rebuilt from the database with the new tag; on
                         // failure the old label stays.
-                        if (modif.Length > 0)
+                        if (modif.Length > 0 && !modif.EndsWith("x0"))
                         {
                             e.Node.Tag = modif;
                             e.CancelEdit = true;
@@ -730,7 +730,7 @@ namespace Kancelista
                             }
                         }
 
-                        if (modif.Length > 0)
+                        if (modif.Length > 0 && !modif.EndsWith("x0"))
                         {
                             e.Node.Tag = modif;
                             e.CancelEdit = true;
@@ -783,7 +783,7 @@ namespace Kancelista
                             }
                         }
 
-                        if (modif.Length > 0)
+                        if (modif.Length > 0 && !modif.EndsWith("x0"))
                         {
                             e.Node.Tag = modif;
                             e.CancelEdit = true;
@@ -831,7 +831,7 @@ namespace Kancelista
                                 sql = "INSERT INTO slo_dokumenty_statusy (stat_id, nazwa, kolejnosc, user_id) VALUES (@nowe_id, '" + nowa_nazwa + "', " + liczb + ", " + ParSys.UserID + ")";
                                 string aktid_new = FunBaza.ExecuteInsertAutoId(sql, "SELECT max(stat_id) FROM slo_dokumenty_statusy ").ToString();
 
-                                if (aktid_new.Length > 0)
+                                if (aktid_new != "0")
                                 {
                                     e.Node.Tag = "rdm_" + aktid_new;
                                     e.CancelEdit = true;
@@ -962,6 +962,7 @@ namespace Kancelista
                     // have changed it; "???" is shown if the row cannot be read.
                     right_aktnode.Text = FunBaza.ExecuteSelectStr("SELECT nazwa FROM kan_rejestry WHERE rej_id = " + aktid, "???");
                 }
+                dialog.Dispose();
                 right_aktnode.ForeColor = SystemColors.WindowText;
                 right_aktnode.BackColor = SystemColors.Window;
 
@@ -983,6 +984,7 @@ namespace Kancelista
                 {
                     right_aktnode.Text = FunBaza.ExecuteSelectStr("SELECT nazwa FROM db_users WHERE user_id = " + aktid, "???");
                 }
+                dialog.Dispose();
                 right_aktnode.ForeColor = SystemColors.WindowText;
                 right_aktnode.BackColor = SystemColors.Window;
             }
@@ -1003,6 +1005,7 @@ namespace Kancelista
                 {
                     right_aktnode.Text = FunBaza.ExecuteSelectStr("SELECT nazwa FROM slo_dokumenty WHERE dok_id = " + aktid, "???");
                 }
+                dialog.Dispose();
                 right_aktnode.ForeColor = SystemColors.WindowText;
                 right_aktnode.BackColor = SystemColors.Window;
             }

@@ -202,13 +202,13 @@ namespace Kancelista
         Point p = new Point(e.X, e.Y);
         p = treeMenu.PointToClient(p);
         TreeNode dropNode = treeMenu.GetNodeAt(p);
-        if (dropNode != null)
+        if (dropNode != null && dropNode.Tag != null && dropNode.Tag.ToString().Length >= 3)
         {
           // A drop is allowed only on a node that does not start with "r", has the same kind
           // letter (second character) as the dragged node, and has "x" as its third character. So
           // a register can only move to a register group, a user to a user group, and so on. The
-          // non-short-circuit & evaluates every Substring, so every target tag must be at least
-          // three characters long.
+          // non-short-circuit & evaluates every Substring, so a node without a tag of at least
+          // three characters is skipped above.
           if (dropNode.Tag.ToString().Substring(0, 1) != "r" & dropNode.Tag.ToString().Substring(1, 1) == treeMenu_DragSourceTag.Substring(1, 1) & dropNode.Tag.ToString().Substring(2, 1) == "x")
           {
             e.Effect = DragDropEffects.Move;
@@ -387,7 +387,7 @@ namespace Kancelista
         {
           panZasobnik.Width = ParSys.RunTimeSzerPanel - ParSys.RunTimeSzerDok;
         }
-        else if (ParSys.RunTimeSzerZasobnik < ParSys.RunTimeSzerDok)
+        else if (ParSys.RunTimeSzerZasobnik < (int)(0.75f * ParSys.RunTimeSzerPanel))
         {
           panZasobnik.Width = (int)(0.75f * ParSys.RunTimeSzerPanel);
         }
@@ -760,11 +760,11 @@ namespace Kancelista
     private bool DokumentyMoznaZamknac()
     {
       bool Wynik = true;
-      // Each open form is asked in turn. The result comes from the last non-null form checked.
+      // Each open form is asked in turn until one refuses; a refusal is the result.
       if (form_dok != null) { Wynik = form_dok.DokumentMoznaZamknac(); }
-      if (form_kon != null) { Wynik = form_kon.DokumentMoznaZamknac(); }
-      if (form_prz != null) { Wynik = form_prz.DokumentMoznaZamknac(); }
-      if (form_knt != null) { Wynik = form_knt.DokumentMoznaZamknac(); }
+      if (form_kon != null) { Wynik = Wynik && form_kon.DokumentMoznaZamknac(); }
+      if (form_prz != null) { Wynik = Wynik && form_prz.DokumentMoznaZamknac(); }
+      if (form_knt != null) { Wynik = Wynik && form_knt.DokumentMoznaZamknac(); }
       return Wynik;
     }
 

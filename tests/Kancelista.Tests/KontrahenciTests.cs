@@ -152,6 +152,8 @@ namespace Kancelista.Tests
                 Ui.Pole<TextBox>(pan, "txtmiejscowosc").Text = "Lublin";
                 P<Button>(pan, "butZapisz").PerformClick();
                 Assert.Equal("Lublin|1", FunBaza.ExecuteSelectStr("SELECT miejscowosc + '|' + STR(mod_user_id, 1) FROM slo_kontrahenci WHERE kon_id = 4", ""));
+                FunProg.ZasobnikOtworz(menu.ActiveMdiChild, Ui.Pole<TreeView>(menu, "treeMenu"), Ui.Pole<Panel>(menu, "panZasobnik"), "slo_kontrahenci", "", "(nowy)", "N");
+                Assert.Equal("(nowy)", P<TextBox>(pan, "txtid").Text);
                 Assert.Equal(4, FunBaza.ExecuteSelectInt("SELECT count(*) FROM slo_kontrahenci", 0, -1));
             });
         }
@@ -297,6 +299,15 @@ namespace Kancelista.Tests
                 }
                 Assert.True(kon.DokumentMoznaZamknac());
                 Assert.Equal("12 999", FunBaza.ExecuteSelectStr("SELECT telefon FROM slo_kontrahenci WHERE kon_id = 1", ""));
+                // another window from the menu: "Anuluj" keeps the changed card open
+                P<TextBox>(kon, "txttelefon").Text = "12 001";
+                using (Dialogi d = new Dialogi(null, DialogResult.Cancel))
+                {
+                    Ui.Wywolaj(menu, "menuKartotekaKontakty_Click", null, EventArgs.Empty);
+                    Assert.Single(d.Teksty);
+                }
+                Assert.Same(kon, Ui.Pole<karSWKON>(menu, "form_kon"));
+                Assert.Equal("12 001", P<TextBox>(kon, "txttelefon").Text);
             });
         }
 

@@ -124,7 +124,7 @@ namespace Kancelista.Tests
                 using (Bitmap b = new Bitmap(30, 40)) b.Save(ParBaza.ZrodlaFolder + "/R1/Pismo [11,ADM,0].png", ImageFormat.Png);
                 File.WriteAllText(ParBaza.ZrodlaFolder + "/R1/Notatka [12,ADM,0].txt", "tekst");
 
-                foreach (string id in new[] { "7|11|0|Pismo|P/1", "7|12|0|Notatka|P/1" })
+                foreach (string id in new[] { "7|11||Pismo|P/1", "7|12|0|Notatka|P/1" }) // the first without a register number
                     FunProg.ZasobnikOtworz(null, Ui.Pole<TreeView>(menu, "treeMenu"), Ui.Pole<Panel>(menu, "panZasobnik"), "pan_skaner", id, "", "");
                 panSkaner pan = Panel<panSkaner>(menu);
                 ListBox lista = Ui.Pole<ListBox>(pan, "lstPliki");

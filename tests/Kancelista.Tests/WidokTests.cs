@@ -84,6 +84,10 @@ namespace Kancelista.Tests
                 krok("toolPionLewo_Click", ParSys.RunTimeSzerPanel);
                 krok("toolPionPrawo_Click", 0);
                 krok("toolPionLewo2_Click", ParSys.RunTimeSzerPanel);
+                ParSys.RunTimeSzerDok = ParSys.RunTimeSzerPanel * 2 / 5; // a document window: "Lewo" widens step by step
+                krok("toolPionPrawo_Click", ParSys.RunTimeSzerPanel - ParSys.RunTimeSzerDok);
+                krok("toolPionLewo_Click", (int)(0.75f * ParSys.RunTimeSzerPanel));
+                ParSys.RunTimeSzerDok = 0;
                 Control spl = Ui.Pole<Panel>(menu, "panZasobnikResize");
                 int w = zas.Width;
                 Ui.Wywolaj(menu, "panZasobnikResize_MouseDown", spl, new MouseEventArgs(MouseButtons.Left, 1, 1, 10, 0));
