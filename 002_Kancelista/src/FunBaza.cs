@@ -547,6 +547,7 @@ namespace Kancelista
                 {
                     nowe_id = (Convert.IsDBNull(drMax[0])) ? 0 : Convert.ToInt32(drMax[0]);
                 }
+                drMax.Close();
                 nowe_id++;
                 par_komenda = par_komenda.Replace("@nowe_id", nowe_id.ToString());
                 OleDbCommand cmd = new OleDbCommand();
@@ -555,7 +556,6 @@ namespace Kancelista
                 cmd.CommandText = par_komenda;
                 cmd.ExecuteNonQuery();
                 trans.Commit();
-                drMax.Close();
                 cn.Close();
                 return nowe_id;
             }
@@ -590,6 +590,7 @@ namespace Kancelista
                 {
                     nowe_id = (Convert.IsDBNull(drMax[0])) ? 0 : Convert.ToInt64(drMax[0]);
                 }
+                drMax.Close();
                 nowe_id++;
                 par_komenda = par_komenda.Replace("@nowe_id", nowe_id.ToString());
                 OleDbCommand cmd = new OleDbCommand();
@@ -598,7 +599,6 @@ namespace Kancelista
                 cmd.CommandText = par_komenda;
                 cmd.ExecuteNonQuery();
                 trans.Commit();
-                drMax.Close();
                 cn.Close();
                 return nowe_id;
             }

@@ -55,7 +55,9 @@ namespace Kancelista
                 {
                     // The default is returned when the value name is absent. A value of another
                     // kind makes the cast throw, and the catch returns the default.
-                    return (String)key.GetValue(par_nazwa, par_default);
+                    String ret = (String)key.GetValue(par_nazwa, par_default);
+                    key.Close();
+                    return ret;
                 }
                 return par_default;
             }
@@ -112,7 +114,9 @@ namespace Kancelista
                 key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(in_key);
                 if (key != null)
                 {
-                    return (String)key.GetValue(par_nazwa, par_default);
+                    String ret = (String)key.GetValue(par_nazwa, par_default);
+                    key.Close();
+                    return ret;
                 }
                 return par_default;
             }
@@ -177,7 +181,9 @@ namespace Kancelista
                 key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ParSys.KluczStanowiska);
                 if (key != null)
                 {
-                    return (String)key.GetValue(par_nazwa, par_default);
+                    String ret = (String)key.GetValue(par_nazwa, par_default);
+                    key.Close();
+                    return ret;
                 }
                 return par_default;
             }
@@ -259,7 +265,9 @@ namespace Kancelista
                 key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(in_key);
                 if (key != null)
                 {
-                    return (String)key.GetValue(par_nazwa, par_default);
+                    String ret = (String)key.GetValue(par_nazwa, par_default);
+                    key.Close();
+                    return ret;
                 }
                 return par_default;
             }
@@ -509,10 +517,15 @@ namespace Kancelista
                 if (key != null)
                 {
                     // The result of RenameSubKey is not checked; this returns true whenever the
-                    // bases key opened, even if the old name did not exist. If the new name
-                    // already exists, the copied values are written into it and overwrite values
-                    // with the same names.
+                    // bases key opened, even if the old name did not exist. A new name that
+                    // already belongs to another base is refused, so its definition is kept.
+                    if (String.Compare(par_old_nazwa, par_new_nazwa, true) != 0 && key.GetSubKeyNames().Contains(par_new_nazwa, StringComparer.OrdinalIgnoreCase))
+                    {
+                        key.Close();
+                        return false;
+                    }
                     RenameSubKey(key, par_old_nazwa, par_new_nazwa);
+                    key.Close();
                     return true;
                 }
                 else return false;
@@ -592,10 +605,11 @@ namespace Kancelista
         //-----------------------------------------------------
         static Boolean RenameSubKey(Microsoft.Win32.RegistryKey parentKey, String subKeyName, String newSubKeyName)
         {
-            if (CopyKey(parentKey, subKeyName, newSubKeyName))
+            if (String.Compare(subKeyName, newSubKeyName, true) != 0 && CopyKey(parentKey, subKeyName, newSubKeyName))
             {
                 // Runs only when CopyKey found the source, so a missing old name never deletes
-                // anything. DeleteSubKeyTree removes nested subkeys as well, which plain
+                // anything; the same name (registry names ignore letter case) is the same key and
+                // is left as it is. DeleteSubKeyTree removes nested subkeys as well, which plain
                 // DeleteSubKey would refuse. The method returns true in every path, so its result
                 // says nothing about whether a copy happened.
                 parentKey.DeleteSubKeyTree(subKeyName);
@@ -606,17 +620,18 @@ namespace Kancelista
 
         static Boolean CopyKey(Microsoft.Win32.RegistryKey parentKey, String keyNameToCopy, String newKeyName)
         {
-            //Create new key
-            Microsoft.Win32.RegistryKey destinationKey = parentKey.CreateSubKey(newKeyName);
-
             //Open the sourceKey we are copying from
             Microsoft.Win32.RegistryKey sourceKey = parentKey.OpenSubKey(keyNameToCopy);
 
             if (sourceKey != null)
             {
+                //Create new key
+                Microsoft.Win32.RegistryKey destinationKey = parentKey.CreateSubKey(newKeyName);
                 // Copy happens before the old key is deleted by the caller, so a failure partway
                 // leaves both keys and never loses the original data.
                 RecurseCopyKey(sourceKey, destinationKey);
+                sourceKey.Close();
+                destinationKey.Close();
                 return true;
             }
             return false;
@@ -644,6 +659,8 @@ namespace Kancelista
                 Microsoft.Win32.RegistryKey sourceSubKey = sourceKey.OpenSubKey(sourceSubKeyName);
                 Microsoft.Win32.RegistryKey destSubKey = destinationKey.CreateSubKey(sourceSubKeyName);
                 RecurseCopyKey(sourceSubKey, destSubKey);
+                sourceSubKey.Close();
+                destSubKey.Close();
             }
 
         }

@@ -213,9 +213,9 @@ namespace Kancelista
             ZrodlaHaslo = FunReg.BaseKeyRead(ParSys.BazaPolaczenie, "Folder haslo", "");
 
             int wartInt = 0;
-            wart = FunReg.BaseKeyRead(ParSys.BazaPolaczenie, "Folder user", "9");
+            wart = FunReg.BaseKeyRead(ParSys.BazaPolaczenie, "Folder typ logowania", "9");
             if (int.TryParse(wart, out wartInt) == true) { ZrodlaLogonType = wartInt; };
-            wart = FunReg.BaseKeyRead(ParSys.BazaPolaczenie, "Folder haslo", "0");
+            wart = FunReg.BaseKeyRead(ParSys.BazaPolaczenie, "Folder dostawca logowania", "0");
             if (int.TryParse(wart, out wartInt) == true) { ZrodlaLogonProvider = wartInt; };
         }
 

@@ -105,14 +105,15 @@ namespace Kancelista
         {
             if (lstPolaczenia.SelectedItems.Count > 0)
             {
-                butUsun.Enabled = true;
+                // The locked mode (par_inna) keeps delete, test and the password disabled.
+                butUsun.Enabled = !blok_inna;
                 butPrzegladaj.Enabled = true;
                 butFolder.Enabled = true;
-                butBazaTest.Enabled = true;
+                butBazaTest.Enabled = !blok_inna;
                 cmbRodzaj.Enabled = true;
                 txtZrodlaFolder.Enabled = true;
                 txtBazaNazwa.Enabled = true;
-                txtBazaHaslo.Enabled = true;
+                txtBazaHaslo.Enabled = !blok_inna;
                 cbNowa.Enabled = true;
                 butPrzegladaj.Enabled = true;
                 string nazwa = "";
@@ -185,8 +186,14 @@ namespace Kancelista
         private void butNowe_Click(object sender, EventArgs e)
         {
             ListViewItem wlistit = new ListViewItem();
-            // The default name counts existing items, e.g. 3 connections give "Połączenie 4".
-            wlistit.Text = "Połączenie " + (lstPolaczenia.Items.Count + 1).ToString();
+            // The default name counts existing items, e.g. 3 connections give "Połączenie 4"; a
+            // number already listed (possible after a delete) is skipped.
+            int numer = lstPolaczenia.Items.Count + 1;
+            while (lstPolaczenia.Items.Count > 0 && lstPolaczenia.FindItemWithText("Połączenie " + numer.ToString(), false, 0, false) != null)
+            {
+                numer++;
+            }
+            wlistit.Text = "Połączenie " + numer.ToString();
             lstPolaczenia.Items.Add(wlistit);
             lstPolaczenia.Items[lstPolaczenia.Items.Count - 1].Selected = true;
             if (!txtBazaLogin.ReadOnly & (txtBazaLogin.Text == ""))
@@ -450,6 +457,11 @@ namespace Kancelista
 
         private void butZastosuj_Click(object sender, EventArgs e)
         {
+            // With no connection selected (e.g. after a delete) there is nothing to save.
+            if (lstPolaczenia.SelectedItems.Count == 0)
+            {
+                return;
+            }
             // An empty attachment folder is allowed only after confirmation. The default answer is
             // No.
             if (txtZrodlaFolder.TextLength == 0)
@@ -463,8 +475,7 @@ namespace Kancelista
                 }
             }
             ComboItemString wCB = (ComboItemString)cmbRodzaj.SelectedItem;
-            // Assumes a connection is selected. Once it is saved, the fields are locked the same
-            // way as for a stored connection.
+            // Once it is saved, the fields are locked the same way as for a stored connection.
             if (FunReg.BaseKeySaveLogin(lstPolaczenia.SelectedItems[0].Text, wCB.Value, txtBazaLokalizacja.Text, txtBazaNazwa.Text, txtBazaLogin.Text, txtBazaHaslo.Text, txtZrodlaFolder.Text))
             {
                 butBazaUtworz.Enabled = false;
@@ -478,19 +489,20 @@ namespace Kancelista
 
         private void butOK_Click(object sender, EventArgs e)
         {
-            this.DialogResult = System.Windows.Forms.DialogResult.OK;
-            // Pending changes are saved with the same call as Apply, but without the empty-folder
-            // prompt.
-            if (butZastosuj.Enabled)
+            // Pending changes of the selected connection are saved with the same call as Apply,
+            // but without the empty-folder prompt; a failed save keeps the dialog open.
+            if (butZastosuj.Enabled && lstPolaczenia.SelectedItems.Count > 0)
             {
                 ComboItemString wCB = (ComboItemString)cmbRodzaj.SelectedItem;
                 if (FunReg.BaseKeySaveLogin(lstPolaczenia.SelectedItems[0].Text, wCB.Value, txtBazaLokalizacja.Text, txtBazaNazwa.Text, txtBazaLogin.Text, txtBazaHaslo.Text, txtZrodlaFolder.Text))
                 {
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
                     this.Close();
                 }
             }
             else
             {
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Data.Common;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,14 +18,20 @@ namespace Kancelista.Tests
         }
 
         // Narzędzia > Łącza do baz: a new connection, a new database created and tested, the
-        // connection saved, renamed, tested against a missing file and deleted.
+        // connection saved, renamed, tested against a missing file and deleted; a rename onto
+        // another connection refused, a new name after deletes free, the locked mode, OK.
         [Fact]
         public void ConnectionManagerCreatesSavesRenamesAndDeletesAConnection()
         {
             Ui.Run(() =>
             {
                 string folder = Folder("polaczenie");
-                using (Dialogi d = new Dialogi(null, DialogResult.No, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.Yes))
+                string[] bazy = new string[0];
+                FunReg.BaseKeyEnum(ref bazy);
+                string zajeta = "Połączenie " + (bazy.Length + 2); // with "Archiwum" listed, the count after two deletes
+                Assert.True(FunReg.BaseKeySaveLogin(zajeta, "sdf", folder, "inna.sdf", "", "", folder));
+                Assert.True(FunReg.BaseKeySaveLogin("Archiwum", "sdf", folder, "archiwum.sdf", "", "", folder));
+                using (Dialogi d = new Dialogi(null, DialogResult.No, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.Yes, DialogResult.Yes))
                 {
                     ParSys.BazaPolaczenie = "Biezace";
                     ParBaza.ZrodlaFolder = "biezacy";
@@ -44,6 +51,10 @@ namespace Kancelista.Tests
 
                     Ui.Wywolaj(dlg, "lstPolaczenia_AfterLabelEdit", lista, new LabelEditEventArgs(lista.SelectedIndices[0], "Biuro"));
                     lista.SelectedItems[0].Text = "Biuro";
+                    Ui.Wywolaj(dlg, "lstPolaczenia_AfterLabelEdit", lista, new LabelEditEventArgs(lista.SelectedIndices[0], "BIURO")); // the same key: kept
+                    LabelEditEventArgs naInna = new LabelEditEventArgs(lista.SelectedIndices[0], "Archiwum");
+                    Ui.Wywolaj(dlg, "lstPolaczenia_AfterLabelEdit", lista, naInna); // another connection's name: refused
+                    Assert.True(naInna.CancelEdit);
                     string rodzaj = "", lok = "", baza = "", login = "", haslo = "";
                     Assert.True(FunReg.BaseKeyReadLogin("Biuro", ref rodzaj, ref lok, ref baza, ref login, ref haslo));
                     Assert.Equal(new[] { "sdf", folder, "biuro.sdf" }, new[] { rodzaj, lok, baza });
@@ -57,8 +68,48 @@ namespace Kancelista.Tests
                     Assert.Contains("została poprawnie utworzona", d.Teksty[1]);
                     Assert.Contains("poprawnie skonfigurowane", d.Teksty[2]);
                     Assert.Contains("plik bazy danych nie został znaleziony", d.Teksty[3]);
+                    Assert.True(FunReg.BaseKeyReadLogin("Archiwum", ref rodzaj, ref lok, ref baza, ref login, ref haslo));
+                    Assert.Equal("archiwum.sdf", baza);
+                    Ui.Pole<TextBox>(dlg, "txtZrodlaFolder").Text = folder + "2"; // nothing selected after the delete
+                    Ui.Pole<Button>(dlg, "butZastosuj").PerformClick();
+                    lista.FindItemWithText("Archiwum", false, 0, false).Selected = true;
+                    Ui.Pole<Button>(dlg, "butUsun").PerformClick();
+                    Ui.Pole<Button>(dlg, "butNowe").PerformClick(); // a number still listed is not taken again
+                    Assert.Equal(1, lista.Items.Cast<ListViewItem>().Count(i => string.Equals(i.Text, zajeta, StringComparison.OrdinalIgnoreCase)));
                     Ui.Pole<Button>(dlg, "butAnuluj").PerformClick(); // the running session's folder stays
                     Assert.Equal("biezacy", ParBaza.ZrodlaFolder);
+
+                    dlg = new dlgBazaLista(zajeta, 0, true); // locked: delete, test and password stay disabled
+                    dlg.Show();
+                    Assert.Equal(new[] { false, false, false }, new[] { Ui.Pole<Button>(dlg, "butUsun").Enabled, Ui.Pole<Button>(dlg, "butBazaTest").Enabled, Ui.Pole<TextBox>(dlg, "txtBazaHaslo").Enabled });
+                }
+
+                // OK: a failed save keeps the dialog open; with nothing selected it closes
+                DialogResult poBledzie = DialogResult.Abort;
+                Exception blad = null;
+                using (Dialogi d = new Dialogi(f =>
+                {
+                    try
+                    {
+                        ListView lista = Ui.Pole<ListView>(f, "lstPolaczenia");
+                        Ui.Pole<Button>(f, "butNowe").PerformClick();
+                        string dluga = new string('x', 300); // longer than a registry key name may be
+                        Ui.Wywolaj(f, "lstPolaczenia_AfterLabelEdit", lista, new LabelEditEventArgs(lista.SelectedIndices[0], dluga));
+                        lista.SelectedItems[0].Text = dluga;
+                        Ui.Pole<TextBox>(f, "txtZrodlaFolder").Text = folder;
+                        Ui.Pole<Button>(f, "butOK").PerformClick();
+                        poBledzie = f.DialogResult;
+                        lista.SelectedItems[0].Selected = false;
+                        Ui.Pole<TextBox>(f, "txtZrodlaFolder").Text = folder + "2";
+                        Ui.Pole<Button>(f, "butOK").PerformClick();
+                    }
+                    catch (Exception ex) { blad = ex; f.DialogResult = DialogResult.Cancel; }
+                }))
+                {
+                    Assert.Equal(DialogResult.OK, new dlgBazaLista(zajeta, 0, false).ShowDialog());
+                    Assert.Null(blad);
+                    Assert.Equal(DialogResult.None, poBledzie);
+                    Assert.Single(d.Teksty);
                 }
             });
         }
@@ -187,7 +238,10 @@ namespace Kancelista.Tests
                 Assert.True(FunBaza.ParametrZapisz("RaportNaglowek2", "Urząd 'Gminy'"));
                 Bitmap logo = new Bitmap(30, 20);
                 Assert.True(FunBaza.ParametrImageZapisz("RaportLogo", logo));
+                Assert.True(FunReg.BaseKeySave(ParSys.BazaPolaczenie, "Folder user", "1234")); // numeric folder sign-in
+                Assert.True(FunReg.BaseKeySave(ParSys.BazaPolaczenie, "Folder haslo", "5678"));
                 ParBaza.Odczyt();
+                Assert.Equal(new[] { 9, 0 }, new[] { ParBaza.ZrodlaLogonType, ParBaza.ZrodlaLogonProvider });
                 Assert.Equal("Urząd 'Gminy'", ParBaza.RaportNaglowek2);
                 Assert.Equal(new Size(30, 20), ParBaza.RaportLogo.Size);
 
