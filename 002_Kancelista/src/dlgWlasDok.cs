@@ -66,9 +66,9 @@ namespace Kancelista
                   txtnazwa.Text = reader["nazwa"].ToString();
                   txtsymbol.Text = reader["symbol"].ToString();
                   FunBaza.ComboBoxSetValue(cmbgrupa, reader["grupa_id"].ToString());
-
-                  reader.Close();
                }
+
+               reader.Close();
             }
 
             int licznik;
@@ -303,6 +303,16 @@ namespace Kancelista
                         catch(Exception e)
                         {
                             MessageBox.Show(this, "Błąd kopiowania pliku: " + plik_zrodlo + " do folderu: " + Path.GetDirectoryName(plik_sciezka) + ". Błąd: " + e.Message, "Błąd kopiowania pliku", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            return false;
+                        }
+                    }
+                    else
+                    {
+                        // A bare file name was read from the database: the file is already in the
+                        // folder, so its row is written again as it was.
+                        tekst = tekst.Replace("@plik", plik_zrodlo.Replace("'", "''"));
+                        if (!FunBaza.ExecuteNonQuery(tekst))
+                        {
                             return false;
                         }
                     }
@@ -824,7 +834,7 @@ namespace Kancelista
 
         private void gridZal_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 3)//kolumna może zmieniać ścieżkę
+            if (e.ColumnIndex == 3 && e.RowIndex >= 0)//kolumna może zmieniać ścieżkę (nie nagłówek)
             {
                 // Zapisz copies chosen files into this folder, so a file can only be picked once
                 // the folder is defined.
@@ -838,7 +848,7 @@ namespace Kancelista
 
                 string filtr = "Wszystkie pliki (*.*)|*.*";
                 OFD.Filter = filtr;
-                OFD.Multiselect = true;
+                OFD.Multiselect = false; // the file goes into the one row clicked
                 
                 if (OFD.ShowDialog() == DialogResult.OK)
                 {

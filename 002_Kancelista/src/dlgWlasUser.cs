@@ -1123,6 +1123,7 @@ namespace Kancelista
 
                 tabDostep.SelectedIndex = 0;
             }
+            else if (dr != null) dr.Close();
         }
 
         private void OdczytWprowadzanie(int par_idoso, string par_dosrej, string par_uprrej)
@@ -1153,7 +1154,7 @@ namespace Kancelista
             sqlstr = "SELECT rej_id, nazwa FROM kan_rejestry WHERE grupa_id = 0 ORDER BY nazwa";
             OleDbDataReader dr1;
             dr1 = FunBaza.ExecuteReader(sqlstr);
-            if (dr != null)
+            if (dr1 != null)
             {
                 while (dr1.Read())
                 {
@@ -1199,7 +1200,7 @@ namespace Kancelista
             sqlstr = "SELECT rej_id, nazwa FROM kan_rejestry WHERE grupa_id = 0 ORDER BY nazwa";
             OleDbDataReader dr1;
             dr1 = FunBaza.ExecuteReader(sqlstr);
-            if (dr != null)
+            if (dr1 != null)
             {
                 while (dr1.Read())
                 {
@@ -1241,7 +1242,7 @@ namespace Kancelista
             sqlstr = "SELECT user_id, nazwa FROM db_users WHERE user_id !=" + par_idoso.ToString() + " and grupa_id = 0 ORDER BY nazwa";
             OleDbDataReader dr1;
             dr1 = FunBaza.ExecuteReader(sqlstr);
-            if (dr != null)
+            if (dr1 != null)
             {
                 while (dr1.Read())
                 {
@@ -1286,7 +1287,7 @@ namespace Kancelista
             sqlstr = "SELECT user_id, nazwa FROM db_users WHERE user_id !=" + par_idoso.ToString() + " and grupa_id = 0 ORDER BY nazwa";
             OleDbDataReader dr1;
             dr1 = FunBaza.ExecuteReader(sqlstr);
-            if (dr != null)
+            if (dr1 != null)
             {
                 while (dr1.Read())
                 {
@@ -1327,7 +1328,7 @@ namespace Kancelista
             sqlstr = "SELECT user_id, nazwa FROM db_users WHERE user_id !=" + par_idoso.ToString() + " and grupa_id = 0 ORDER BY nazwa";
             OleDbDataReader dr1;
             dr1 = FunBaza.ExecuteReader(sqlstr);
-            if (dr != null)
+            if (dr1 != null)
             {
                 while (dr1.Read())
                 {
@@ -1368,7 +1369,7 @@ namespace Kancelista
             sqlstr = "SELECT user_id, nazwa FROM db_users WHERE user_id !=" + par_idoso.ToString() + " and grupa_id = 0 ORDER BY nazwa";
             OleDbDataReader dr1;
             dr1 = FunBaza.ExecuteReader(sqlstr);
-            if (dr != null)
+            if (dr1 != null)
             {
                 while (dr1.Read())
                 {
@@ -1404,6 +1405,7 @@ namespace Kancelista
             {
                 cbWprowWszystkie.Checked = false;
                 cbWprowWlasne.Checked = false;
+                cbWprowObce.Checked = false;
             }
             if (lstWprowadzanie.CheckedItems.Count == 0)
                { cbWprowWlasne.Checked = false;
@@ -1434,21 +1436,27 @@ namespace Kancelista
 
         private void ToolStripMenuItemEdycja_Click(object sender, System.EventArgs e)
         {
+            if (lstWprowadzanie.SelectedItems.Count == 0) return;
             lstWprowadzanie.SelectedItems[0].Checked = true;
             lstWprowadzanie.SelectedItems[0].SubItems[1].Text = "Wszystkie";
             cbWprowWlasne.Checked = false;
+            cbWprowObce.Checked = false;
         }
 
         private void ToolStripMenuItemBrak_Click(object sender, System.EventArgs e)
         {
+            if (lstWprowadzanie.SelectedItems.Count == 0) return;
             lstWprowadzanie.SelectedItems[0].Checked = false;
             cbWprowWlasne.Checked = false;
+            cbWprowObce.Checked = false;
         }
 
         private void menuWprowWlasne_Click(object sender, System.EventArgs e)
         {
+            if (lstWprowadzanie.SelectedItems.Count == 0) return;
             if (!lstWprowadzanie.SelectedItems[0].Checked) lstWprowadzanie.SelectedItems[0].Checked = true;
             lstWprowadzanie.SelectedItems[0].SubItems[1].Text = "Tylko własne";
+            cbWprowObce.Checked = false;
             cbWprowWlasne.Checked = true;
             foreach (ListViewItem it in lstWprowadzanie.Items)
             {
@@ -1458,8 +1466,10 @@ namespace Kancelista
 
         private void menuWprowObce_Click(object sender, System.EventArgs e)
         {
+            if (lstWprowadzanie.SelectedItems.Count == 0) return;
             if (!lstWprowadzanie.SelectedItems[0].Checked) lstWprowadzanie.SelectedItems[0].Checked = true;
             lstWprowadzanie.SelectedItems[0].SubItems[1].Text = "Tylko obce";
+            cbWprowWlasne.Checked = false;
             cbWprowObce.Checked = true;
             foreach (ListViewItem it in lstWprowadzanie.Items)
             {
@@ -1503,6 +1513,7 @@ namespace Kancelista
 
         private void StripMenuItemRownoprawny_Click(object sender, System.EventArgs e)
         {
+            if (lstUzytkownicy.SelectedItems.Count == 0) return;
             lstUzytkownicy.SelectedItems[0].Checked = true;
             lstUzytkownicy.SelectedItems[0].SubItems[1].Text = "Równoprawny";
             cbUzytNadrzedny.Checked = false;
@@ -1510,6 +1521,7 @@ namespace Kancelista
  
         private void StripMenuItemNadrzedny_Click(object sender, System.EventArgs e)
         {
+            if (lstUzytkownicy.SelectedItems.Count == 0) return;
             if (!lstUzytkownicy.SelectedItems[0].Checked) lstUzytkownicy.SelectedItems[0].Checked = true;
             lstUzytkownicy.SelectedItems[0].SubItems[1].Text = "Nadrzędny";
             cbUzytNadrzedny.Checked = true;
@@ -1522,6 +1534,7 @@ namespace Kancelista
 
         private void StripMenuItemUzytBrak_Click(object sender, System.EventArgs e)
         {
+            if (lstUzytkownicy.SelectedItems.Count == 0) return;
             lstUzytkownicy.SelectedItems[0].Checked = false;
             cbUzytNadrzedny.Checked = false;
         }
@@ -1562,6 +1575,7 @@ namespace Kancelista
 
         private void menuKontaktRownoprawny_Click(object sender, System.EventArgs e)
         {
+            if (lstKontakty.SelectedItems.Count == 0) return;
             lstKontakty.SelectedItems[0].Checked = true;
             lstKontakty.SelectedItems[0].SubItems[1].Text = "Równoprawny";
             cbKntNadrzedny.Checked = false;
@@ -1569,6 +1583,7 @@ namespace Kancelista
 
         private void menuKontaktNadrzedny_Click(object sender, System.EventArgs e)
         {
+            if (lstKontakty.SelectedItems.Count == 0) return;
             if (!lstKontakty.SelectedItems[0].Checked) lstKontakty.SelectedItems[0].Checked = true;
             lstKontakty.SelectedItems[0].SubItems[1].Text = "Nadrzędny";
             cbKntNadrzedny.Checked = true;
@@ -1580,6 +1595,7 @@ namespace Kancelista
         }
         private void menuKontaktBrak_Click(object sender, System.EventArgs e)
         {
+            if (lstKontakty.SelectedItems.Count == 0) return;
             lstKontakty.SelectedItems[0].Checked = false;
             cbKntNadrzedny.Checked = false;
         }
@@ -1643,21 +1659,9 @@ namespace Kancelista
                txtsymbol.Focus(); return false;
            }
 
-            string sqlstr2;
-			sqlstr2 = "UPDATE db_users SET login = '" + txtlogin.Text.Replace("'", "''") + "', nazwa = '" + txtnazwa.Text.Replace("'", "''")
-                    + "', symbol = '" + txtsymbol.Text.Replace("'", "''")
-                    + "', admin = " + System.Convert.ToByte(cbadmin.Checked)
-                    + ", blokada = " + System.Convert.ToByte(cbblokada.Checked)
-                    + ", wirtualny = " + System.Convert.ToByte(cbwirtualny.Checked)
-                    + ", bezmenu = " + System.Convert.ToByte(cbbezmenu.Checked)
-                    + ", grupa_id = " + cmbkomorka.SelectedValue.ToString()
-                    + ", kontakty_edycja = " + numKontaktEdycja.Value.ToString() + " WHERE user_id = " + par_idoso.ToString();
-
-			if (! FunBaza.ExecuteNonQuery(sqlstr2)) return false;
-
-                  //jeżeli wprowadzono nowe hasło zakoduj je i zapisz w bazie danych
+            //hasło sprawdzane przed zapisem, aby login nie został zapisany bez hasła zakodowanego nowym loginem
             if (akt_zmiana_hasla)
-				{
+            {
                   if (txthaslo.Text != txthaslo2.Text)
                   {
                      MessageBox.Show(this,"Błędne hasło. Wprowadź dwukrotnie takie samo hasło.","Błąd wprowadzania hasła", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1673,6 +1677,23 @@ namespace Kancelista
 						return false;
                      }
                   }
+            }
+
+            string sqlstr2;
+			sqlstr2 = "UPDATE db_users SET login = '" + txtlogin.Text.Replace("'", "''") + "', nazwa = '" + txtnazwa.Text.Replace("'", "''")
+                    + "', symbol = '" + txtsymbol.Text.Replace("'", "''")
+                    + "', admin = " + System.Convert.ToByte(cbadmin.Checked)
+                    + ", blokada = " + System.Convert.ToByte(cbblokada.Checked)
+                    + ", wirtualny = " + System.Convert.ToByte(cbwirtualny.Checked)
+                    + ", bezmenu = " + System.Convert.ToByte(cbbezmenu.Checked)
+                    + ", grupa_id = " + cmbkomorka.SelectedValue.ToString()
+                    + ", kontakty_edycja = " + numKontaktEdycja.Value.ToString() + " WHERE user_id = " + par_idoso.ToString();
+
+			if (! FunBaza.ExecuteNonQuery(sqlstr2)) return false;
+
+                  //jeżeli wprowadzono nowe hasło zakoduj je i zapisz w bazie danych
+            if (akt_zmiana_hasla)
+				{
 					string haslo_koduj;
 					haslo_koduj = FunHas.HasloKoduj(txthaslo.Text,txtlogin.Text);
                   string sqlstr3;
@@ -1715,6 +1736,13 @@ namespace Kancelista
             if (cbWprowWszystkie.Checked)
             {
                 dosrej = "wszystkie";
+                //tryby pojedynczych rejestrów zapisywane także przy wszystkich rejestrach
+                foreach (ListViewItem it in lstWprowadzanie.Items)
+                {
+                    if (it.SubItems[1].Text == "Tylko własne") uprrej += it.Tag.ToString() + "u,";
+                    else if (it.SubItems[1].Text == "Tylko obce") uprrej += it.Tag.ToString() + "o,";
+                }
+                if (uprrej.Length > 0) uprrej = uprrej.Substring(0, uprrej.Length - 1);
             }
             else
             {
@@ -1750,6 +1778,11 @@ namespace Kancelista
             {
                 dosrej = "wszystkie";
                 uprrej = "";
+                foreach (ListViewItem it in lstUzytkownicy.Items)
+                {
+                    if (it.SubItems[1].Text == "Nadrzędny") uprrej += it.Tag.ToString() + "n,";
+                }
+                if (uprrej.Length > 0) uprrej = uprrej.Substring(0, uprrej.Length - 1);
             }
             else
             {
@@ -1784,6 +1817,11 @@ namespace Kancelista
             {
                 dosrej = "wszystkie";
                 uprrej = "";
+                foreach (ListViewItem it in lstKontakty.Items)
+                {
+                    if (it.SubItems[1].Text == "Nadrzędny") uprrej += it.Tag.ToString() + "n,";
+                }
+                if (uprrej.Length > 0) uprrej = uprrej.Substring(0, uprrej.Length - 1);
             }
             else
             {
@@ -1846,6 +1884,11 @@ namespace Kancelista
             {
                 dosrej = "wszystkie";
                 uprrej = "";
+                foreach (ListViewItem it in lstDo.Items)
+                {
+                    if (it.SubItems[1].Text == "Bez akceptacji") uprrej += it.Tag.ToString() + "b,";
+                }
+                if (uprrej.Length > 0) uprrej = uprrej.Substring(0, uprrej.Length - 1);
             }
             else
             {
@@ -1934,6 +1977,7 @@ namespace Kancelista
 
         private void contextMenuDoAkceptacja_Click(object sender, EventArgs e)
         {
+            if (lstDo.SelectedItems.Count == 0) return;
             lstDo.SelectedItems[0].Checked = true;
             lstDo.SelectedItems[0].SubItems[1].Text = "Akceptacja";
             cbDoBezAkcept.Checked = false;
@@ -1941,6 +1985,7 @@ namespace Kancelista
 
         private void contextMenuDoBezAkcept_Click(object sender, EventArgs e)
         {
+            if (lstDo.SelectedItems.Count == 0) return;
             if (!lstDo.SelectedItems[0].Checked) lstDo.SelectedItems[0].Checked = true;
             lstDo.SelectedItems[0].SubItems[1].Text = "Bez akceptacji";
             cbDoBezAkcept.Checked = true;
@@ -1952,6 +1997,7 @@ namespace Kancelista
 
         private void contextMenuDoBrak_Click(object sender, EventArgs e)
         {
+            if (lstDo.SelectedItems.Count == 0) return;
             lstDo.SelectedItems[0].Checked = false;
             cbDoBezAkcept.Checked = false;
         }

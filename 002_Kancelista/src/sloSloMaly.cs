@@ -389,6 +389,9 @@ namespace Kancelista
             
             foreach (DataGridViewRow r in gridSlo.SelectedRows)
             {
+                // a new row not yet saved holds only a placeholder number: nothing to delete in the
+                // database, the refresh drops the row
+                if ((string)r.Tag == "N") { pr = true; continue; }
                 if (r.Cells[0].Value != null)
                 {
                     kom = komDELETE;
@@ -453,6 +456,7 @@ namespace Kancelista
                             { int id = FunBaza.ExecuteInsertAutoId(kom, komMAX);
                                 if (id > 0)
                                 {
+                                    row.Cells[0].Value = id;
                                     gridSlo.Rows[row.Index].Tag = "";
                                     zr = true;
                                 }
@@ -528,13 +532,17 @@ namespace Kancelista
 
         private void sloMalyMenuWlas_Click(object sender, EventArgs e)
         {
+            // the row chosen before the save: its cells keep their values (a new row gets its
+            // number) when the save refreshes the grid
+            DataGridViewRow wiersz = gridSlo.CurrentRow;
+            if (wiersz == null) return;
             SlownikZapisz();
 
             if (akt_slownik == "kan_rejestry")
             {
-                int id = (int)gridSlo.CurrentRow.Cells["rej_id"].Value;
-                string nazwa = gridSlo.CurrentRow.Cells["nazwa"].Value.ToString();
-                Form dlg = new dlgWlasRejestr(id, nazwa);
+                int id = (int)wiersz.Cells[0].Value;
+                string nazwa = wiersz.Cells[1].Value.ToString();
+                using (Form dlg = new dlgWlasRejestr(id, nazwa))
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     SlownikOdswiez();
@@ -544,8 +552,8 @@ namespace Kancelista
             
             if (akt_slownik == "db_users")
             {
-                int id = (int)gridSlo.CurrentRow.Cells["user_id"].Value;
-                Form dlg = new dlgWlasUser(id);
+                int id = (int)wiersz.Cells[0].Value;
+                using (Form dlg = new dlgWlasUser(id))
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     SlownikOdswiez();

@@ -184,6 +184,15 @@ namespace Kancelista.Tests
                     Ui.Pole<CheckBox>(f, "cbwirtualny").Checked = true;
                     Ui.Pole<ComboBox>(f, "cmbkomorka").SelectedIndex = 1;
                     Ui.Pole<NumericUpDown>(f, "numKontaktEdycja").Value = 99;
+                    // the list menus with nothing selected do nothing
+                    foreach (string m in new[] { "ToolStripMenuItemEdycja_Click", "ToolStripMenuItemBrak_Click", "menuWprowWlasne_Click", "menuWprowObce_Click",
+                        "StripMenuItemRownoprawny_Click", "StripMenuItemNadrzedny_Click", "StripMenuItemUzytBrak_Click", "menuKontaktRownoprawny_Click",
+                        "menuKontaktNadrzedny_Click", "menuKontaktBrak_Click", "contextMenuDoAkceptacja_Click", "contextMenuDoBezAkcept_Click", "contextMenuDoBrak_Click" })
+                        Ui.Wywolaj(f, m, null, EventArgs.Empty);
+                    // "foreign only" for all, then "all documents" for one register clears it
+                    wszystkie(f, "cbWprowObce", null);
+                    zaznacz(f, "lstWprowadzanie", "ToolStripMenuItemEdycja_Click");
+                    Assert.False(Ui.Pole<CheckBox>(f, "cbWprowObce").Checked);
                     zaznacz(f, "lstWprowadzanie", "menuWprowWlasne_Click");
                     wszystkie(f, "cbOdWszyscy", null);
                     zaznacz(f, "lstDo", "contextMenuDoBezAkcept_Click");
@@ -230,7 +239,9 @@ namespace Kancelista.Tests
                     Wlasciwosci(menu, "rux" + ala);
                 }
                 Assert.False(ParSys.Odczyt("alicja"));
-                Assert.Equal("wszystkie|wszystkie|wszystkie|", ParSys.UserWproRejestry + "|" + ParSys.UserDosUser + "|" + ParSys.UserDoUser + "|" + ParSys.UserDoUserBezAkceptacji);
+                // "all" keeps the marks set for single registers and users
+                Assert.Equal("wszystkie|1u|wszystkie|1n|wszystkie|1b", string.Join("|", ParSys.UserWproRejestry, ParSys.UserWlasDokRejestry,
+                    ParSys.UserDosUser, ParSys.UserDosNadrzedny, ParSys.UserDoUser, ParSys.UserDoUserBezAkceptacji));
             });
         }
 
@@ -242,6 +253,7 @@ namespace Kancelista.Tests
             Uruchom(() =>
             {
                 Baza.Nowa();
+                FunBaza.ExecuteNonQuery("INSERT INTO db_users (user_id, login, haslo, nazwa, symbol) VALUES (3, 'zenon', '', 'Zenon', 'ZK')");
                 mdiMenu menu = Baza.OknoGlowne(true);
                 ParProg.ZasobnikMaleSlo = false;
                 string nazwaRefresh = null;
@@ -250,11 +262,18 @@ namespace Kancelista.Tests
                     if (f is sloSloMaly)
                     {
                         DataGridView g = Ui.Pole<DataGridView>(f, "gridSlo");
+                        // a new row deleted before it is saved (its placeholder number 3 is Zenon's)
+                        Ui.Wywolaj(f, "toolSloNowy_Click", null, EventArgs.Empty);
+                        g.ClearSelection();
+                        g.Rows[0].Selected = true;
+                        Ui.Wywolaj(f, "toolSloUsun_Click", null, EventArgs.Empty);
+                        Assert.Equal("2|zenon", g.Rows.Count + "|" + Sql.Wiersz("SELECT login FROM db_users WHERE user_id = 3"));
                         Ui.Wywolaj(f, "toolSloNowy_Click", null, EventArgs.Empty);
                         Wpisz(g, 0, 1, "Ewa Nowak");
                         Wpisz(g, 0, 2, "EN");
                         Ui.Wywolaj(f, "toolSloZapisz_Click", null, EventArgs.Empty);
                         Assert.Equal("|3", Sql.Wiersz("SELECT login, kontakty_edycja FROM db_users WHERE symbol = 'EN'"));
+                        Wpisz(g, 2, 1, "Zenon Kot"); // saved (and the grid refreshed) by "Właściwości"
                         g.CurrentCell = g[1, 1]; // Ewa Nowak, after Administrator
                         Ui.Wywolaj(f, "sloMalyMenuWlas_Click", null, EventArgs.Empty);
                         nazwaRefresh = (string)g.Rows[1].Cells[1].Value;
@@ -273,6 +292,7 @@ namespace Kancelista.Tests
                     Ui.Pole<TextBox>(f, "txthaslo").Text = "a";
                     ok.PerformClick();
                     Assert.True(f.Visible);
+                    Assert.Equal("", Sql.Wiersz("SELECT login FROM db_users WHERE symbol = 'EN'")); // nothing saved
                     Ui.Pole<TextBox>(f, "txthaslo2").Text = "a";
                     Ui.Pole<TextBox>(f, "txtnazwa").Text = "Ewa Nowak-Kot";
                     ok.PerformClick();
@@ -286,7 +306,7 @@ namespace Kancelista.Tests
                     Assert.Equal(4, d.Teksty.Count);
                 }
                 Assert.Equal("Ewa Nowak-Kot", nazwaRefresh);
-                Assert.Equal("ewa", Sql.Wiersz("SELECT login FROM db_users WHERE symbol = 'EN'"));
+                Assert.Equal("ewa|Zenon Kot", Sql.Wiersz("SELECT login, (SELECT nazwa FROM db_users WHERE user_id = 3) FROM db_users WHERE symbol = 'EN'"));
             });
         }
 
@@ -301,6 +321,8 @@ namespace Kancelista.Tests
                 FunBaza.ExecuteNonQuery("INSERT INTO db_users_grupy (grupa_id, nazwa, symbol) VALUES (1, 'Sekretariat', 'SEK')");
                 FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_grupy (grupa_id, nazwa) VALUES (1, 'Pisma')");
                 FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty (dok_id, nazwa, symbol) VALUES (1, 'Faktura', 'FV')");
+                FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_pliki (dok_id, lp, nazwa, plik) VALUES (1, 1, 'Wzór', 'wzor.txt')");
+                FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_pliki (dok_id, lp, nazwa, plik) VALUES (1, 2, 'Druk', 'druk.odt')");
                 mdiMenu menu = Baza.OknoGlowne(true);
                 Action<DataGridView, int, int, object> wpisz = (g, w, k, v) =>
                 {
@@ -314,6 +336,7 @@ namespace Kancelista.Tests
                 {
                     DataGridView par = Ui.Pole<DataGridView>(f, "gridPar"), obieg = Ui.Pole<DataGridView>(f, "gridObieg");
                     Assert.Equal("Faktura|FV", Ui.Pole<TextBox>(f, "txtnazwa").Text + "|" + Ui.Pole<TextBox>(f, "txtsymbol").Text);
+                    Ui.Wywolaj(f, "gridZal_CellClick", null, new DataGridViewCellEventArgs(3, -1)); // the file column's header: no file dialog
                     Ui.Pole<TextBox>(f, "txtsymbol").Text = "";
                     Ui.Pole<Button>(f, "butZapisz").PerformClick();
                     Ui.Pole<TextBox>(f, "txtnazwa").Text = "Faktura VAT";
@@ -339,12 +362,13 @@ namespace Kancelista.Tests
                 }
                 Assert.Equal("Faktura VAT", Wezel(Ui.Pole<TreeView>(menu, "treeMenu").Nodes, "rsx1").Text);
                 Assert.Equal("Faktura VAT|FVAT|1", Sql.Wiersz("SELECT nazwa, symbol, grupa_id FROM slo_dokumenty"));
+                Assert.Equal("2|Druk|druk.odt|2", Sql.Wiersz("SELECT lp, nazwa, plik, (SELECT count(*) FROM slo_dokumenty_pliki) FROM slo_dokumenty_pliki WHERE lp = 2"));
                 Assert.Equal("1|Kwota|Liczba|True", Sql.Wiersz("SELECT lp, nazwa, typ, wymagany FROM slo_dokumenty_cechy WHERE lp = 1"));
                 Assert.Equal("2|Termin|Tekst[50]|False", Sql.Wiersz("SELECT lp, nazwa, typ, wymagany FROM slo_dokumenty_cechy WHERE lp = 2"));
                 Assert.Equal("0|sugerowana|1|0|", Sql.Wiersz("SELECT lp, dyspozycja, user_id, user_grupa_id, polecenie FROM slo_dokumenty_obieg WHERE lp = 0"));
                 Assert.Equal("1|bezwzględna|0|1|Zarejestruj", Sql.Wiersz("SELECT lp, dyspozycja, user_id, user_grupa_id, polecenie FROM slo_dokumenty_obieg WHERE lp = 1"));
 
-                // read back; "Termin" moved up, the registration step moved up and deleted
+                // read back; "Termin" moved up, the registration step moved up, down and deleted
                 using (Dialogi d = Modalne(f =>
                 {
                     DataGridView par = Ui.Pole<DataGridView>(f, "gridPar"), obieg = Ui.Pole<DataGridView>(f, "gridObieg");
@@ -365,6 +389,9 @@ namespace Kancelista.Tests
                     Ui.Pole<Button>(f, "butGora").PerformClick();
                     obieg.ClearSelection();
                     obieg.Rows[0].Selected = true;
+                    Ui.Pole<Button>(f, "butDol").PerformClick();
+                    obieg.ClearSelection();
+                    obieg.Rows[1].Selected = true;
                     Ui.Pole<Button>(f, "butUsun").PerformClick();
                     Ui.Pole<Button>(f, "butZapisz").PerformClick();
                 }))
