@@ -283,7 +283,7 @@ namespace Kancelista
                 gridKANDOK.Columns[0].Width = 40;
 
                 // Columns are auto-sized only when no saved layout exists.
-                if (!FunSys.WygladGridOdczyt("Dokumenty", gridKANDOK) && gridKANDOK.RowCount > 20)
+                if (!FunSys.WygladGridOdczyt("Dokumenty", gridKANDOK))
                 {
                     gridKANDOK.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
                 }
@@ -431,7 +431,7 @@ namespace Kancelista
 
                 if (licz_i <= 0 && gridKANDOK.Rows.Count > 0)
                 {
-                    for (int kolumna = 0; kolumna < gridKANDOK.Rows.Count; kolumna++)
+                    for (int kolumna = 0; kolumna < gridKANDOK.Columns.Count; kolumna++)
                     {
                         if (gridKANDOK.Rows[0].Cells[kolumna].Visible)
                         {
@@ -505,7 +505,10 @@ namespace Kancelista
             }
             else if (ParRej.grupa_rodzaj == "d" & ParRej.rej_rodzaj == "g")
             {
-                sql_par = " And d.rej_id in (" + ParRej.rej_children.ToString() + ")";
+                if (ParRej.rej_children.Length == 0)
+                { sql_par = " And d.rej_id = -1 "; }
+                else
+                { sql_par = " And d.rej_id in (" + ParRej.rej_children.ToString() + ")"; }
             }
             else if (ParRej.grupa_rodzaj == "d" & ParRej.rej_rodzaj == "r")
             {
@@ -605,8 +608,8 @@ namespace Kancelista
                     menuKADOKStatus.DropDownItems.Add(kat);
                 }
                 odr.Close();
+                odr.Dispose();
             }
-            odr.Dispose();
 
             // The "(brak)" item with tag 0 is always added last and clears the status.
             ToolStripMenuItem katd = new ToolStripMenuItem();
@@ -751,9 +754,9 @@ namespace Kancelista
                 sqlwydzial = sqlwydzial + " WHERE u.user_id = " + ParSys.UserID.ToString() + " ";
                 if (par_user_ustaw.Length > 0)
                 {
-                    if (("," + par_user_od + "," + ParSys.UserID.ToString() + ",").IndexOf("," + par_user_ustaw + ",") < 0)
+                    if (par_user_ustaw != ParSys.UserID.ToString())
                     {
-                        sqlwydzial = " WHERE u.user_id IN (" + par_user_od + "," + ParSys.UserID.ToString() + "," + par_user_ustaw + ") ";
+                        sqlwydzial = sqlwydzial + " Or u.user_id = " + par_user_ustaw + " ";
                     }
                 }
             }
@@ -762,9 +765,9 @@ namespace Kancelista
                 sqlwydzial = sqlwydzial + " WHERE u.user_id != " + ParSys.UserID.ToString() + " ";
                 if (par_user_ustaw.Length > 0)
                 {
-                    if (("," + par_user_od + "," + ParSys.UserID.ToString() + ",").IndexOf("," + par_user_ustaw + ",") < 0)
+                    if (par_user_ustaw == ParSys.UserID.ToString())
                     {
-                        sqlwydzial = " WHERE u.user_id IN (" + par_user_od + "," + ParSys.UserID.ToString() + "," + par_user_ustaw + ") ";
+                        sqlwydzial = sqlwydzial + " Or u.user_id = " + par_user_ustaw + " ";
                     }
                 }
             }
@@ -788,7 +791,7 @@ namespace Kancelista
             else if (FunSys.JestDostep(ParDok.rej_id.ToString() + "o", ParSys.UserWlasDokRejestry))
             {
                 sqlwydzial = sqlwydzial + " WHERE u.user_id IN (" + par_user_od + ") ";
-                if (par_user_ustaw.Length > 0 && ("," + par_user_od + ",").IndexOf(par_user_ustaw) < 0)
+                if (par_user_ustaw.Length > 0 && ("," + par_user_od + ",").IndexOf("," + par_user_ustaw + ",") < 0)
                 {
                     sqlwydzial = " WHERE u.user_id IN (" + par_user_od + "," + par_user_ustaw + ") ";
                 }

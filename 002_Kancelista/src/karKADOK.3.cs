@@ -102,6 +102,7 @@ namespace Kancelista
                         string par_wymagany = reader["wymagany"].ToString();
                         this.WierszCechy(this.gridPar, par_lp, par_nazwa, par_typ, par_lista, par_wartosc, par_wymagany);
                     }
+                    reader.Close();
                 }
             }
         }
@@ -324,6 +325,7 @@ namespace Kancelista
             // DataSource is cleared first, because Items cannot be changed on a bound combo.
             // Version "0" marks an entry that has not been saved.
             this.cmbWersja.DataSource = null;
+            this.cmbWersja.Items.Clear();
             this.cmbWersja.Items.Add("0");
             this.cmbWersja.SelectedIndex = 0;
             this.cmbWersja.Enabled = false;
@@ -759,6 +761,10 @@ namespace Kancelista
                 rdr.Close();
                 // Extra fields are loaded after the reader is closed, for the requested version.
                 this.DokumentCechyWczytaj(this.ParDok.kan_id, dok_wersja, par_wersja);
+            }
+            else
+            {
+                rdr.Close();
             }
         }
 

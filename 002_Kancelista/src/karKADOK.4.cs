@@ -129,6 +129,12 @@ namespace Kancelista
 
                     int do_userID = Convert.ToInt32(par_do);
 
+                    // No transfer row for this step means no rule: the receipt rule read above
+                    // does not carry over.
+                    usID = -1;
+                    grID = -1;
+                    dyspo = "";
+
                     qString = "SELECT user_id, user_grupa_id, dyspozycja FROM slo_dokumenty_obieg ";
                     qString = qString + "WHERE dok_id = " + par_dokid + " AND lp = " + par_obieg.ToString();
 
@@ -761,6 +767,7 @@ namespace Kancelista
                     FunBaza.ExecuteNonQueryInTrans(qString, con, trans);
 
                     trans.Commit();
+                    con.Close(); con.Dispose();
 
                     // Refreshes the list after the commit, so the deleted document disappears from
                     // the grid.
@@ -771,7 +778,7 @@ namespace Kancelista
                 catch (Exception ex)
                 {
                     // Rolls back only while the transaction is still bound to a connection.
-                    if (trans.Connection != null)
+                    if (trans != null && trans.Connection != null)
                     {
                         trans.Rollback();
                     }

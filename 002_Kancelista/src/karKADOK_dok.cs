@@ -95,7 +95,7 @@ namespace Kancelista
 						}
 						catch (Exception et)
 						{
-							par_trans.Rollback();
+							if (par_trans != null) { par_trans.Rollback(); }
 
 							par_con.Close();
 							par_con.Dispose();
@@ -525,8 +525,9 @@ namespace Kancelista
 				catch (Exception et)
 				{
 					// Rollback only while the transaction still has a connection. Once committed
-					// or rolled back, Connection is null and Rollback would throw.
-					if (par_trans.Connection != null) { par_trans.Rollback(); }
+					// or rolled back, Connection is null and Rollback would throw; a transaction
+					// that failed to start is null.
+					if (par_trans != null && par_trans.Connection != null) { par_trans.Rollback(); }
 					par_con.Close();
 
 					//Jeżeli nie ponawiano wcześniej to przy zduplikowanym kluczu ponów zapis po czasie 0.5s

@@ -40,6 +40,8 @@ namespace Kancelista.Tests
                 int jan = Baza.Uzytkownik("jan", "JK", "kan_rejestry=wszystkie", "kan_rejestry_wpr=wszystkie", "db_users=wszystkie");
                 int ewa = Baza.Uzytkownik("ewa", "EW", "kan_rejestry=wszystkie", "db_users=wszystkie|" + jan + "n");
                 Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_statusy (stat_id, user_id, nazwa, kolejnosc) VALUES (7, " + jan + ", 'Pilne', 1)"));
+                // a receipt rule (created by the admin) and no transfer rule: any dispatch is allowed
+                Assert.True(FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_obieg (dok_id, lp, dyspozycja, user_id, user_grupa_id) VALUES (1, 0, 'bezwzględna', 1, 0)"));
                 mdiMenu menu = Baza.OknoGlowne();
                 karKADOK okno = Okno(menu, "rdx1");
                 using (Dialogi d = new Dialogi(null, DialogResult.Yes))
@@ -174,8 +176,22 @@ namespace Kancelista.Tests
                     Assert.Single(d.Teksty);
                 }
                 Assert.Equal("1|Umowa z aneksem", Dokument("dok_wersja || '|' || dok_dotyczy"));
+                Assert.Equal("", Dokument("dok_uwagi"));
                 Assert.Equal(1, FunBaza.ExecuteSelectInt("SELECT count(*) FROM wer_dokumenty", -1, -1));
                 Assert.Equal(new[] { "0", "1", "+", "x" }, Wersje(okno));
+
+                // while another station holds the database the restore shows the error and changes nothing
+                using (Dialogi d = new Dialogi(null, DialogResult.Yes))
+                {
+                    using (Zajeta(baza)) Ui.Pole<ComboBox>(okno, "cmbWersja").SelectedValue = "x";
+                    Assert.Contains("Błąd usuwania ostatniej wersji", d.Wszystkie);
+                }
+                Assert.Equal("1|Umowa z aneksem", Dokument("dok_wersja || '|' || dok_dotyczy"));
+                // a version removed meanwhile by another station shows nothing and leaves no connection open
+                Assert.True(FunBaza.ExecuteNonQuery("DELETE FROM wer_dokumenty"));
+                int pliki = OtwartePliki();
+                Ui.Pole<ComboBox>(okno, "cmbWersja").SelectedValue = "0";
+                Assert.InRange(OtwartePliki(), 0, pliki);
             });
         }
     }

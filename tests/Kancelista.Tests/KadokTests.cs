@@ -50,6 +50,25 @@ namespace Kancelista.Tests
 
         internal static DataGridView Grid(karKADOK okno) { return Ui.Pole<DataGridView>(okno, "gridKANDOK"); }
 
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int readlink(string sciezka, byte[] bufor, int rozmiar);
+
+        // the database files this process holds open (a connection left open keeps them)
+        internal static int OtwartePliki()
+        {
+            byte[] b = new byte[4096];
+            return System.IO.Directory.GetFiles("/proc/self/fd").Count(f => { int n = readlink(f, b, b.Length); return n > 0 && System.Text.Encoding.UTF8.GetString(b, 0, n).Contains(".sdf"); });
+        }
+
+        // another station writing to the database: it holds the write lock until disposed
+        internal static IDisposable Zajeta(string baza)
+        {
+            Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + System.IO.Path.Combine(System.IO.Path.GetTempPath(), baza, baza + ".sdf") + ";Journal Mode=Wal");
+            c.Open();
+            new Mono.Data.Sqlite.SqliteCommand("BEGIN IMMEDIATE", c).ExecuteNonQuery();
+            return c;
+        }
+
         internal static List<string> Kolumna(karKADOK okno, string nazwa)
         {
             DataGridView g = Grid(okno);
@@ -126,7 +145,7 @@ namespace Kancelista.Tests
         {
             Ui.Run(() =>
             {
-                Rejestr();
+                string baza = Rejestr();
                 mdiMenu menu = Baza.OknoGlowne();
                 karKADOK okno = Okno(menu, "rdx1");
                 int rok = DateTime.Today.Year;
@@ -164,6 +183,7 @@ namespace Kancelista.Tests
 
                     // numbering starts again in a new year
                     Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    Assert.Single(Ui.Pole<ComboBox>(okno, "cmbWersja").Items);
                     Assert.Equal("3/PIS/" + rok, Ui.Pole<TextBox>(okno, "txtrej_numer").Text);
                     Ui.Pole<DateTimePicker>(okno, "txtrej_data").Value = new DateTime(rok + 1, 1, 2);
                     Assert.Equal("1/PIS/" + (rok + 1), Ui.Pole<TextBox>(okno, "txtrej_numer").Text);
@@ -176,14 +196,60 @@ namespace Kancelista.Tests
                     okno = Okno(menu, "rdx1");
                     Zaznacz(okno, "CD/2");
                     Ui.Wywolaj(okno, "menuKADOKUsun_Click", null, EventArgs.Empty);
+                    int pliki = OtwartePliki();
                     Ui.Wywolaj(okno, "toolKADOK_butUsun_Click", null, EventArgs.Empty);
+                    Assert.InRange(OtwartePliki(), 0, pliki);
                     Assert.Equal(6, d.Teksty.Count);
                     Assert.Contains("zostanie usunięty", d.Teksty.Last());
                 }
                 Assert.Equal(new[] { "GH/2", "AB/1" }, Kolumna(okno, "dok_numer"));
                 Assert.Equal(0, FunBaza.ExecuteSelectInt("SELECT count(*) FROM kan_dokumenty_obieg WHERE kan_id = 3", -1, -1));
+
+                // while another station holds the database, a delete and a save show the error and change nothing
+                using (Dialogi d = new Dialogi(null, DialogResult.Yes))
+                {
+                    using (Zajeta(baza))
+                    {
+                        Zaznacz(okno, "GH/2");
+                        Ui.Wywolaj(okno, "toolKADOK_butUsun_Click", null, EventArgs.Empty);
+                        Nowy(okno, "EF/3", "Wniosek");
+                    }
+                    Assert.Contains("Błąd usuwania dokumentu", d.Wszystkie);
+                    Assert.Contains("Błąd zapisu dokumentu", d.Teksty.Last());
+                }
+                Assert.Equal("AB/1,GH/2", FunBaza.ExecuteSelectStr("SELECT group_concat(dok_numer) FROM (SELECT dok_numer FROM kan_dokumenty ORDER BY dok_numer)", ""));
             });
         }
+
+        // a user who enters only others' documents ("obce") opens his saved document for editing with its sender
+        [Fact]
+        public void NadawcaObceEdycja()
+        {
+            Ui.Run(() =>
+            {
+                string baza = Rejestr();
+                Baza.Uzytkownik("jan", "JK", "kan_rejestry=wszystkie", "kan_rejestry_wpr=wszystkie|obce");
+                Baza.Zaloguj(baza, "jan");
+                mdiMenu menu = Baza.OknoGlowne();
+                karKADOK okno = Okno(menu, "rdx1");
+                ComboBox od = Ui.Pole<ComboBox>(okno, "cmbod");
+                using (Dialogi d = new Dialogi())
+                {
+                    Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
+                    FunBaza.ComboBoxSetValue(od, "1");
+                    Ui.Pole<TextBox>(okno, "txtdok_numer").Text = "AB/1";
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Wniosek";
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    okno = Okno(menu, "rdx1");
+                    Grid(okno).Rows[0].Selected = true;
+                    Ui.Wywolaj(okno, "toolKADOK_butEdycja_Click", null, EventArgs.Empty);
+                    Assert.Equal("Edycja: PIS Nr AB/1", Ui.Pole<TabPage>(okno, "tabDokument").Text);
+                    Assert.Equal("", d.Wszystkie);
+                    Assert.Equal("1", Convert.ToString(od.SelectedValue));
+                }
+            });
+        }
+
         // D21: the card shows the features of the chosen document type; a required one must be filled before saving;
         // the values are stored with the document and shown again when it is opened
         [Fact]
@@ -207,7 +273,9 @@ namespace Kancelista.Tests
                     Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
                     FunBaza.ComboBoxSetValue(rodzaj, "2");
                     Assert.Equal(new[] { "Kwota" }, cechy.Rows.Cast<DataGridViewRow>().Where(w => !w.IsNewRow).Select(w => w.Cells[1].Value.ToString()));
+                    int pliki = OtwartePliki();
                     FunBaza.ComboBoxSetValue(rodzaj, "1");
+                    Assert.InRange(OtwartePliki(), 0, pliki);
                     Assert.Equal(new[] { "Znak sprawy", "Pilne" }, cechy.Rows.Cast<DataGridViewRow>().Where(w => !w.IsNewRow).Select(w => w.Cells[1].Value.ToString()));
                     Ui.Pole<TextBox>(okno, "txtdok_numer").Text = "AB/1";
                     Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Wniosek";
