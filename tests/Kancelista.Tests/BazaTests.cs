@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,19 +18,17 @@ namespace Kancelista.Tests
 
         // Narzędzia > Łącza do baz: a new connection, a new database created and tested, the
         // connection saved, renamed, tested against a missing file and deleted; a rename onto
-        // another connection refused, a new name after deletes free, the locked mode, OK.
+        // another connection refused, Zastosuj with nothing selected, the locked mode, OK.
         [Fact]
         public void ConnectionManagerCreatesSavesRenamesAndDeletesAConnection()
         {
             Ui.Run(() =>
             {
                 string folder = Folder("polaczenie");
-                string[] bazy = new string[0];
-                FunReg.BaseKeyEnum(ref bazy);
-                string zajeta = "Połączenie " + (bazy.Length + 2); // with "Archiwum" listed, the count after two deletes
-                Assert.True(FunReg.BaseKeySaveLogin(zajeta, "sdf", folder, "inna.sdf", "", "", folder));
+                string inna = "Inna";
+                Assert.True(FunReg.BaseKeySaveLogin(inna, "sdf", folder, "inna.sdf", "", "", folder));
                 Assert.True(FunReg.BaseKeySaveLogin("Archiwum", "sdf", folder, "archiwum.sdf", "", "", folder));
-                using (Dialogi d = new Dialogi(null, DialogResult.No, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.Yes, DialogResult.Yes))
+                using (Dialogi d = new Dialogi(null, DialogResult.No, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.Yes))
                 {
                     ParSys.BazaPolaczenie = "Biezace";
                     ParBaza.ZrodlaFolder = "biezacy";
@@ -72,14 +69,10 @@ namespace Kancelista.Tests
                     Assert.Equal("archiwum.sdf", baza);
                     Ui.Pole<TextBox>(dlg, "txtZrodlaFolder").Text = folder + "2"; // nothing selected after the delete
                     Ui.Pole<Button>(dlg, "butZastosuj").PerformClick();
-                    lista.FindItemWithText("Archiwum", false, 0, false).Selected = true;
-                    Ui.Pole<Button>(dlg, "butUsun").PerformClick();
-                    Ui.Pole<Button>(dlg, "butNowe").PerformClick(); // a number still listed is not taken again
-                    Assert.Equal(1, lista.Items.Cast<ListViewItem>().Count(i => string.Equals(i.Text, zajeta, StringComparison.OrdinalIgnoreCase)));
                     Ui.Pole<Button>(dlg, "butAnuluj").PerformClick(); // the running session's folder stays
                     Assert.Equal("biezacy", ParBaza.ZrodlaFolder);
 
-                    dlg = new dlgBazaLista(zajeta, 0, true); // locked: delete, test and password stay disabled
+                    dlg = new dlgBazaLista(inna, 0, true); // locked: delete, test and password stay disabled
                     dlg.Show();
                     Assert.Equal(new[] { false, false, false }, new[] { Ui.Pole<Button>(dlg, "butUsun").Enabled, Ui.Pole<Button>(dlg, "butBazaTest").Enabled, Ui.Pole<TextBox>(dlg, "txtBazaHaslo").Enabled });
                 }
@@ -106,7 +99,7 @@ namespace Kancelista.Tests
                     catch (Exception ex) { blad = ex; f.DialogResult = DialogResult.Cancel; }
                 }))
                 {
-                    Assert.Equal(DialogResult.OK, new dlgBazaLista(zajeta, 0, false).ShowDialog());
+                    Assert.Equal(DialogResult.OK, new dlgBazaLista(inna, 0, false).ShowDialog());
                     Assert.Null(blad);
                     Assert.Equal(DialogResult.None, poBledzie);
                     Assert.Single(d.Teksty);

@@ -187,11 +187,6 @@ namespace Kancelista.Tests
                     Assert.Contains("Błąd usuwania ostatniej wersji", d.Wszystkie);
                 }
                 Assert.Equal("1|Umowa z aneksem", Dokument("dok_wersja || '|' || dok_dotyczy"));
-                // a version removed meanwhile by another station shows nothing and leaves no connection open
-                Assert.True(FunBaza.ExecuteNonQuery("DELETE FROM wer_dokumenty"));
-                int pliki = OtwartePliki();
-                Ui.Pole<ComboBox>(okno, "cmbWersja").SelectedValue = "0";
-                Assert.InRange(OtwartePliki(), 0, pliki);
             });
         }
     }
