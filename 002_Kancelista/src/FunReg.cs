@@ -518,8 +518,9 @@ namespace Kancelista
                 {
                     // The result of RenameSubKey is not checked; this returns true whenever the
                     // bases key opened, even if the old name did not exist. A new name that
-                    // already belongs to another base is refused, so its definition is kept.
-                    if (String.Compare(par_old_nazwa, par_new_nazwa, true) != 0 && key.GetSubKeyNames().Contains(par_new_nazwa, StringComparer.OrdinalIgnoreCase))
+                    // already belongs to another base is refused, so its definition is kept; so is
+                    // an empty name, which would name the bases key itself.
+                    if (par_new_nazwa.Length == 0 || String.Compare(par_old_nazwa, par_new_nazwa, true) != 0 && key.GetSubKeyNames().Contains(par_new_nazwa, StringComparer.OrdinalIgnoreCase))
                     {
                         key.Close();
                         return false;

@@ -52,6 +52,9 @@ namespace Kancelista.Tests
                     LabelEditEventArgs naInna = new LabelEditEventArgs(lista.SelectedIndices[0], "Archiwum");
                     Ui.Wywolaj(dlg, "lstPolaczenia_AfterLabelEdit", lista, naInna); // another connection's name: refused
                     Assert.True(naInna.CancelEdit);
+                    LabelEditEventArgs pusta = new LabelEditEventArgs(lista.SelectedIndices[0], ""); // an empty name: refused
+                    Ui.Wywolaj(dlg, "lstPolaczenia_AfterLabelEdit", lista, pusta);
+                    Assert.True(pusta.CancelEdit);
                     string rodzaj = "", lok = "", baza = "", login = "", haslo = "";
                     Assert.True(FunReg.BaseKeyReadLogin("Biuro", ref rodzaj, ref lok, ref baza, ref login, ref haslo));
                     Assert.Equal(new[] { "sdf", folder, "biuro.sdf" }, new[] { rodzaj, lok, baza });
