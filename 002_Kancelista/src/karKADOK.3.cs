@@ -292,6 +292,7 @@ namespace Kancelista
             this.ParDok.kan_id = 0L;
             this.ParDok.kan_order = "";
             this.ParDok.wersja = 0;
+            this.ParDok.obieg = 0;
             this.ParDok.mod_zrodla = false;
             FunSys.ClearControls(this.tabDok);
             base.Tag = "nowy";

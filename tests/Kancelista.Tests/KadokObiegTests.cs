@@ -66,6 +66,12 @@ namespace Kancelista.Tests
                     Ui.Wywolaj(okno, "toolKADOK_butNowy_Click", null, EventArgs.Empty);
                     Assert.Equal("Zapisz", Ui.Pole<Button>(okno, "butZapisz").Text);
                     Assert.False(Ui.Pole<DataGridView>(okno, "gridPar").ReadOnly);
+                    // and is held to the receipt rule (from the Administrator), not to the shown document's step
+                    Ui.Pole<TextBox>(okno, "txtdok_numer").Text = "AB/2";
+                    Ui.Pole<TextBox>(okno, "txtdok_dotyczy").Text = "Oferta";
+                    FunBaza.ComboBoxSetValue(Ui.Pole<ComboBox>(okno, "cmbod"), jan.ToString());
+                    Ui.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+                    Assert.Contains("Bezwzględnie jest wymagane", d.Wszystkie);
                     Ui.Wywolaj(okno, "butAnuluj_Click", null, EventArgs.Empty);
 
                     okno = MenuWiersza(menu, "rum" + jan);
@@ -101,7 +107,7 @@ namespace Kancelista.Tests
                     Assert.StartsWith("Użytkownik jan", obieg.Rows[2].Cells["coluser"].Value.ToString());
                     Assert.StartsWith("-> Użytkownik ewa", obieg.Rows[2].Cells["coldyspozycje"].Value.ToString());
                     Assert.StartsWith("Użytkownik ewa", obieg.Rows[3].Cells["coluser"].Value.ToString());
-                    Assert.Single(d.Teksty);
+                    Assert.Equal(2, d.Teksty.Count);
                 }
             });
         }
