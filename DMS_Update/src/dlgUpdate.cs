@@ -14,7 +14,7 @@ namespace DMS_Update
         }
 
         private string akt_program = "";
-        private string akt_html = "";
+        private string akt_url = "";
         private string akt_plik_tmp = "";
         private string program_nazwa = "";
         private string[] parametry = new string[] { };   //0-nazwa programu, 1-nr wersji, 2-typ operacji (download, aktualiz)
@@ -67,9 +67,9 @@ namespace DMS_Update
                     file = FunReg.StanSubKeyRead(akt_program, "Update plik", "");
                     link = FunReg.StanSubKeyRead(akt_program, "Update url", "");
                 }
-                akt_html = link + "/" + file;
+                akt_url = link + "/" + file;
                 akt_plik_tmp = ParSys.FolderTemp + file;
-                PobierzPlik(akt_html, akt_plik_tmp);
+                PobierzPlik(akt_url, akt_plik_tmp);
             }
             catch (Exception blad_get)
             {
@@ -78,28 +78,26 @@ namespace DMS_Update
             }
         }
 
-        private bool PobierzPlik(string plik_html, string plik_tmp)
+        private bool PobierzPlik(string plik_url, string plik_tmp)
         {
             this.BringToFront();
-            System.Net.WebClient wc = new System.Net.WebClient();
+            WebClient wc = new WebClient();
 
             wc.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(Completed);
             wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.ProgressChanged);
-            wc.DownloadFileAsync(new Uri(plik_html),plik_tmp);
+            wc.DownloadFileAsync(new Uri(plik_url),plik_tmp);
 
             return true;
         }
 
         void ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            double bytesIn = double.Parse(e.BytesReceived.ToString());
-            double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+            double bytesIn = e.BytesReceived;
+            double totalBytes = e.TotalBytesToReceive;
             if (totalBytes > 0)
             {
                 double percentage = bytesIn / totalBytes * 100;
-                int porc = 0;
-                if (int.TryParse((Math.Truncate(percentage)).ToString(), out porc))
-                    progressBar.Value = porc;
+                progressBar.Value = (int)percentage;
             }
         }
 
