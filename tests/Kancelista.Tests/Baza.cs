@@ -48,7 +48,7 @@ namespace Kancelista.Tests
         }
 
         // The main window behind the licence check: shown without its Shown handler (the licence
-        // check and the login), then the steps mdiMenu_Shown runs after them (mdiMenu.3.cs:143-255).
+        // check and the login), then the steps mdiMenu_Shown runs after them (mdiMenu.Start.cs).
         public static mdiMenu OknoGlowne(bool admin = false)
         {
             mdiMenu menu = new mdiMenu();
