@@ -56,20 +56,20 @@ namespace Kancelista
         public static bool UtworzRegConStr(string par_nazwa)
         {
             string baseLoginType = "";
-            string baseLogin_baza = "";
+            string baseLogin_lokalizacja = "";
             string baseLogin_nazwa = "";
             string baseLogin_ident = "";
             string baseLogin_haslo = "";
             string ext_path = "";
-            if (FunReg.BaseKeyReadLogin(par_nazwa, ref baseLoginType, ref baseLogin_baza,
+            if (FunReg.BaseKeyReadLogin(par_nazwa, ref baseLoginType, ref baseLogin_lokalizacja,
                 ref baseLogin_nazwa, ref baseLogin_ident, ref baseLogin_haslo))
             {
-                ParSys.BazaConStr = FunBaza.UtworzParConStr(baseLoginType, baseLogin_baza,
+                ParSys.BazaConStr = FunBaza.UtworzParConStr(baseLoginType, baseLogin_lokalizacja,
                     baseLogin_nazwa, baseLogin_ident, baseLogin_haslo);
                 ParSys.BazaPolaczenie = par_nazwa;
                 ParSys.BazaNazwa = baseLogin_nazwa;
                 ParSys.BazaRodzaj = baseLoginType;
-                ParSys.BazaLokalizacja = baseLogin_baza;
+                ParSys.BazaLokalizacja = baseLogin_lokalizacja;
                 ParSys.FolderDokumentow = ext_path;
                 return true;
             }
@@ -261,21 +261,21 @@ namespace Kancelista
             Cursor.Current = Cursors.WaitCursor;
             string baza_rozmiar = "???";
             // ustawianie connection stringa na podstawie danych w rejestrze
-            string baseLoginType, baseLogin_baza, baseLogin_nazwa, baseLogin_ident, baseLogin_haslo;
+            string baseLoginType, baseLogin_lokalizacja, baseLogin_nazwa, baseLogin_ident, baseLogin_haslo;
             baseLoginType = "";
-            baseLogin_baza = "";
+            baseLogin_lokalizacja = "";
             baseLogin_nazwa = "";
             baseLogin_ident = "";
             baseLogin_haslo = "";
             if (FunReg.BaseKeyReadLogin(par_polaczenie, ref baseLoginType,
-                ref baseLogin_baza, ref baseLogin_nazwa,
+                ref baseLogin_lokalizacja, ref baseLogin_nazwa,
                 ref baseLogin_ident, ref baseLogin_haslo))
             {
                 if (baseLoginType == "sdf")
                 {
                     try
                     {
-                        FileInfo fi = new FileInfo(baseLogin_baza + "\\" + baseLogin_nazwa);
+                        FileInfo fi = new FileInfo(baseLogin_lokalizacja + "\\" + baseLogin_nazwa);
                         long len = fi.Length;
                         if (len > (1024 * 1024 * 1024))
                         {
@@ -304,7 +304,7 @@ namespace Kancelista
                 {
                     // dla pozostalych formatow baz danych (zakladam, ze sa to
                     // wersje sql..)
-                    string con_string = FunBaza.UtworzParConStr(baseLoginType, baseLogin_baza,
+                    string con_string = FunBaza.UtworzParConStr(baseLoginType, baseLogin_lokalizacja,
                         baseLogin_nazwa, baseLogin_ident, baseLogin_haslo);
                     try
                     {
@@ -1292,16 +1292,16 @@ namespace Kancelista
         public static bool ParametrImageJest(string par_symbol)
         {
             // odczyt obrazka na podstawie symbolu
-            bool path_nie_puste = false;
+            bool jest = false;
             string sqlComm = "SELECT wartosc FROM db_images WHERE img_id = '" + SqlTekst(par_symbol) + "' ORDER BY img_lp ";
             OleDbDataReader dr = FunBaza.ExecuteReader(sqlComm);
             if (dr.HasRows && dr.Read())
             {
-                path_nie_puste = true;
+                jest = true;
             }
             dr.Close();
             dr.Dispose();
-            return path_nie_puste;
+            return jest;
         }
         //----
         public static System.Drawing.Image ParametrImageOdczyt(string par_symbol)
@@ -1414,7 +1414,7 @@ namespace Kancelista
             const int WERSJA_BAZY_AKT1 = 1;
             if (baza_wersja < WERSJA_BAZY_AKT1)
             {
-                baza_wersja = 1;
+                baza_wersja = WERSJA_BAZY_AKT1;
                 // sprawdz czy baza  danych zawiera strukture niezbedna do aktualizacji bazy
                 string sqlComm = "SELECT * FROM INFORMATION_SCHEMA.COLUMNS " +
                     "WHERE TABLE_NAME = 'kan_dokumenty' AND COLUMN_NAME = 'kon_nazwa' " +
@@ -1447,7 +1447,7 @@ namespace Kancelista
             const int WERSJA_BAZY_AKT2 = 2;
             if (baza_wersja < WERSJA_BAZY_AKT2)
             {
-                baza_wersja = 2;
+                baza_wersja = WERSJA_BAZY_AKT2;
                 // sprawdz czy baza  danych zawiera strukture niezbedna do aktualizacji bazy
                 string sqlComm = "SELECT * FROM INFORMATION_SCHEMA.COLUMNS " +
                     "WHERE TABLE_NAME = 'wer_dokumenty' AND COLUMN_NAME = 'kon_nazwa' " +
@@ -1480,7 +1480,7 @@ namespace Kancelista
             const int WERSJA_BAZY_AKT3 = 3;
             if (baza_wersja < WERSJA_BAZY_AKT3)
             {
-                baza_wersja = 3;
+                baza_wersja = WERSJA_BAZY_AKT3;
                 // sprawdz czy baza danych zawiera starą strukturę wymagającą aktualizacji 
                 string sqlComm = "SELECT * FROM INFORMATION_SCHEMA.COLUMNS " +
                     "WHERE TABLE_NAME = 'wer_dokumenty' ";

@@ -806,21 +806,21 @@ namespace Kancelista
         public static string TreeMenuNodeTag(TreeNode node)
         {
             // zwraca tag noda bez ewentualnego : status[_statusnr]
-            string par_xxxx = "";
+            string tag = "";
 
             if (node.Tag != null)
             {
-                par_xxxx = node.Tag.ToString();
-                int sep = par_xxxx.IndexOf("_");
+                tag = node.Tag.ToString();
+                int sep = tag.IndexOf("_");
                 // Only a "_" after the first character counts as a separator, so status 0 is
                 // returned when there is none.
                 if (sep > 0)
                 {
-                    par_xxxx = par_xxxx.Substring(0, sep);
+                    tag = tag.Substring(0, sep);
                 }
             }
 
-            return par_xxxx;
+            return tag;
         }
 
         public static int TreeMenuNodeStatus(TreeNode node)
@@ -829,12 +829,12 @@ namespace Kancelista
 
             if (node.Tag != null)
             {
-                string par_xxxx = node.Tag.ToString();
-                int sep = par_xxxx.IndexOf("_");
+                string tag = node.Tag.ToString();
+                int sep = tag.IndexOf("_");
                 if (sep > 0)
                 {
-                    par_xxxx = par_xxxx.Substring(sep + 1);
-                    stat_id = Convert.ToInt32(par_xxxx);
+                    tag = tag.Substring(sep + 1);
+                    stat_id = Convert.ToInt32(tag);
                 }
             }
 
@@ -1502,14 +1502,14 @@ namespace Kancelista
                             }
 
                             // do pobrania musialem zrobić stringi na początku
-                            int par_kanidf = 0;
-                            long par_kanid = 0;
-                            string par_wartzr = "";
-                            string par_watr = "";
-                            string par_pakanid = "";
-                            string par_pazrid = "";
-                            string par_pasrid = "";
-                            string par_patopolaczenie = "";
+                            int par_rejid = 0;
+                            long par_dokid = 0;
+                            string par_doknazwa = "";
+                            string par_karnazwa = "";
+                            string par_rodzaj = "";
+                            string par_szablon = "";
+                            string par_karrodzaj = "";
+                            string par_opisfiltr = "";
 
                             if (par_id.Length > 0)
                             {
@@ -1517,20 +1517,20 @@ namespace Kancelista
                                 // this order.
                                 string[] par_par = par_id.Split(new string[] { "|" }, StringSplitOptions.None);
 
-                                par_pakanid = par_par[0];
-                                par_pazrid = par_par[1];
-                                par_kanidf = Convert.ToInt32(par_par[2]);
-                                par_kanid = Convert.ToInt64(par_par[3]);
-                                par_wartzr = par_par[4];
-                                par_watr = par_par[5];
-                                par_pasrid = par_par[6];
-                                par_patopolaczenie = par_par[7];
+                                par_rodzaj = par_par[0];
+                                par_szablon = par_par[1];
+                                par_rejid = Convert.ToInt32(par_par[2]);
+                                par_dokid = Convert.ToInt64(par_par[3]);
+                                par_doknazwa = par_par[4];
+                                par_karnazwa = par_par[5];
+                                par_karrodzaj = par_par[6];
+                                par_opisfiltr = par_par[7];
 
-                                if (par_pazrid.Length > 0)
+                                if (par_szablon.Length > 0)
                                 {
                                     panRaport rap = (panRaport)ctrl;
                                     rap.UstawSpinacz();
-                                    rap.SzablonyOdczyt(par_pakanid, par_pazrid, par_kanidf, par_kanid, par_wartzr, par_watr, par_pasrid, par_id2, par_patopolaczenie);
+                                    rap.SzablonyOdczyt(par_rodzaj, par_szablon, par_rejid, par_dokid, par_doknazwa, par_karnazwa, par_karrodzaj, par_id2, par_opisfiltr);
                                     rap.Update();
                                 }
                             }
@@ -1541,8 +1541,7 @@ namespace Kancelista
 
                             if (ParSys.ZasobnikResize | zasobnik.Width < 20)
                             {
-                                int szer = 220;
-                                szerokosc = szer;
+                                szerokosc = 220;
                                 zasobnik.Width = szerokosc;
                                 zasobnik.Parent.Update();
                             }
@@ -1714,29 +1713,29 @@ namespace Kancelista
             else if (par_nazwa == "pan_raport")
             {
                 // do pobrania musialem zrobić stringi na początku
-                int par_kanidf = 0;
-                long par_kanid = 0;
-                string par_wartzr = "";
-                string par_watr = "";
-                string par_pakanid = "";
-                string par_pazrid = "";
-                string par_pasrid = "";
-                string par_patopolaczenie = "";
+                int par_rejid = 0;
+                long par_dokid = 0;
+                string par_doknazwa = "";
+                string par_karnazwa = "";
+                string par_rodzaj = "";
+                string par_szablon = "";
+                string par_karrodzaj = "";
+                string par_opisfiltr = "";
 
                 if (par_id.Length > 0)
                 {
                     string[] par_par = par_id.Split(new string[] { "|" }, StringSplitOptions.None);
-                    par_pakanid = par_par[0];
-                    par_pazrid = par_par[1];
-                    par_kanidf = Convert.ToInt32(par_par[2]);
-                    par_kanid = Convert.ToInt64(par_par[3]);
-                    par_wartzr = par_par[4];
-                    par_watr = par_par[5];
-                    par_pasrid = par_par[6];
-                    par_patopolaczenie = par_par[7];
+                    par_rodzaj = par_par[0];
+                    par_szablon = par_par[1];
+                    par_rejid = Convert.ToInt32(par_par[2]);
+                    par_dokid = Convert.ToInt64(par_par[3]);
+                    par_doknazwa = par_par[4];
+                    par_karnazwa = par_par[5];
+                    par_karrodzaj = par_par[6];
+                    par_opisfiltr = par_par[7];
                 }
 
-                form = new panRaport(zasobnik, par_pakanid, par_pazrid, par_kanidf, par_kanid, par_wartzr, par_watr, par_pasrid, par_id2, par_patopolaczenie);
+                form = new panRaport(zasobnik, par_rodzaj, par_szablon, par_rejid, par_dokid, par_doknazwa, par_karnazwa, par_karrodzaj, par_id2, par_opisfiltr);
                 zasobnik.Padding = new Padding(0, 0, 0, 0);  // w SRAP jest ustawiane
 
                 if ((ParSys.RunTimeSzerPanel - ParSys.RunTimeSzerDok) > 500)

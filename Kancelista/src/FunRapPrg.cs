@@ -115,12 +115,12 @@ namespace Kancelista
                 {
                     // Oczyt szczegóów cech
                     string par_kom = "SELECT lp, nazwa, wartosc FROM kan_dokumenty_cechy WHERE kan_id = " + par_dokid + " ORDER BY lp ";
-                    System.Data.OleDb.OleDbDataReader rdObieg = FunBaza.ExecuteReader(par_kom);
-                    if (rdObieg != null)
+                    System.Data.OleDb.OleDbDataReader rdCechy = FunBaza.ExecuteReader(par_kom);
+                    if (rdCechy != null)
                     {
                         // The heading is printed only when there are rows, so an empty feature
                         // list leaves no trace on the page.
-                        if (rdObieg.HasRows)
+                        if (rdCechy.HasRows)
                         {
                             // Sekcja
                             raport = FunRapSys.DrukujText("Sekcja", 0, 100, 0, "Parametry", e, gfx, raport, lp++);
@@ -131,12 +131,12 @@ namespace Kancelista
                             FunRapSys.TabKolAdd(kolumny, "Lp.", "0", "lp", "liczba");
                             FunRapSys.TabKolAdd(kolumny, "Nazwa parametru", "40%", "nazwa", "text");
                             FunRapSys.TabKolAdd(kolumny, "Wartość", "60%", "wartosc", "text");
-                            raport = FunRapSys.DrukujTabele(0, 100, 0, kolumny, e, gfx, raport, rdObieg, 0, ref lp);
-                            rdObieg.Close();
-                            rdObieg.Dispose();
+                            raport = FunRapSys.DrukujTabele(0, 100, 0, kolumny, e, gfx, raport, rdCechy, 0, ref lp);
+                            rdCechy.Close();
+                            rdCechy.Dispose();
                         }
-                        rdObieg.Close();
-                        rdObieg.Dispose();
+                        rdCechy.Close();
+                        rdCechy.Dispose();
                     }
                 }
                 // SEKCJA: Obieg
@@ -1121,30 +1121,29 @@ namespace Kancelista
         {
             string par_wartosc = "";
             string par_SQL = "";
-            string par_ListaDok = "";
-            string par_ListaUser = "";
-            // Despite its name, par_ListaDok holds the per-type or per-user condition.
-            // par_ListaUser holds the date condition. A name with neither prefix leaves the
-            // condition empty.
+            string par_warunek = "";
+            string par_warunekData = "";
+            // par_warunek holds the per-type or per-user condition, par_warunekData the date
+            // condition. A name with neither prefix leaves the condition empty.
             if (par_pole.Substring(0, 6) == "#stdok")
-                par_ListaDok = " dok_id = " + rdpar[ "dok_id" ].ToString() + " ";
+                par_warunek = " dok_id = " + rdpar[ "dok_id" ].ToString() + " ";
             if (par_pole.Substring(0, 6) == "#stuse")
-                par_ListaDok = " user_id_wpr = " + rdpar[ "user_id" ].ToString() + " ";
+                par_warunek = " user_id_wpr = " + rdpar[ "user_id" ].ToString() + " ";
             if (par_pole == "#stdok_d" | par_pole == "#stuser_d")
             {
                 // ToString("s") gives the sortable ISO form with a zero time, and rej_data is cut
                 // to a date on the server side. This makes the comparison whole-day, whatever time
                 // of day the row was registered.
-                par_ListaUser = " And CONVERT(date, rej_data) = '" + Convert.ToDateTime(DateTime.Today.Date).ToString("s") + "'";
-                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_ListaDok + par_ListaUser;
+                par_warunekData = " And CONVERT(date, rej_data) = '" + DateTime.Today.Date.ToString("s") + "'";
+                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_warunek + par_warunekData;
                 par_wartosc = FunBaza.ExecuteSelectStr(par_SQL, "");
             }
             else if (par_pole == "#stdok_d1" | par_pole == "#stuser_d1")
             {
                 DateTime par_data = DateTime.Today.Date;
                 par_data = par_data.AddDays(-1);
-                par_ListaUser = " And CONVERT(date, rej_data) = '" + Convert.ToDateTime(par_data).ToString("s") + "'";
-                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_ListaDok + par_ListaUser;
+                par_warunekData = " And CONVERT(date, rej_data) = '" + par_data.ToString("s") + "'";
+                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_warunek + par_warunekData;
                 par_wartosc = FunBaza.ExecuteSelectStr(par_SQL, "");
             }
             else if (par_pole == "#stdok_t" | par_pole == "#stuser_t")
@@ -1157,8 +1156,8 @@ namespace Kancelista
                 {
                     par_data = par_data.AddDays(-1);
                 }
-                par_ListaUser = " And CONVERT(date, rej_data) >= '" + Convert.ToDateTime(par_data).ToString("s") + "'";
-                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_ListaDok + par_ListaUser;
+                par_warunekData = " And CONVERT(date, rej_data) >= '" + par_data.ToString("s") + "'";
+                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_warunek + par_warunekData;
                 par_wartosc = FunBaza.ExecuteSelectStr(par_SQL, "");
             }
             else if (par_pole == "#stdok_t1" | par_pole == "#stuser_t1")
@@ -1173,15 +1172,15 @@ namespace Kancelista
                 // range is the 8th to the 14th.
                 DateTime par_data2 = par_data.AddDays(-7);
                 DateTime par_data3 = par_data.AddDays(-1);
-                par_ListaUser = " And CONVERT(date, rej_data) >= '" + Convert.ToDateTime(par_data2).ToString("s") + "' And CONVERT(date, rej_data) <= '" + Convert.ToDateTime(par_data3).ToString("s") + "'";
-                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_ListaDok + par_ListaUser;
+                par_warunekData = " And CONVERT(date, rej_data) >= '" + par_data2.ToString("s") + "' And CONVERT(date, rej_data) <= '" + par_data3.ToString("s") + "'";
+                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_warunek + par_warunekData;
                 par_wartosc = FunBaza.ExecuteSelectStr(par_SQL, "");
             }
             else if (par_pole == "#stdok_m" | par_pole == "#stuser_m")
             {
                 DateTime par_data = new DateTime(DateTime.Today.Date.Year, DateTime.Today.Date.Month, 1);
-                par_ListaUser = " And CONVERT(date, rej_data) >= '" + Convert.ToDateTime(par_data).ToString("s") + "'";
-                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_ListaDok + par_ListaUser;
+                par_warunekData = " And CONVERT(date, rej_data) >= '" + par_data.ToString("s") + "'";
+                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_warunek + par_warunekData;
                 par_wartosc = FunBaza.ExecuteSelectStr(par_SQL, "");
             }
             else if (par_pole == "#stdok_m1" | par_pole == "#stuser_m1")
@@ -1191,15 +1190,15 @@ namespace Kancelista
                 // 29th of February, so month lengths need no handling.
                 DateTime par_data = new DateTime(DateTime.Today.Date.Year, DateTime.Today.Date.Month, 1).AddMonths(-1);
                 DateTime par_data2 = new DateTime(DateTime.Today.Date.Year, DateTime.Today.Date.Month, 1).AddDays(-1); 
-                par_ListaUser = " And CONVERT(date, rej_data) >= '" + Convert.ToDateTime(par_data).ToString("s") + "' And CONVERT(date, rej_data) <= '" + Convert.ToDateTime(par_data2).ToString("s") + "'";
-                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_ListaDok + par_ListaUser;
+                par_warunekData = " And CONVERT(date, rej_data) >= '" + par_data.ToString("s") + "' And CONVERT(date, rej_data) <= '" + par_data2.ToString("s") + "'";
+                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_warunek + par_warunekData;
                 par_wartosc = FunBaza.ExecuteSelectStr(par_SQL, "");
             }
             else if (par_pole == "#stdok_r" | par_pole == "#stuser_r")
             {
                 DateTime par_data = new DateTime(DateTime.Today.Date.Year, 1, 1);
-                par_ListaUser = " And CONVERT(date, rej_data) >= '" + Convert.ToDateTime(par_data).ToString("s") + "'";
-                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_ListaDok + par_ListaUser;
+                par_warunekData = " And CONVERT(date, rej_data) >= '" + par_data.ToString("s") + "'";
+                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_warunek + par_warunekData;
                 par_wartosc = FunBaza.ExecuteSelectStr(par_SQL, "");
             }
             else if (par_pole == "#stdok_r1" | par_pole == "#stuser_r1")
@@ -1208,8 +1207,8 @@ namespace Kancelista
                 // the day before this year's 1st of January.
                 DateTime par_data = new DateTime(DateTime.Today.Date.Year, 1, 1).AddYears(-1);
                 DateTime par_data2 = new DateTime(DateTime.Today.Date.Year, 1, 1).AddDays(-1);
-                par_ListaUser = " And CONVERT(date, rej_data) >= '" + Convert.ToDateTime(par_data).ToString("s") + "' And CONVERT(date, rej_data) <= '" + Convert.ToDateTime(par_data2).ToString("s") + "'";
-                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_ListaDok + par_ListaUser;
+                par_warunekData = " And CONVERT(date, rej_data) >= '" + par_data.ToString("s") + "' And CONVERT(date, rej_data) <= '" + par_data2.ToString("s") + "'";
+                par_SQL = "SELECT count(*) FROM kan_dokumenty WHERE " + par_warunek + par_warunekData;
                 par_wartosc = FunBaza.ExecuteSelectStr(par_SQL, "");
             }
             // A zero count is shown as an empty cell, so only periods with entries stand out in

@@ -116,19 +116,19 @@ namespace Kancelista
                 txtBazaHaslo.Enabled = !blok_inna;
                 cbNowa.Enabled = true;
                 butPrzegladaj.Enabled = true;
-                string nazwa = "";
-                string plik = "";
+                string rodzaj = "";
+                string lokalizacja = "";
                 string baza = "";
                 string login = "";
                 string haslo = "";
                 // A name with no readable stored definition is treated as a new, unsaved
                 // connection: fields are cleared and left editable.
-                if (FunReg.BaseKeyReadLogin(lstPolaczenia.SelectedItems[0].Text, ref nazwa, ref plik, ref baza, ref login, ref haslo))
+                if (FunReg.BaseKeyReadLogin(lstPolaczenia.SelectedItems[0].Text, ref rodzaj, ref lokalizacja, ref baza, ref login, ref haslo))
                 {
                     // Any stored type other than "sdf" is shown as the server type. Changing the
                     // index fires cmbRodzaj_SelectedIndexChanged, which clears location, name and
                     // (for "sdf") login, so the text fields must be filled after this.
-                    if (nazwa == "sdf")
+                    if (rodzaj == "sdf")
                     {
                         cmbRodzaj.SelectedIndex = 0;
                     }
@@ -139,7 +139,7 @@ namespace Kancelista
                     cbNowa.Checked = false;
                     cbNowa.Enabled = false;
                     txtBazaNazwa.Text = baza;
-                    txtBazaLokalizacja.Text = plik;
+                    txtBazaLokalizacja.Text = lokalizacja;
                     txtBazaLogin.Text = login;
                     txtBazaHaslo.Text = haslo;
                     butBazaUtworz.Enabled = false;
@@ -150,10 +150,10 @@ namespace Kancelista
                     butBazaUtworz.Enabled = false;
                     butPrzegladaj.Enabled = false;
                     string folder = "";
-                    string folder_plikow = "";
+                    string domena = "";
                     // Only folder is used here. login and haslo were already copied into the text
                     // boxes, so anything written back into them is not shown.
-                    FunReg.BaseKeyReadZrodlo(lstPolaczenia.SelectedItems[0].Text, ref folder, ref folder_plikow, ref login, ref haslo);
+                    FunReg.BaseKeyReadZrodlo(lstPolaczenia.SelectedItems[0].Text, ref folder, ref domena, ref login, ref haslo);
                     txtZrodlaFolder.Text = folder;
                 }
                 else
@@ -279,9 +279,9 @@ namespace Kancelista
                 if (wOFD.ShowDialog() == DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    string wPlik = System.IO.Path.GetDirectoryName(wOFD.FileName);
+                    string wFolder = System.IO.Path.GetDirectoryName(wOFD.FileName);
                     string wBaza = System.IO.Path.GetFileName(wOFD.FileName);
-                    txtBazaLokalizacja.Text = wPlik;
+                    txtBazaLokalizacja.Text = wFolder;
                     txtBazaNazwa.Text = wBaza;
                     Cursor.Current = Cursors.Default;
                 }

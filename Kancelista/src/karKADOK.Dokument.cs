@@ -94,7 +94,6 @@ namespace Kancelista
                     while (reader.Read())
                     {
                         par_lp++;
-                        par_lp.ToString();
                         string par_nazwa = reader["nazwa"].ToString();
                         string par_typ = reader["typ"].ToString();
                         string par_wartosc = "";
@@ -128,14 +127,14 @@ namespace Kancelista
                 if (par_typ == "Lista")
                 {
                     DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
-                    string[] strArray2 = par_lista.Split(new char[] { ';' });
-                    cell.Items.AddRange((object[]) strArray2);
+                    string[] pozycje = par_lista.Split(new char[] { ';' });
+                    cell.Items.AddRange(pozycje);
                     this.gridPar.Rows[par_lp - 1].Cells[2] = cell;
                     // Split always returns at least one element, so the first choice (possibly
                     // empty) always becomes the default. A stored value then overrides it.
-                    if (strArray2.Length > 0)
+                    if (pozycje.Length > 0)
                     {
-                        this.gridPar.Rows[par_lp - 1].Cells[2].Value = strArray2[0];
+                        this.gridPar.Rows[par_lp - 1].Cells[2].Value = pozycje[0];
                     }
                     if (par_wartosc.Length > 0)
                     {
@@ -255,15 +254,15 @@ namespace Kancelista
             if (this.DokumentAllZapisz(true))
             {
                 // Tag is read before DokumentAllClear, because the clear sets it to "nowy".
-                string text = base.Tag.ToString();
+                string tryb = base.Tag.ToString();
                 this.DokumentAllClear();
-                string str2 = "rux" + ParSys.UserID.ToString();
+                string moje_tag = "rux" + ParSys.UserID.ToString();
                 if (ParProg.TreeMenuMojeOpcje)
                 {
-                    str2 = "ruw" + ParSys.UserID.ToString();
-                    if ((text == "nowy") & (this.akt_treemenu.SelectedNode.Tag.ToString() != str2))
+                    moje_tag = "ruw" + ParSys.UserID.ToString();
+                    if ((tryb == "nowy") & (this.akt_treemenu.SelectedNode.Tag.ToString() != moje_tag))
                     {
-                        FunProg.TreeMenuSelectNode(this.akt_treemenu, str2);
+                        FunProg.TreeMenuSelectNode(this.akt_treemenu, moje_tag);
                     }
                 }
             }
@@ -602,12 +601,12 @@ namespace Kancelista
                 {
                     this.tabDokument.Text = "Edycja: " + this.ParRej.dok_symbol + " Nr " + this.txtdok_numer.Text;
                     par_sql = "SELECT dokumenty FROM kan_rejestry WHERE rej_id = " + this.cmbrejestr.SelectedValue.ToString();
-                    string str4 = FunBaza.ExecuteSelectStr(par_sql, "");
-                    if (str4.Length > 0)
+                    string dokumenty = FunBaza.ExecuteSelectStr(par_sql, "");
+                    if (dokumenty.Length > 0)
                     {
                         // The register's "dokumenty" column is pasted in as an IN list, so it must
                         // be a comma-separated list of ids.
-                        par_sql = "SELECT dok_id, nazwa, symbol FROM slo_dokumenty WHERE dok_id IN (" + str4 + ") ORDER BY nazwa";
+                        par_sql = "SELECT dok_id, nazwa, symbol FROM slo_dokumenty WHERE dok_id IN (" + dokumenty + ") ORDER BY nazwa";
                         FunBaza.ComboBoxPopulate(this.cmbdokument, par_sql, "", "-1");
                         FunBaza.ComboBoxSetValue(this.cmbdokument, rdr["dok_id"].ToString());
                     }
@@ -636,21 +635,21 @@ namespace Kancelista
                     FunBaza.ComboBoxSetValue(this.cmbdo, rdr["user_id_do"].ToString());
                     this.DokumentUstawEdycja(true);
                     this.cmbWersja.Enabled = true;
-                    int num = (int) rdr["user_id_od"];
+                    int user_id = (int) rdr["user_id_od"];
                     this.UstawDo(ParSys.UserDoUser, ParSys.UserDoUserBezAkceptacji);
                     // An empty user_id_do means the document is not being forwarded. The addressee
                     // selection is then reset to 0, and the addressee remarks become read-only.
                     if (rdr["user_id_do"].ToString() == "")
                     {
-                        num = 0;
+                        user_id = 0;
                         this.txtuwagido.ReadOnly = true;
                     }
                     else
                     {
-                        num = (int) rdr["user_id_do"];
+                        user_id = (int) rdr["user_id_do"];
                         this.txtuwagido.ReadOnly = false;
                     }
-                    FunBaza.ComboBoxSetValue(this.cmbdo, num.ToString());
+                    FunBaza.ComboBoxSetValue(this.cmbdo, user_id.ToString());
                     this.cmbdo.Enabled = true;
                     this.butZapisz.Enabled = true;
                     this.butZastosuj.Enabled = false;
@@ -665,10 +664,10 @@ namespace Kancelista
                     this.txtdok_dotyczy.ReadOnly = true;
                     this.DokumentUstawEdycja(false);
                     // user_id_od is cast directly to int, so a NULL value in this column throws.
-                    int num2 = (int) rdr["user_id_od"];
-                    if (num2 > 0)
+                    int user_id = (int) rdr["user_id_od"];
+                    if (user_id > 0)
                     {
-                        this.UstawOd(num2.ToString(), num2.ToString());
+                        this.UstawOd(user_id.ToString(), user_id.ToString());
                     }
                     this.cmbod.Enabled = false;
                     this.txtuwagiod.ReadOnly = true;
@@ -677,14 +676,14 @@ namespace Kancelista
                     this.butZapisz.Enabled = false;
                     if (rdr["user_id_do"].ToString().Length > 0)
                     {
-                        num2 = (int) rdr["user_id_do"];
-                        this.UstawDo(num2.ToString(), "");
-                        FunBaza.ComboBoxSetValue(this.cmbdo, num2.ToString());
+                        user_id = (int) rdr["user_id_do"];
+                        this.UstawDo(user_id.ToString(), "");
+                        FunBaza.ComboBoxSetValue(this.cmbdo, user_id.ToString());
                         this.txtuwagido.Text = par_uwagido;
                         // The addressee of a forwarded document may accept it, and the current
                         // holder may withdraw the forward. The button caption is how the save
                         // handler tells the two actions apart.
-                        if (num2 == ParSys.UserID)
+                        if (user_id == ParSys.UserID)
                         {
                             this.butZastosuj.Enabled = true;
                             this.butZapisz.Enabled = true;
@@ -705,11 +704,11 @@ namespace Kancelista
                     {
                         this.UstawDo(ParSys.UserDoUser, ParSys.UserDoUserBezAkceptacji);
                     }
-                    num2 = (int) rdr["user_id_ma"];
+                    user_id = (int) rdr["user_id_ma"];
                     // A user whose superior list holds the current holder's id with an "n" suffix
                     // may take the document over. This check comes after the forward/accept
                     // branch, so "Przejmuję" replaces any button text set there.
-                    if ((num2 != ParSys.UserID) && ("," + ParSys.UserDosNadrzedny + ",").IndexOf("," + num2.ToString() + "n,") >= 0)
+                    if ((user_id != ParSys.UserID) && ("," + ParSys.UserDosNadrzedny + ",").IndexOf("," + user_id.ToString() + "n,") >= 0)
                     {
                         this.butZapisz.Enabled = true;
                         this.butZapisz.Text = "Przejmuję";

@@ -395,7 +395,7 @@ namespace Kancelista
                 // '%ab%c%'" under "~". Doubling single quotes keeps a typed quote inside the SQL
                 // literal. The "__" in a column key stands for the table alias dot, so "sd__nazwa"
                 // is turned back into "sd.nazwa".
-                par_com_where = par_com_where + " And " + combo.Value.ToString().Replace("__", ".") + " LIKE '" + wyraz_filtr + "%' ";
+                par_com_where = par_com_where + " And " + combo.Value.Replace("__", ".") + " LIKE '" + wyraz_filtr + "%' ";
             }
 
             if (kol_sort.Length > 0)
@@ -493,22 +493,22 @@ namespace Kancelista
                 // added.
                 if (ParRej.rej_children.Length == 0)
                 { sql_par = " And d.rej_id = -1 "; }
-                else if (ParRej.rej_children.ToString() != "wszystkie")
-                { sql_par = " And d.rej_id in (" + ParRej.rej_children.ToString() + ")"; }
+                else if (ParRej.rej_children != "wszystkie")
+                { sql_par = " And d.rej_id in (" + ParRej.rej_children + ")"; }
             }
             else if (ParRej.rej_rodzaj == "p" & ParRej.grupa_rodzaj == "u")
             {
                 if (ParRej.rej_children.Length == 0)
                 { sql_par = " And d.rej_id = -1 "; }
                 else
-                { sql_par = " And (d.user_id_wpr in (" + ParRej.rej_children.ToString() + ") Or d.user_id_ma in (" + ParRej.rej_children.ToString() + ") Or d.user_id_do in (" + ParRej.rej_children.ToString() + ") )"; }
+                { sql_par = " And (d.user_id_wpr in (" + ParRej.rej_children + ") Or d.user_id_ma in (" + ParRej.rej_children + ") Or d.user_id_do in (" + ParRej.rej_children + ") )"; }
             }
             else if (ParRej.grupa_rodzaj == "d" & ParRej.rej_rodzaj == "g")
             {
                 if (ParRej.rej_children.Length == 0)
                 { sql_par = " And d.rej_id = -1 "; }
                 else
-                { sql_par = " And d.rej_id in (" + ParRej.rej_children.ToString() + ")"; }
+                { sql_par = " And d.rej_id in (" + ParRej.rej_children + ")"; }
             }
             else if (ParRej.grupa_rodzaj == "d" & ParRej.rej_rodzaj == "r")
             {
@@ -522,16 +522,16 @@ namespace Kancelista
                 if (ParRej.rej_wargrup.Length == 0)
                 { sql_par = " And d.user_id_wpr = -1 "; }
                 else if (ParRej.rej_obieg == "w")
-                { sql_par = " And d.user_id_wpr in (" + ParRej.rej_wargrup.ToString() + ")"; }
+                { sql_par = " And d.user_id_wpr in (" + ParRej.rej_wargrup + ")"; }
                 else if (ParRej.rej_obieg == "o")
-                { sql_par = " And d.user_id_do in (" + ParRej.rej_wargrup.ToString() + ")"; }
+                { sql_par = " And d.user_id_do in (" + ParRej.rej_wargrup + ")"; }
                 else if (ParRej.rej_obieg == "m")
-                { sql_par = " And d.user_id_ma in (" + ParRej.rej_wargrup.ToString() + ") And d.user_id_do is null "; }
+                { sql_par = " And d.user_id_ma in (" + ParRej.rej_wargrup + ") And d.user_id_do is null "; }
                 else if (ParRej.rej_obieg == "d")
-                { sql_par = " And d.user_id_ma in (" + ParRej.rej_wargrup.ToString() + ") And d.user_id_do is not null "; }
+                { sql_par = " And d.user_id_ma in (" + ParRej.rej_wargrup + ") And d.user_id_do is not null "; }
                 else
                 {
-                    sql_par = " And (d.user_id_wpr in (" + ParRej.rej_wargrup.ToString() + ") Or d.user_id_ma in (" + ParRej.rej_wargrup.ToString() + ") Or d.user_id_do in (" + ParRej.rej_wargrup.ToString() + ") )";
+                    sql_par = " And (d.user_id_wpr in (" + ParRej.rej_wargrup + ") Or d.user_id_ma in (" + ParRej.rej_wargrup + ") Or d.user_id_do in (" + ParRej.rej_wargrup + ") )";
                 }
             }
             else if (ParRej.grupa_rodzaj == "u" & ParRej.rej_rodzaj == "r")
@@ -798,8 +798,8 @@ namespace Kancelista
             }
 
 
-            string sqlsize_rec = "SELECT u.user_id, COALESCE(g.nazwa,'') + ' -> ' +  u.nazwa FROM db_users AS u LEFT JOIN db_users_grupy AS g ON u.grupa_id = g.grupa_id " + sqlwydzial + "ORDER BY g.nazwa, u.nazwa";
-            FunBaza.ComboBoxPopulate(cmbod, sqlsize_rec, "", "");
+            string sqlfiltrod = "SELECT u.user_id, COALESCE(g.nazwa,'') + ' -> ' +  u.nazwa FROM db_users AS u LEFT JOIN db_users_grupy AS g ON u.grupa_id = g.grupa_id " + sqlwydzial + "ORDER BY g.nazwa, u.nazwa";
+            FunBaza.ComboBoxPopulate(cmbod, sqlfiltrod, "", "");
 
             if (par_user_ustaw.Length > 0)
             { FunBaza.ComboBoxSetValue(cmbod, par_user_ustaw); }

@@ -281,8 +281,8 @@ namespace Kancelista
 
                         // par_userdo 0 means "not passed on yet". Both user_id_do and data_do
                         // become NULL instead of user 0 and a date.
-                        qString = qString.Replace("@user_id_do", par_userdo.ToString() == "0" ? "null" : par_userdo.ToString());
-                        qString = qString.Replace("@data_do", par_userdo.ToString() == "0" ? "null" : ("'" + DateTime.Now.ToString("s") + "'"));
+                        qString = qString.Replace("@user_id_do", par_userdo == 0 ? "null" : par_userdo.ToString());
+                        qString = qString.Replace("@data_do", par_userdo == 0 ? "null" : ("'" + DateTime.Now.ToString("s") + "'"));
                         qString = qString.Replace("@uwagi_ma", FunSys.SqlText(par_uwagima));
                         qString = qString.Replace("@uwagi_do", FunSys.SqlText(par_uwagido));
 
@@ -352,8 +352,8 @@ namespace Kancelista
                         qString = qString.Replace("@dok_id", par_dokid.ToString());
                         qString = qString.Replace("@dok_wersja", par_wersja.ToString());
 
-                        qString = qString.Replace("@user_id_do", par_userdo.ToString() == "0" ? "null" : par_userdo.ToString());
-                        qString = qString.Replace("@data_do", par_userdo.ToString() == "0" ? "null" : ("'" + DateTime.Now.ToString("s") + "'"));
+                        qString = qString.Replace("@user_id_do", par_userdo == 0 ? "null" : par_userdo.ToString());
+                        qString = qString.Replace("@data_do", par_userdo == 0 ? "null" : ("'" + DateTime.Now.ToString("s") + "'"));
                         qString = qString.Replace("@uwagi_ma", FunSys.SqlText(par_uwagima));
                         qString = qString.Replace("@uwagi_do", FunSys.SqlText(par_uwagido));
 
@@ -371,8 +371,8 @@ namespace Kancelista
                         qString = qString.Replace("@dok_id", par_dokid.ToString());
                         qString = qString.Replace("@dok_wersja", par_wersja.ToString());
 
-                        qString = qString.Replace("@user_id_do", par_userdo.ToString() == "0" ? "null" : par_userdo.ToString());
-                        qString = qString.Replace("@data_do", par_userdo.ToString() == "0" ? "null" : ("'" + DateTime.Now.ToString("s") + "'"));
+                        qString = qString.Replace("@user_id_do", par_userdo == 0 ? "null" : par_userdo.ToString());
+                        qString = qString.Replace("@data_do", par_userdo == 0 ? "null" : ("'" + DateTime.Now.ToString("s") + "'"));
                         qString = qString.Replace("@uwagi_ma", FunSys.SqlText(par_uwagima));
                         qString = qString.Replace("@uwagi_do", FunSys.SqlText(par_uwagido));
 
@@ -576,7 +576,7 @@ namespace Kancelista
                                 qString = qString.Replace("@nazwa", FunSys.SqlText(nazwa));
                                 qString = qString.Replace("@plik", "");
                                 qString = qString.Replace("@data", "'" + DateTime.Now.ToString("s") + "'");
-                                qString = qString.Replace("@user_id", userid.ToString());
+                                qString = qString.Replace("@user_id", userid);
 
                                 id = FunBaza.ExecuteInsertAutoIdLong(qString, "SELECT max(plik_id) FROM kan_dokumenty_pliki");
 
@@ -599,7 +599,7 @@ namespace Kancelista
                                         qString = qString.Replace("@plik_id", id.ToString());
                                         plik = Path.GetFileName(plik); //zapis w bazie podaj plik bez folderu
                                         qString = qString.Replace("@plik", FunSys.SqlText(plik));
-                                        qString = qString.Replace("@user_id", userid.ToString());
+                                        qString = qString.Replace("@user_id", userid);
 
                                         if (FunBaza.ExecuteNonQuery(qString))
                                         {
@@ -672,7 +672,7 @@ namespace Kancelista
                             qString = qString.Replace("@nazwa", FunSys.SqlText(nazwa));
                             plik = Path.GetFileName(plik); //zapis w bazie podaj plik bez folderu
                             qString = qString.Replace("@plik", FunSys.SqlText(plik));
-                            qString = qString.Replace("@user_id", userid.ToString());
+                            qString = qString.Replace("@user_id", userid);
 
                             if (FunBaza.ExecuteNonQuery(qString))
                             {
@@ -725,7 +725,7 @@ namespace Kancelista
             string rejOrder = gridKANDOK.SelectedRows[0].Cells["rej_order"].Value.ToString();
             string rejsym = gridKANDOK.SelectedRows[0].Cells["r__symbol"].Value.ToString();
             string rejnr = gridKANDOK.SelectedRows[0].Cells["rej_numer"].Value.ToString();
-            DateTime rejdat = Convert.ToDateTime(gridKANDOK.SelectedRows[0].Cells["rej_data"].Value.ToString());
+            DateTime rejdat = Convert.ToDateTime(gridKANDOK.SelectedRows[0].Cells["rej_data"].Value);
 
             // Only the last document in the register can be deleted, so the numbering stays
             // continuous up to the newest entry.

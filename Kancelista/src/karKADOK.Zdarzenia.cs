@@ -352,8 +352,7 @@ namespace Kancelista
                 dokid = ParDok.kan_id.ToString();
                 // Assumes a document type is selected in cmbdokument; with no selection this cast
                 // yields null and Value2 throws.
-                ComboItemNumValue tmp_comboitem = (ComboItemNumValue)cmbdokument.SelectedItem;
-                doknazwa = tmp_comboitem.Value2.ToString() + " Nr " + txtdok_numer.Text;
+                doknazwa = ((ComboItemNumValue)cmbdokument.SelectedItem).Value2 + " Nr " + txtdok_numer.Text;
             }
             rejid = ParDok.rej_id.ToString();
         }

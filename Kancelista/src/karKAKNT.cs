@@ -161,8 +161,7 @@ namespace Kancelista
             this.Tag = "kan_kontakty";
             try
             {
-                string wart_where = komSELECT + FunProg.KontaktyWarDostep() + komORDER;
-                this.adapter = new OleDbDataAdapter(wart_where, ParSys.BazaConStr);
+                this.adapter = new OleDbDataAdapter(komSELECT + FunProg.KontaktyWarDostep() + komORDER, ParSys.BazaConStr);
                 this.tablica = new DataTable();
                 this.tablica.TableName = "kan_kontakty";
                 this.adapter.Fill(this.tablica);
@@ -274,7 +273,7 @@ namespace Kancelista
 
                 if (par_id > 0)
                 {
-                    wiersz_gridu = (int)this.bindKAKNT.Find("knt_id", par_id);
+                    wiersz_gridu = this.bindKAKNT.Find("knt_id", par_id);
                     this.bindKAKNT.Position = wiersz_gridu;
                 }
 
@@ -369,7 +368,7 @@ namespace Kancelista
 
             if (this.cmbnasgrupa.SelectedValue != null)
             {
-                if (Convert.ToInt32(this.cmbnasgrupa.SelectedValue.ToString()) > 0)
+                if (Convert.ToInt32(this.cmbnasgrupa.SelectedValue) > 0)
                 {
                     kom_sql = kom_sql.Replace("@nas_grupa", this.cmbnasgrupa.SelectedValue.ToString());
                     kom_sql = kom_sql.Replace("@nas_data", "'" + (this.txtnasdata.Value.Date + this.txtnasgodz.Value.TimeOfDay).ToString("s") + "'");
@@ -416,9 +415,9 @@ namespace Kancelista
             return false;
         }
 
-        private bool DokumentWczytaj(long par_idkon)
+        private bool DokumentWczytaj(long par_idknt)
         {
-            string kom_sql = "SELECT * FROM kan_kontakty WHERE knt_id = " + par_idkon.ToString();
+            string kom_sql = "SELECT * FROM kan_kontakty WHERE knt_id = " + par_idknt.ToString();
             OleDbDataReader odtwor = FunBaza.ExecuteReader(kom_sql);
             odtwor.Read();
             if (odtwor != null && odtwor.HasRows)
@@ -618,11 +617,11 @@ namespace Kancelista
             }
         }
 
-        private bool DokumentUsun(long par_idkon, string par_nazwa)
+        private bool DokumentUsun(long par_idknt, string par_nazwa)
         {
             if (MessageBox.Show(this, "Notatka: " + par_nazwa + " - zostanie usunięty z bazy danych.\nUsunąć kontrahenta?", "Usuwanie kontrahenta", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                string kom_sql = "DELETE FROM kan_kontakty WHERE knt_id = " + par_idkon.ToString();
+                string kom_sql = "DELETE FROM kan_kontakty WHERE knt_id = " + par_idknt.ToString();
                 if (FunBaza.ExecuteNonQuery(kom_sql))
                     return true;
             }
@@ -846,7 +845,7 @@ namespace Kancelista
             FunProg.ZasobnikOtworz(this, this.akt_treemenu, this.akt_zasobnik, "pan_znajdz", "", "", "");
         }
 
-        private void toolKontrahPrzypnij_Click(object sender, EventArgs e)
+        private void toolKAKNT_butprzypnij_Click(object sender, EventArgs e)
         {
             this.toolKAKNT_butprzypnij.Checked = !this.toolKAKNT_butprzypnij.Checked;
             ParSys.ZasobnikResize = !this.toolKAKNT_butprzypnij.Checked;
@@ -1226,8 +1225,8 @@ namespace Kancelista
 
         private void toolKAKNT_butlewo_Click(object sender, EventArgs e)
         {
-            mdiMenu glh = (mdiMenu)this.akt_zasobnik.Parent;
-            glh.ZasobnikPrzesunLewo();
+            mdiMenu mdimenu = (mdiMenu)this.akt_zasobnik.Parent;
+            mdimenu.ZasobnikPrzesunLewo();
         }
 
         private void zmbznakrowna_Click(object sender, EventArgs e)
@@ -1650,7 +1649,7 @@ namespace Kancelista
             this.toolKAKNT_butprzypnij.Overflow = ToolStripItemOverflow.Never;
             this.toolKAKNT_butprzypnij.Size = new Size(23, 21);
             this.toolKAKNT_butprzypnij.Text = "toolStripButton2";
-            this.toolKAKNT_butprzypnij.Click += new EventHandler(this.toolKontrahPrzypnij_Click);
+            this.toolKAKNT_butprzypnij.Click += new EventHandler(this.toolKAKNT_butprzypnij_Click);
             // 
             // tabDokument
             // 

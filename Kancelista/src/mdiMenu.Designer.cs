@@ -307,7 +307,7 @@ namespace Kancelista
             this.undoToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.undoToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.undoToolStripMenuItem.Text = "&Cofnij";
-            this.undoToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
+            this.undoToolStripMenuItem.Click += new System.EventHandler(menuEdycjaPolecenie_Click);
             // 
             // redoToolStripMenuItem
             // 
@@ -332,7 +332,7 @@ namespace Kancelista
             this.cutToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
             this.cutToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.cutToolStripMenuItem.Text = "Wytnij";
-            this.cutToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
+            this.cutToolStripMenuItem.Click += new System.EventHandler(menuEdycjaPolecenie_Click);
             // 
             // copyToolStripMenuItem
             // 
@@ -342,7 +342,7 @@ namespace Kancelista
             this.copyToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.copyToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.copyToolStripMenuItem.Text = "&Kopiuj";
-            this.copyToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
+            this.copyToolStripMenuItem.Click += new System.EventHandler(menuEdycjaPolecenie_Click);
             // 
             // pasteToolStripMenuItem
             // 
@@ -352,7 +352,7 @@ namespace Kancelista
             this.pasteToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.pasteToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.pasteToolStripMenuItem.Text = "&Wklej";
-            this.pasteToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
+            this.pasteToolStripMenuItem.Click += new System.EventHandler(menuEdycjaPolecenie_Click);
             // 
             // toolStripSeparator7
             // 
@@ -365,7 +365,7 @@ namespace Kancelista
             this.selectAllToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
             this.selectAllToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
             this.selectAllToolStripMenuItem.Text = "Zaznacz wszystko";
-            this.selectAllToolStripMenuItem.Click += new System.EventHandler(undoToolStripMenuItem_Click);
+            this.selectAllToolStripMenuItem.Click += new System.EventHandler(menuEdycjaPolecenie_Click);
             // 
             // mnuWidok
             // 
@@ -631,7 +631,7 @@ namespace Kancelista
             // 
             // mnuNarzArchiwizacja
             // 
-            this.mnuNarzArchiwizacja.Image = ((System.Drawing.Image)(global::Kancelista.Properties.Resources.bazaarch));
+            this.mnuNarzArchiwizacja.Image = global::Kancelista.Properties.Resources.bazaarch;
             this.mnuNarzArchiwizacja.Name = "mnuNarzArchiwizacja";
             this.mnuNarzArchiwizacja.Size = new System.Drawing.Size(234, 22);
             this.mnuNarzArchiwizacja.Text = "Archiwizator danych...";

@@ -330,7 +330,7 @@ namespace Kancelista
 
                 string tag = FunProg.TreeMenuNodeTag(node);
                 // Passed to the document window as form_opcje5.
-                int hide = FunProg.TreeMenuNodeStatus(node);
+                int stat_id = FunProg.TreeMenuNodeStatus(node);
 
                 // sprawdza czy nie jest w grupie i czy nie ma jakiejs grupy z podgrupami
                 if (!ParSys.TrybAdmin & (node_pr == "p" | node_pr == "r" | node_pr == "g"))
@@ -407,7 +407,7 @@ namespace Kancelista
                                 grupa_id,  // form_opcje2
                                 typ_dok,  // form_opcje3
                                 modyfikacja,  // form_opcje4
-                                hide,  // form_opcje5
+                                stat_id,  // form_opcje5
                                 nalezy_do_txt, // nalezy_do_txt
                                 reje, //rejestry_naleza_do,
                                 clean // clean
@@ -433,7 +433,7 @@ namespace Kancelista
                                 grupa_id,  // form_opcje2
                                 typ_dok,  // form_opcje3
                                 modyfikacja,  // form_opcje4
-                                hide, // form_opcje5
+                                stat_id, // form_opcje5
                                 nalezy_do_txt, // nalezy_to_txt
                                 reje, // rejestry_naleza_do
                                 clean
@@ -814,10 +814,10 @@ namespace Kancelista
                             nowa_nazwa = e.Label.Substring(0, 20);
                         }
                         nowa_nazwa = nowa_nazwa.Replace("'", "''");
-                        int kropka = e.Node.Tag.ToString().IndexOf("_");
-                        if (kropka > 0)
+                        int pos = e.Node.Tag.ToString().IndexOf("_");
+                        if (pos > 0)
                         {
-                            string aktid = e.Node.Tag.ToString().Substring(kropka + 1);
+                            string aktid = e.Node.Tag.ToString().Substring(pos + 1);
                             string sql = "";
 
                             // nowy status
@@ -1015,9 +1015,8 @@ namespace Kancelista
         private void MenuTreeItemNazwa_Click(object sender, EventArgs e)
         {
             // Only starts the edit; the new name is saved in treeMenu_AfterLabelEdit.
-            TreeNode node1 = right_aktnode;
             treeMenu.LabelEdit = true;
-            node1.BeginEdit();
+            right_aktnode.BeginEdit();
 
         }
 

@@ -699,7 +699,7 @@ namespace Kancelista
 
         // Edycja: Cofnij, Wytnij, Kopiuj, Wklej, Zaznacz wszystko - w polu tekstowym aktywnego okna
         // lub zasobnika (ich skróty nie docierają do pól)
-        private void undoToolStripMenuItem_Click(object sender, EventArgs e)
+        private void menuEdycjaPolecenie_Click(object sender, EventArgs e)
         {
             Control c = this;
             while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;

@@ -418,7 +418,7 @@ namespace Kancelista
             OdswiezTree();
         }
 
-        // Odświezenie zawartości drzWidomka
+        // Odświezenie zawartości drzewka
         public void OdswiezTree()
         {
             List<string> lista = new List<string>(); ;
@@ -889,10 +889,10 @@ namespace Kancelista
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            Form backup = new dlgBazaLista(ParSys.BazaPolaczenie, 0, false);
-            backup.StartPosition = FormStartPosition.CenterParent;
-            backup.ShowDialog(this);
-            backup.Dispose();
+            Form lista = new dlgBazaLista(ParSys.BazaPolaczenie, 0, false);
+            lista.StartPosition = FormStartPosition.CenterParent;
+            lista.ShowDialog(this);
+            lista.Dispose();
             
             Cursor.Current = Cursors.Default;
         }

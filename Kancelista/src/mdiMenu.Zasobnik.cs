@@ -587,8 +587,7 @@ namespace Kancelista
         if(panZasobnik.Controls[panZasobnik.Controls.Count-2].Tag != null)
         {
           string Tag = panZasobnik.Controls[panZasobnik.Controls.Count - 2].Tag.ToString();
-          string Tresc = "";
-          FunProg.ZasobnikOtworz(this.ActiveMdiChild, treeMenu, panZasobnik, Tag, "", "", Tresc);
+          FunProg.ZasobnikOtworz(this.ActiveMdiChild, treeMenu, panZasobnik, Tag, "", "", "");
         }
       }
       else

@@ -82,8 +82,7 @@ namespace Kancelista
             if (par_withfocus)
                 wbHelp.Focus();
             // Width is fixed at 500; only the focus flag changes behaviour.
-            int ws = 500;
-            return ws;
+            return 500;
         }
 
         private void frmHelp_Shown(object sender, EventArgs e)

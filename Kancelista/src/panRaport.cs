@@ -23,12 +23,12 @@ namespace Kancelista
             "Kontrahenci\\Kartoteka\\Domyslny", "Kontrahenci\\Kartoteka\\Uwagi", "Przedstawiciele\\Kartoteka\\Domyslny", "Przedstawiciele\\Kartoteka\\Kontakt",
             "Kontakty\\Kartoteka\\Domyslny", "Kontakty\\Kartoteka\\Notatka" };
 
-        public panRaport(Panel par_zasobnik, string par_pakanid, string par_pazrid, int par_kanidf, long par_kanid, string par_wartzr, string par_watr, string par_pasrid, string par_id2, string par_patopolaczenie)
+        public panRaport(Panel par_zasobnik, string par_rodzaj, string par_szablon, int par_rejid, long par_dokid, string par_doknazwa, string par_karnazwa, string par_karrodzaj, string par_komenda, string par_opisfiltr)
         {
             akt_zasobnik = par_zasobnik;
             InitializeComponent();
             UstawSpinacz();
-            SzablonyOdczyt(par_pakanid, par_pazrid, par_kanidf, par_kanid, par_wartzr, par_watr, par_pasrid, par_id2, par_patopolaczenie);
+            SzablonyOdczyt(par_rodzaj, par_szablon, par_rejid, par_dokid, par_doknazwa, par_karnazwa, par_karrodzaj, par_komenda, par_opisfiltr);
         }
 
         public void UstawSpinacz()
@@ -37,22 +37,22 @@ namespace Kancelista
         }
 
         // Nowe dane raportu: lista szablonów, parametry i podgląd
-        public void SzablonyOdczyt(string par_pakanid, string par_pazrid, int par_kanidf, long par_kanid, string par_wartzr, string par_watr, string par_pasrid, string par_id2, string par_patopolaczenie)
+        public void SzablonyOdczyt(string par_rodzaj, string par_szablon, int par_rejid, long par_dokid, string par_doknazwa, string par_karnazwa, string par_karrodzaj, string par_komenda, string par_opisfiltr)
         {
-            rejid = par_kanidf;
-            dokid = par_kanid;
-            doknazwa = par_wartzr;
-            karnazwa = par_watr;
-            karrodzaj = par_pasrid;
-            komenda = par_id2;
-            opisfiltr = par_patopolaczenie;
+            rejid = par_rejid;
+            dokid = par_dokid;
+            doknazwa = par_doknazwa;
+            karnazwa = par_karnazwa;
+            karrodzaj = par_karrodzaj;
+            komenda = par_komenda;
+            opisfiltr = par_opisfiltr;
 
-            string grupa = par_pazrid.Substring(0, Math.Max(par_pazrid.LastIndexOf('\\'), 0));
+            string grupa = par_szablon.Substring(0, Math.Max(par_szablon.LastIndexOf('\\'), 0));
             cmbSzablon.Items.Clear();
             foreach (string s in szablony)
                 if (s.Substring(0, s.LastIndexOf('\\')) == grupa) cmbSzablon.Items.Add(s);
-            if (!cmbSzablon.Items.Contains(par_pazrid)) cmbSzablon.Items.Add(par_pazrid);
-            cmbSzablon.SelectedItem = par_pazrid;
+            if (!cmbSzablon.Items.Contains(par_szablon)) cmbSzablon.Items.Add(par_szablon);
+            cmbSzablon.SelectedItem = par_szablon;
         }
 
         private void cmbSzablon_SelectedIndexChanged(object sender, EventArgs e)
