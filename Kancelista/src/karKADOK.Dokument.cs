@@ -177,10 +177,10 @@ namespace Kancelista
                     if (par_lista.Length > 0)
                     {
                         par_lista = par_lista.Replace(".", NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator);
-                        decimal num2 = -1M;
-                        if (decimal.TryParse(par_lista, out num2))
+                        decimal kwota = -1M;
+                        if (decimal.TryParse(par_lista, out kwota))
                         {
-                            this.gridPar.Rows[par_lp - 1].Cells[2].Value = num2.ToString();
+                            this.gridPar.Rows[par_lp - 1].Cells[2].Value = kwota.ToString();
                         }
                     }
                 }

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Kancelista.Tests
 {
-    // The dialogs of issue E opened from their menus in the main window behind the licence check.
+    // Dialogs opened from their menus in the main window behind the licence check.
     public class DialogiTests
     {
         private static string Wiersz(string sql)
